@@ -1,0 +1,14 @@
+using DrillingCommon;
+using Syncfusion.SfChart.XForms;
+using Syncfusion.XForms.Buttons;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+
+namespace DordaVel
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class TubularSpecs : ContentPage
+    {
+    }
+}

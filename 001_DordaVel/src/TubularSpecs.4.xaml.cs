@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace DordaVel
+{
+    public partial class TubularSpecs : ContentPage
+    {
+    }
+}
