@@ -43,6 +43,12 @@ namespace DordaVel
         public bool _PopoutMWClosedBitPressureDrop { get; set; }
         public double _holeSizeBitPower { get; set; }
         public bool _PopoutHoleSizeClosedBitPower { get; set; }
+        public ObservableCollection<NozzleDB> nozzleDBList { get; set; } = new ObservableCollection<NozzleDB>();
+        public ObservableCollection<NozzleDB> nozzleDBListImpact { get; set; } = new ObservableCollection<NozzleDB>();
+        public ObservableCollection<NozzleDB> nozzleDBListPower { get; set; } = new ObservableCollection<NozzleDB>();
+        public ObservableCollection<NozzleDB> nozzleDBListPressureDrop { get; set; } = new ObservableCollection<NozzleDB>();
+        public ObservableCollection<NozzleDB> nozzleDBListStandAlone { get; set; } = new ObservableCollection<NozzleDB>();
+        public ObservableCollection<Nozzle> NearestNozzle { get; set; } = new ObservableCollection<Nozzle>();
         #endregion
 
         #region Bit grading

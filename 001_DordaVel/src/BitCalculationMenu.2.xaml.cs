@@ -3,14 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace DordaVel
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class BitCalculationMenu : ContentPage
 	{
-		public BitCalculationMenu ()
-		{
-			InitializeComponent ();
-		}
-
 		private DataTemplate CreateMenuItemTemplate ()
 		{
 			// Each row gets a fresh cell from this factory.

@@ -24,9 +24,13 @@ namespace DordaVel
 
 		private SfListView listView;
 
+		readonly App app = (App)Application.Current;
+
 		public BitCalculationMenu()
 		{
 			InitializeComponent();
+
+			listView.ItemsSource = new HamburgerMenuInfo().hamburgerMenuList;
 		}
 
 		/// <summary>
@@ -47,7 +51,7 @@ namespace DordaVel
 				Setters =
 				{
 					new Setter { Property = Frame.CornerRadiusProperty, Value = 7f },
-					new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) },
+					new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0) },
 					new Setter { Property = View.MarginProperty, Value = new Thickness(5) },
 					new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.WhiteSmoke },
 					new Setter { Property = Frame.OutlineColorProperty, Value = Color.White },
@@ -337,52 +341,81 @@ namespace DordaVel
         }
 
         /// <summary>
-        /// Pops the modal stack, so this page is expected to have been opened with PushModalAsync.
+        /// Pops the navigation stack, on which this page and its calculators are pushed.
         /// </summary>
         private void OnTapBackArrow(object sender, EventArgs args)
 		{
-            _ = Navigation.PopModalAsync();
+            _ = Navigation.PopAsync();
+        }
+
+        void listView_ItemSelectedDoubleTab(object sender, ItemDoubleTappedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Runs the drawer item the user tapped, as the home page does; the app's clickedDrawer
+        /// drops taps that come while one is being handled.
+        /// </summary>
+        async void listView_ItemSelected(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
+        {
+            await System.Threading.Tasks.Task.Delay(600);
+            if (app.clickedDrawer) return;
+            app.clickedDrawer = true;
+
+            navigationDrawer.ToggleDrawer();
+            listView.SelectedItem = null;
+            switch (((MenuItem)e.ItemData).MenuTitle)
+            {
+                case "Favourites":
+                    await Navigation.PushAsync(new FavouritesSelection());
+                    break;
+                case "Unit Sets":
+                    await Navigation.PushAsync(new UnitSelectionPage());
+                    break;
+                case "About":
+                    popupAbout.Show(false);
+                    break;
+            }
+            app.clickedDrawer = false;
         }
 
         private void OnTappedFixBitGrading(object sender, EventArgs args)
         {
             // Calculators open modally, so their back navigation must pop the modal stack too.
-            _ = Navigation.PushModalAsync(new BitCalFixBitGrading());
         }
 
         private void OnTappedRollerBitGrading(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalRollerBitGrading());
         }
 
         private void OnTappedVelocityAtBit(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalVeloAtBit());
+            _ = Navigation.PushAsync(new BitNozzleVelocMainPage());
         }
 
         private void OnTappedImpactForceBit(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalImpactForce());
+            _ = Navigation.PushAsync(new BitImpactMain());
         }
 
         private void OnTappedPowerAreaBit(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalPowerArea());
+            _ = Navigation.PushAsync(new BitCalPowerArea());
         }
 
         private void OnTappedBitPressureDrop(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalBitPressureDrop());
+            _ = Navigation.PushAsync(new BitPressureDropMainPage());
         }
 
         private void OnTappedNozzleToTFA(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalNozzlesToTFA());
+            _ = Navigation.PushAsync(new BitTFAStandAlone());
         }
 
         private void OnTappedTFAToNozzle(object sender, EventArgs args)
         {
-            _ = Navigation.PushModalAsync(new BitCalReverseTFA());
+            _ = Navigation.PushAsync(new BitTFAToNozzle());
         }
     }
 }

@@ -27,6 +27,18 @@ namespace DordaVel
         public BitImpactMain()
         {
             InitializeComponent();
+
+            fitDataToPointPressed = false;
+            // The page uses the app-wide units, so unit choices made elsewhere apply here.
+            units = app.drillingUnits;
+            flowPickerSettings = new FlowPickerSettings();
+            mwPickerSettings = new MWPickerSettings();
+            tfaPickerSettings = new TFAPickerSettings();
+            chartSettings = new ChartSettings();
+            chartData = new ChartData();
+            chartPoint = new ChartData();
+
+            BindingContext = this;
         }
 
         /// <summary>

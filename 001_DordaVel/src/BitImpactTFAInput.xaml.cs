@@ -13,9 +13,19 @@ namespace DordaVel
 	{
         public DrillingUnits units { get; set; }
         App app = (App)App.Current;
+        // The list this page edits and where its total goes on the way back: the impact page's by
+        // default; the nozzle velocity and pressure loss pages pass their own.
+        ObservableCollection<NozzleDB> nozzleList;
+        Action<double> storeTFA;
 
-		public BitImpactTFAInput()
+		public BitImpactTFAInput() : this(((App)App.Current).nozzleDBListImpact, tfa => ((App)App.Current)._TFABitImpact = tfa)
 		{
+		}
+
+		public BitImpactTFAInput(ObservableCollection<NozzleDB> nozzleList, Action<double> storeTFA)
+		{
+			this.nozzleList = nozzleList;
+			this.storeTFA = storeTFA;
 			InitializeComponent();
 			BitTFAPicker picker = new BitTFAPicker();
             units = new DrillingUnits();
@@ -24,7 +34,7 @@ namespace DordaVel
 
             // Stored nozzles are rewritten in place to the current size unit, because
             // CalculateTFAStored assumes every nozzle is in NozzleSizeUnit.
-            foreach(var nozzle in app.nozzleDBListImpact)
+            foreach(var nozzle in nozzleList)
             {
                 if(nozzle.NozzleUnit != app.drillingUnits.NozzleSizeUnit)
                 {
@@ -48,7 +58,7 @@ namespace DordaVel
                 }
             }
 
-            listViewNozzleDB.ItemsSource = app.nozzleDBListImpact;
+            listViewNozzleDB.ItemsSource = nozzleList;
 
             if(app.drillingUnits.NozzleSizeUnit == "/32in")
             {
@@ -93,10 +103,10 @@ namespace DordaVel
                 MaxArea = 5068;
 
             // An "Invalid" or empty label parses to 0, so a zero or over-limit total leaves the
-            // earlier _TFABitImpact unchanged.
+            // earlier stored TFA unchanged.
             double.TryParse(totalTFALabel.Text, out dummy);
             if (dummy != 0 && dummy <= MaxArea)
-                app._TFABitImpact = dummy;
+                storeTFA(dummy);
             await Navigation.PopAsync();
         }
 
@@ -118,7 +128,7 @@ namespace DordaVel
             }
             // The picker's first column is quantity and its second is size; an unparsable cell
             // becomes 0.
-            app.nozzleDBListImpact.Add(new NozzleDB { NozzleQuantity = list[0], NozzleSize = list[1], NozzleUnit = app.drillingUnits.NozzleSizeUnit });
+            nozzleList.Add(new NozzleDB { NozzleQuantity = list[0], NozzleSize = list[1], NozzleUnit = app.drillingUnits.NozzleSizeUnit });
 
             CalculateTFAStored();
         }
@@ -129,7 +139,7 @@ namespace DordaVel
             if (confirm == true)
             {
                 var nozzle = (sender as BoxView).BindingContext as NozzleDB;
-                app.nozzleDBListImpact.Remove(nozzle);
+                nozzleList.Remove(nozzle);
                 CalculateTFAStored();
             }
         }
@@ -152,7 +162,7 @@ namespace DordaVel
                 if (app.drillingUnits.NozzleSizeUnit == "/32in")
                     FactorDivider = 32;
 
-                foreach (var item in app.nozzleDBListImpact)
+                foreach (var item in nozzleList)
                 {
                     // Area of one nozzle is pi*d^2/4 times its quantity; e.g. 3 nozzles of 12/32
                     // in: d = 0.375 in, 0.1104 in^2 each, 0.3313 in^2 total.

@@ -25,11 +25,6 @@ namespace DordaVel
 		private SplineSeries VelocityData;
 		private SplineSeries TFAData;
 
-        public BitNozzleVelocMainPage()
-		{
-			InitializeComponent();
-		}
-
 		/// <summary>
 		/// Builds the whole page in code; bindings resolve only after a BindingContext exposing
 		/// units, chartData, chartSettings and the picker settings is assigned.

@@ -29,7 +29,7 @@ namespace DordaVel
         /// Builds a new two-row layout (flow, then the caption and value) each time the template is
         /// loaded, so chart tooltips never share label instances.
         /// </summary>
-        private static StackLayout CreateTooltipLayout(string valueCaption, string valuePath)
+        internal static StackLayout CreateTooltipLayout(string valueCaption, string valuePath)
         {
             StackLayout layout = new StackLayout { Orientation = StackOrientation.Vertical };
 

@@ -301,12 +301,12 @@ namespace DordaVel
                 for (int i = 1; i < areaList.Count; i++)
                 {
                     tfa = plotFlow / (3.117 * areaList[i]);//Velocity through the bit nozzles                                 
-                    plotFlow += flowRateIncrement; //Adding the increment to the flow rate, so that we can get a larger flow value.
 
                     tfa = tfa / velocityConversion;//This converts to user varied units.
 
                     // Each point holds flow, velocity and area in the user's units as X, Y and YY.
                     chartDataTemp.VelocityResults.Add(new DataPoint(Math.Round(plotFlow / flowRateConversion, 5), tfa, Math.Round(areaList[i] / areaConversion, 5)));
+                    plotFlow += flowRateIncrement; //Adding the increment to the flow rate, so that we can get a larger flow value.
 
                 }
 
@@ -464,7 +464,7 @@ namespace DordaVel
             }
         }
 
-        private void Handle_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
         {
             int selectedIndex = e.Index;
 

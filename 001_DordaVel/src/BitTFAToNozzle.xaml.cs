@@ -30,13 +30,13 @@ namespace DordaVel
             app.NearestNozzle.Clear();
             listView.ItemsSource = app.NearestNozzle;
 
-            for (int i = 0; i < nozzleListDisplayRangeImp.Count() - 1; i++)
+            for (int i = 0; i < nozzleListDisplayRangeImp.Count(); i++)
             {
                 // Sizes are in 1/32 inch, so 16 becomes 16 / 32 * 25.4 = 12.7 mm.
                 nozzleListDisplayRangeMet[i] = Math.Round(((nozzleListDisplayRangeImp[i] / 32.0 * 25.4)), 2); ///converting from 1/32" to mm.
             }
 
-            if (units.AreaUnit == units.AreaUnitsArray[0])
+            if (units.NozzleSizeUnit == units.NozzleSizeUnitsArray[0])
             {
                 //UNIT - INCH
                 TFAFromPicker.ItemsSource = nozzleListDisplayRangeImp;

@@ -78,4 +78,23 @@ namespace DordaVel
             return false;
         }
     }
+
+    /// <summary>
+    /// The nozzle size unit for a nozzle size, whatever the size: the Reverse TFA page's result
+    /// cards show it beside each size.
+    /// </summary>
+    public class NozzleSizeUnitsConverter : IValueConverter
+    {
+        private App app = (App)Application.Current;
+
+        public Object Convert(Object value, Type targetType, Object parameter, System.Globalization.CultureInfo culture)
+        {
+            return app.drillingUnits.NozzleSizeUnit;
+        }
+
+        public Object ConvertBack(Object value, Type targetType, Object parameter, System.Globalization.CultureInfo culture)
+        {
+            return false;
+        }
+    }
 }

@@ -455,8 +455,9 @@ namespace DordaVel
         {
         }
 
-        void Manage_Bit_Tap()
+        async void Manage_Bit_Tap()
         {
+            await Navigation.PushAsync(new BitCalculationMenu());
         }
 
         void Manage_Pump_Tap()
