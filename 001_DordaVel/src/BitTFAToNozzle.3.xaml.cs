@@ -151,7 +151,7 @@ namespace DordaVel
             {
                 testTFA = sizes.Sum(size => CalculateTFA(1, size));
                 var solution = new PossibleSolutions { solutionTFA = testTFA, solutionType = sizes.Distinct().Count() == 1 ? "Same Size" : "Mixed Sizes" };
-                foreach (var sameSize in sizes.GroupBy(size => size))
+                foreach (var sameSize in sizes.OrderBy(size => size).GroupBy(size => size))
                 {
                     solution.SolutionSequences.Add(new Nozzle { NozzleSize = sameSize.Key, NozzleQuantity = sameSize.Count() });
                 }
