@@ -30,12 +30,9 @@ namespace DordaVel
     /// </summary>
     public class FavouritesList
     {
-        public class MenuItem : INotifyPropertyChanged
+        public class MenuItem : DordaVel.MenuItem, INotifyPropertyChanged
         {
             bool menuFavEnabled;
-
-            public string MenuTitle { get; set; }
-            public string MenuPicture { get; set; }
 
             public bool MenuFavEnabled
             {
