@@ -46,6 +46,9 @@ namespace DordaVel
         #endregion
 
         #region Bit grading
+        public FixedGradingDescription CurrentFixGradingItem { get; set; }
+        public ObservableCollection<FixedGradingDescription> fixedGradingList { get; set; } = new ObservableCollection<FixedGradingDescription>();
+        public ObservableCollection<FixedGradingDescription> rollerGradingList { get; set; } = new ObservableCollection<FixedGradingDescription>();
         #endregion
 
         #region Mud pumps

@@ -13,6 +13,10 @@ namespace DordaVel
         public string[] LocationSelectionArray = { "", "A", "C", "G", "N", "S", "T" };
         public string[] BearingSealsSelectionArray = { "X" };
         /// <summary>
+        /// Roller cone bits: 0 to 8 for the bearing life used, E, F or N for sealed bearings.
+        /// </summary>
+        public string[] RollerBearingSealsSelectionArray = { "", "0", "1", "2", "3", "4", "5", "6", "7", "8", "E", "F", "N" };
+        /// <summary>
         /// Entries are kept as text exactly as written, including any leading space.
         /// </summary>
         public string[] GaugeSelectionArray = { "", "I", " 1/16", " 1/8", " 3/16", " 1/4", " 5/16", "3/8", "7/16", "1/2", "9/16", "5/8", "11/16", "3/4", "13/16", "7/8", "15/16", "1" };

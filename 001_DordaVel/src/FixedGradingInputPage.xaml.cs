@@ -19,6 +19,8 @@ namespace DordaVel
  
         public bool IsBusy { get; set; }
 
+        bool rollerBit;
+
         public FixedGradingInputPage()
         {
             InitializeComponent();
@@ -49,7 +51,22 @@ namespace DordaVel
             GaugePicker.SelectedItem = app.CurrentFixGradingItem.Gauge ?? "";
             OtherDullPicker.SelectedItem = app.CurrentFixGradingItem.OtherDullChar ?? "";
             ReasonPulledPicker.SelectedItem = app.CurrentFixGradingItem.ReasonPulled ?? "";
+            datePicker.Date = app.CurrentFixGradingItem.Date;
 
+        }
+
+        /// <summary>
+        /// A roller cone bit's bearings/seals code is chosen from the IADC bearing codes instead of
+        /// the fixed cutter "X"; it is saved in the roller list.
+        /// </summary>
+        public FixedGradingInputPage(bool rollerBit) : this()
+        {
+            this.rollerBit = rollerBit;
+            if (rollerBit)
+            {
+                BearingsPicker.ItemsSource = new FixedGradingData().RollerBearingSealsSelectionArray;
+                BearingsPicker.SelectedItem = app.CurrentFixGradingItem.BearingsSeals ?? "";
+            }
         }
 
         protected async Task RunIsBusyTaskAsync(Func<Task> awaitableTask)
@@ -95,6 +112,7 @@ namespace DordaVel
 
         void OnTappedPickerBearings(object sender, EventArgs arg)
         {
+            BearingsPicker.IsOpen = rollerBit;
         }
 
         void OnTappedPickerGauge(object sender, EventArgs arg)
@@ -216,7 +234,7 @@ namespace DordaVel
                 tempFixedGrading.Model = Model.Text;
             }
 
-            // The grading codes are read from the label texts, not from the pickers' SelectedItem.
+            // The grading codes are read from the label texts, which show the pickers' SelectedItem.
             tempFixedGrading.Date = datePicker.Date;
             tempFixedGrading.InnerRows = InnerRowsLabel.Text;
             tempFixedGrading.OuterRows = OuterRowsLabel.Text;
@@ -228,7 +246,7 @@ namespace DordaVel
             tempFixedGrading.ReasonPulled = ReasonPulledLabel.Text;
 
             //Save
-            tempList = app.fixedGradingList; //get list reference in local variable
+            tempList = rollerBit ? app.rollerGradingList : app.fixedGradingList; //get list reference in local variable
             // IndexOf finds the current item if it is already in the shared list; setting it back
             // at that index raises a Replace notification so bound views refresh, otherwise the
             // item is appended as a new record.

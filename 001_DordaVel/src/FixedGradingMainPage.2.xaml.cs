@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xamarin.Forms;
 using Syncfusion.SfDataGrid.XForms;
@@ -10,14 +11,134 @@ using DordaVel.Models;
 
 namespace DordaVel
 {
-    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class FixedGradingMainPage : ContentPage
     {
 #pragma warning disable RCS1213, IDE0051, RCS1090, CS4014, RCS1012, CS0219, IDE0060, RCS1163, IDE0052, CS0414 // Remove unused private members
+		App app = (App)Application.Current;
+		Syncfusion.ListView.XForms.SfListView listView;
+		DataTemplate LeftSwipeTemplate;
+
+		/// <summary>
+		/// True on the roller cone page (RollerGradingMainPage): its list, its title, its report and
+		/// the IADC bearing codes in the input page.
+		/// </summary>
+		protected virtual bool RollerBit => false;
+
         #region Constructor
         public FixedGradingMainPage(ref MenuGrading menuGrading, ref ReportData reportData)
 		{
 			InitializeComponent ();
+			listView.ItemsSource = RollerBit ? app.rollerGradingList : app.fixedGradingList;
+		}
+		#endregion
+
+		#region Event handlers
+		void OnPageSizeChanged(object sender, EventArgs e)
+		{
+		}
+
+		async void OnTapBackArrow(object sender, EventArgs e)
+		{
+			await Navigation.PopAsync();
+		}
+
+		async void OnTappedAddReport(object sender, EventArgs e)
+		{
+			app.CurrentFixGradingItem = new FixedGradingDescription();
+			await Navigation.PushAsync(new FixedGradingInputPage(RollerBit));
+		}
+
+		async void OnListViewItemSelected(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
+		{
+			app.CurrentFixGradingItem = (FixedGradingDescription)e.ItemData;
+			await Navigation.PushAsync(new FixedGradingInputPage(RollerBit));
+		}
+
+		async void OnTappedDelete(object sender, EventArgs e)
+		{
+			if (await DisplayAlert("Confirm Delete", "Do you really want to delete?", "Yes", "No"))
+			{
+				FixedGradingDescription item = (sender as View).BindingContext as FixedGradingDescription;
+
+				(RollerBit ? app.rollerGradingList : app.fixedGradingList).Remove(item);
+			}
+		}
+
+		async void OnTappedReport(object sender, EventArgs e)
+		{
+			FixedGradingDescription item = (sender as View).BindingContext as FixedGradingDescription;
+			listView.ResetSwipe();
+
+			await DependencyService.Get<ISave>().SaveAndView(RollerBit ? "RollerBitGrading" : "FixedBitGrading", item.WellName + ".xlsx", "application/msexcel", CreateReport(item));
+		}
+		#endregion
+
+		#region Templates
+		protected virtual object LoadItemTemplate()
+		{
+			return new GradingCellTemplate().LoadDataTemplate();
+		}
+
+		/// <summary>
+		/// The swiped card's actions: delete it, or mail it as an Excel report.
+		/// </summary>
+		object LoadLeftSwipeTemplate()
+		{
+			var grid = new Grid { ColumnSpacing = 0, RowSpacing = 0, WidthRequest = 120 };
+			grid.Children.Add(CreateSwipeAction("Delete", Color.FromHex("#CC0000"), OnTappedDelete), 0, 0);
+			grid.Children.Add(CreateSwipeAction("Report", Color.FromHex("#136887"), OnTappedReport), 1, 0);
+			return grid;
+		}
+
+		static Label CreateSwipeAction(string text, Color color, EventHandler tapped)
+		{
+			var label = new Label
+			{
+				Text = text,
+				BackgroundColor = color,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				HorizontalTextAlignment = TextAlignment.Center,
+				VerticalTextAlignment = TextAlignment.Center
+			};
+			var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+			tap.Tapped += tapped;
+			label.GestureRecognizers.Add(tap);
+			return label;
+		}
+		#endregion
+
+		#region Report
+		/// <summary>
+		/// One sheet: the title, then a row per value of the grading, its name in column A and
+		/// its value in column B.
+		/// </summary>
+		MemoryStream CreateReport(FixedGradingDescription item)
+		{
+			string[] names = { "Well Name", "Rig Name", "Bit Size", "Manufacturer", "Model", "Date",
+				"Inner Rows", "Outer Rows", "Dull Char", "Location", "Bearings/Seals", "Gauge", "Other Dull Char", "Reason Pulled" };
+			string[] values = { item.WellName, item.RigName, item.BitSize, item.Manufactuer, item.Model, item.Date.ToString("dd.MM.yy"),
+				item.InnerRows, item.OuterRows, item.DullChar, item.Location, item.BearingsSeals, item.Gauge, item.OtherDullChar, item.ReasonPulled };
+			MemoryStream stream = new MemoryStream();
+
+			using (ExcelEngine excelEngine = new ExcelEngine())
+			{
+				IApplication application = excelEngine.Excel;
+				application.DefaultVersion = ExcelVersion.Excel2013;
+				IWorkbook workbook = application.Workbooks.Create(1);
+				IWorksheet worksheet = workbook.Worksheets[0];
+
+				worksheet.Range["A1"].Text = RollerBit ? "Roller Cone Bit Grading Report" : "Fixed Bit Grading Report";
+				for (int row = 0; row < names.Length; row++)
+				{
+					worksheet.Range[row + 2, 1].Text = names[row];
+					worksheet.Range[row + 2, 2].Text = values[row];
+				}
+
+				workbook.SaveAs(stream);
+				workbook.Close();
+			}
+			return stream;
 		}
 		#endregion
 
@@ -52,7 +173,7 @@ namespace DordaVel
 				// from that cell.
 				var nameScope = new Xamarin.Forms.Internals.NameScope();
 				Xamarin.Forms.Internals.NameScope.SetNameScope(cell, nameScope);
-				nameScope.RegisterName("mainGrid", mainGrid);
+				((Xamarin.Forms.Internals.INameScope)nameScope).RegisterName("mainGrid", mainGrid);
 				mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 				mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 

@@ -135,7 +135,7 @@ namespace DordaVel
 			var titleLabel = new Label
 			{
 				HorizontalOptions = LayoutOptions.Start,
-				Text = "Fixed Grading",
+				Text = RollerBit ? "Roller Grading" : "Fixed Grading",
 				Style = titleBar
 			};
 			Grid.SetColumn(titleLabel, 1);
@@ -184,7 +184,7 @@ namespace DordaVel
 				BackgroundColor = Color.LightGray,
 				ItemSize = 125,
 				ItemSpacing = new Thickness(4),
-				SelectionMode = SelectionMode.None,
+				SelectionMode = Syncfusion.ListView.XForms.SelectionMode.None,
 				SelectionGesture = TouchGesture.Tap
 			};
 			listView.ItemTapped += OnListViewItemSelected;

@@ -1,9 +1,26 @@
 using Xamarin.Forms;
+using DordaVel.ViewModel;
+using DordaVel.Models;
 
 namespace DordaVel
 {
-    public partial class RollerGradingMainPage
+    /// <summary>
+    /// The roller cone twin of FixedGradingMainPage: its list, add, edit, delete and report, with
+    /// the roller card.
+    /// </summary>
+    public partial class RollerGradingMainPage : FixedGradingMainPage
     {
+        public RollerGradingMainPage(ref MenuGrading menuGrading, ref ReportData reportData) : base(ref menuGrading, ref reportData)
+        {
+        }
+
+        protected override bool RollerBit => true;
+
+        protected override object LoadItemTemplate()
+        {
+            return CreateRollerGradingCell();
+        }
+
         /// <summary>
         /// Binding paths for the eight grading columns, in display order. Position i is shown under
         /// number i+1, so reordering changes which code appears under which number.

@@ -1,0 +1,9 @@
+namespace DordaVel.Models
+{
+    /// <summary>
+    /// Passed by the grading tiles to the grading pages (FixedGradingMainPage).
+    /// </summary>
+    public class ReportData
+    {
+    }
+}
