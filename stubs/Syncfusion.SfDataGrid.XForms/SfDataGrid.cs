@@ -58,3 +58,11 @@ namespace Syncfusion.SfDataGrid.XForms
     {
     }
 }
+
+namespace Syncfusion.SfDataGrid.XForms.Grouping
+{
+    // FixedGradingMainPage imports this namespace and uses none of its types.
+    internal static class NamespaceHolder
+    {
+    }
+}
