@@ -12,7 +12,6 @@ namespace DordaVel.Tests
     /// Bit dull grading (issue 4): the fixed cutter and roller cone grading pages, opened from the
     /// Bit Calculations menu's tiles.
     /// </summary>
-    [Collection("Phone")]
     public class GradingTests
     {
         // Starts the app and opens a grading tile ("Fixed Grading" or "Roller Grading"), after
