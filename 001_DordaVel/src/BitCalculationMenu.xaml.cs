@@ -381,11 +381,16 @@ namespace DordaVel
 
         private void OnTappedFixBitGrading(object sender, EventArgs args)
         {
-            // Calculators open modally, so their back navigation must pop the modal stack too.
+            ViewModel.MenuGrading menuGrading = new ViewModel.MenuGrading();
+            Models.ReportData reportData = new Models.ReportData();
+            _ = Navigation.PushAsync(new FixedGradingMainPage(ref menuGrading, ref reportData));
         }
 
         private void OnTappedRollerBitGrading(object sender, EventArgs args)
         {
+            ViewModel.MenuGrading menuGrading = new ViewModel.MenuGrading();
+            Models.ReportData reportData = new Models.ReportData();
+            _ = Navigation.PushAsync(new RollerGradingMainPage(ref menuGrading, ref reportData));
         }
 
         private void OnTappedVelocityAtBit(object sender, EventArgs args)

@@ -159,9 +159,9 @@ namespace DordaVel.Tests
         {
             using (var phone = Open("Roller Grading"))
             {
-                Assert.Contains("== BitCalculationMenu ==", phone.Run("tap BackArrow24"));
+                Assert.Contains("== Bit Calculations ==", phone.Run("tap BackArrow24"));
                 phone.Run("tap Fixed Grading");
-                Assert.Contains("== BitCalculationMenu ==", phone.Run("back"));
+                Assert.Contains("== Bit Calculations ==", phone.Run("back"));
             }
         }
     }
