@@ -38,9 +38,6 @@ namespace DordaVel
         async Task _BackArrow()
         {
             await Navigation.PopAsync();
-
-            // Set on every back tap, whether or not any box changed.
-            app.favouritesChangedBool = true;
         }
 
         protected async Task RunIsBusyTaskAsync(Func<Task> awaitableTask)
@@ -64,6 +61,10 @@ namespace DordaVel
         protected override void OnDisappearing()
         {
             app.clickedDrawer = false;
+
+            // Set whenever the page closes (back arrow or back button), whether or not any box
+            // changed, and before the page below appears.
+            app.favouritesChangedBool = true;
         }
     }
 }

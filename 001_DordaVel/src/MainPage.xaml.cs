@@ -451,8 +451,59 @@ namespace DordaVel
             app.clickedDrawer = false;
         }
 
+        /// <summary>
+        /// Shows which tab is selected in the header images and, on the Favourites tab, rebuilds
+        /// its tiles when the ticked favourites changed.
+        /// </summary>
         void Manage_Main_Tab_View_Selection_Change(int index)
         {
+            MainCalculationsTab.ImageSource = index == 0 ? "CubesCalculatorSelected.png" : "CubesCalculatorNotSelected.png";
+            MainFaouritesTab.ImageSource = index == 1 ? "favouritesstarselected.png" : "favouritesstarnotselected.png";
+            if (index != 1 || !app.favouritesChangedBool) return;
+            app.favouritesChangedBool = false;
+
+            MainGridFavourites.Children.Clear();
+            MainGridFavourites.RowDefinitions.Clear();
+            int tile = 0;
+            foreach (var favourite in app.FavouriesMenuApp.FavouriteList)
+            {
+                if (!favourite.MenuFavEnabled) continue;
+                if (tile % 3 == 0)
+                    MainGridFavourites.RowDefinitions.Add(new RowDefinition { Height = 110 });
+                string title = (string)fields["MenuTitle"].GetValue(favourite);
+                string picture = (string)fields["MenuPicture"].GetValue(favourite);
+                MainGridFavourites.Children.Add(CreateModuleFrame(tile / 3, tile % 3, picture, title, (Style)Resources["PhilosopherBoldStyle"],
+                    async (sender, e) => await Navigation.PushAsync(CreateFavouritePage(title))));
+                tile++;
+            }
+        }
+
+        /// <summary>
+        /// The page a module menu opens for the calculator of this title.
+        /// </summary>
+        static Page CreateFavouritePage(string title)
+        {
+            var menuGrading = new ViewModel.MenuGrading();
+            var reportData = new Models.ReportData();
+            switch (title)
+            {
+                case "Fixed Grading": return new FixedGradingMainPage(ref menuGrading, ref reportData);
+                case "Roller Grading": return new RollerGradingMainPage(ref menuGrading, ref reportData);
+                case "Nozzle Velocity": return new BitNozzleVelocMainPage();
+                case "Impact Force": return new BitImpactMain();
+                case "Power/Area": return new BitCalPowerArea();
+                case "Pressure Loss": return new BitPressureDropMainPage();
+                case "TFA": return new BitTFAStandAlone();
+                default: return new BitTFAToNozzle();
+            }
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            // Favourites ticked from the drawer while this tab is open show on return.
+            if (MainTabView.SelectedIndex == 1)
+                Manage_Main_Tab_View_Selection_Change(1);
         }
 
         async void Manage_Bit_Tap()
