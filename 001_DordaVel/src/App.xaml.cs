@@ -58,6 +58,7 @@ namespace DordaVel
         #endregion
 
         #region Tubular
+        public bool metricUnits { get; set; }
         #endregion
 
         public App()

@@ -476,8 +476,9 @@ namespace DordaVel
             await DisplayAlert("Stuck Pipe", "The stuck pipe module is not in this version.", "OK");
         }
 
-        void Manage_TubularModule()
+        async void Manage_TubularModule()
         {
+            await Navigation.PushAsync(new TubularSpecs());
         }
     }
 }

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DordaVel
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TubularSpecs : ContentPage
     {
     }

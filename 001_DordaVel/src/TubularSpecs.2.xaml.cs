@@ -109,18 +109,18 @@ namespace DordaVel
         }
 
         /// <summary>
-        /// Strips inch marks, then reads either a bare one-character size or the form "W N/D",
-        /// where W is one digit at index 0, index 1 is a separator, N runs from index 2 to the
-        /// slash and D follows it. Example: "4 1/2\"" gives 4 + 1/2 = 4.5 in, times 25.4 = 114.3
-        /// mm. Parsing and output both follow the current culture's number format.
+        /// Strips inch marks and outer spaces, then reads either a size with no slash (whole or
+        /// decimal, e.g. "1.975\"") or the form "W N/D", where W runs up to the space, N from the
+        /// space to the slash and D follows it. Example: "4 1/2\"" gives 4 + 1/2 = 4.5 in, times
+        /// 25.4 = 114.3 mm. Parsing and output both follow the current culture's number format.
         /// </summary>
-        String ConvertFractions(String sampleToConvert)
+        static String ConvertFractions(String sampleToConvert)
         {
-            sampleToConvert = sampleToConvert.Replace("\"", string.Empty);
+            sampleToConvert = sampleToConvert.Replace("\"", string.Empty).Trim();
             int Dlength = sampleToConvert.Count();
             Double OD;
 
-            if (sampleToConvert.Count() < 2)
+            if (!sampleToConvert.Contains("/"))
             {
                 sampleToConvert = sampleToConvert.Trim();
                 if (Double.TryParse(sampleToConvert, out OD))
@@ -140,13 +140,13 @@ namespace DordaVel
             Double DividendOD;
             Double DivisorOD;
 
-            if (!Double.TryParse(sampleToConvert.Substring(0, 1), out WholeOD)) { return sampleToConvert; }
+            int SpaceLocation = sampleToConvert.IndexOf(' ');
+            if (!Double.TryParse(sampleToConvert.Substring(0, SpaceLocation), out WholeOD)) { return sampleToConvert; }
 
             int SecondSlashLocation = sampleToConvert.IndexOf('/');
 
-            // Input longer than one character must contain a slash here, since the substring
-            // lengths are measured from its position.
-            if (!Double.TryParse(sampleToConvert.Substring(2, SecondSlashLocation - 2), out DividendOD)) { return sampleToConvert; }
+            // Input here contains a slash, and the whole number ends at the space before it.
+            if (!Double.TryParse(sampleToConvert.Substring(SpaceLocation + 1, SecondSlashLocation - SpaceLocation - 1), out DividendOD)) { return sampleToConvert; }
             if (!Double.TryParse(sampleToConvert.Substring(SecondSlashLocation + 1, Dlength - SecondSlashLocation - 1), out DivisorOD)) { return sampleToConvert; }
 
             String final = Convert.ToString(Math.Round((WholeOD + (DividendOD / DivisorOD)) * 25.4, 2)) + " mm";

@@ -5,7 +5,6 @@ using Plugin.MtAdmob;
 
 namespace DordaVel
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TubularSpecs : ContentPage
     {
         /// <summary>
@@ -18,7 +17,7 @@ namespace DordaVel
 
             var frameStyle = new Style(typeof(Frame));
             frameStyle.Setters.Add(new Setter { Property = Frame.CornerRadiusProperty, Value = 7f });
-            frameStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) });
+            frameStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0) });
             frameStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(5) });
             frameStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.WhiteSmoke });
             frameStyle.Setters.Add(new Setter { Property = Frame.OutlineColorProperty, Value = Color.White });

@@ -45,7 +45,7 @@ namespace DordaVel
             AddHeaderLabel(grid, 0, 2, NamedSize.Small, TextAlignment.Start).Text = " Connection: ";
             AddHeaderLabel(grid, 2, 3, NamedSize.Micro, TextAlignment.Start).SetBinding(Label.TextProperty, "ConnectionName");
             AddHeaderLabel(grid, 4, 2, NamedSize.Small, TextAlignment.Center).Text = "OD: ";
-            AddHeaderLabel(grid, 6, 3, NamedSize.Micro, TextAlignment.Start).SetBinding(Label.TextProperty, "PipeOD");
+            AddHeaderLabel(grid, 6, 3, NamedSize.Micro, TextAlignment.Start).SetBinding(Label.TextProperty, "PipeOD", converter: InchSizes);
 
             AddCaptions(grid, 2, " Design", " Type", " Tube ID", " Adj. WT");
             AddValues(grid, 3, "Design", "Type", "TubeID", "AdjustedWT");
@@ -100,7 +100,7 @@ namespace DordaVel
         private static void AddValues(Grid grid, int row, params string[] paths)
         {
             for (int i = 0; i < paths.Length; i++)
-                AddLabel(grid, 1 + 2 * i, row, NamedSize.Micro, Color.Black, TextAlignment.Center, false).SetBinding(Label.TextProperty, paths[i]);
+                AddLabel(grid, 1 + 2 * i, row, NamedSize.Micro, Color.Black, TextAlignment.Center, false).SetBinding(Label.TextProperty, paths[i], converter: InchSizes);
         }
 
         private static Label AddLabel(Grid grid, int column, int row, NamedSize size, Color textColor, TextAlignment horizontal, bool bold)

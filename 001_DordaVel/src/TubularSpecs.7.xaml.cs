@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DordaVel
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TubularSpecs : ContentPage
     {
         public TubularSpecs(int index)
@@ -75,7 +74,7 @@ namespace DordaVel
                 AddToGrid(grid, odCaption, 4, 0, 2, 1);
 
                 var odValue = CreateTitleLabel(NamedSize.Micro, TextAlignment.Start);
-                odValue.SetBinding(Label.TextProperty, "PipeOD");
+                odValue.SetBinding(Label.TextProperty, "PipeOD", converter: InchSizes);
                 AddToGrid(grid, odValue, 6, 0, 3, 1);
 
                 // First block
@@ -175,7 +174,7 @@ namespace DordaVel
                     HorizontalTextAlignment = TextAlignment.Center,
                     VerticalTextAlignment = TextAlignment.Center
                 };
-                label.SetBinding(Label.TextProperty, path);
+                label.SetBinding(Label.TextProperty, path, converter: InchSizes);
                 Grid.SetColumn(label, column);
                 Grid.SetRow(label, row);
                 grid.Children.Add(label);

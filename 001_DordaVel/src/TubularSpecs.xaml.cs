@@ -7,7 +7,8 @@ using Xamarin.Forms.Xaml;
 using Application = Xamarin.Forms.Application;
 using Color = Xamarin.Forms.Color;
 
-using Newtonsoft.Json;
+using DordaVel.ViewModels;
+using DrillingCommon;
 
 namespace DordaVel
 {
@@ -105,7 +106,7 @@ namespace DordaVel
             DrillPipeConnectionSelectionPicker.Add("TT550");
             DrillPipeConnectionSelectionPicker.Add("TT585");
             DrillPipeConnectionSelectionPicker.Add("TT-M485");
-            DrillPipeConnectionSelectionPicker.Add("uGPDS55");
+            DrillPipeConnectionSelectionPicker.Add(" uGPDS55");
             DrillPipeConnectionSelectionPicker.Add("uXT40");
             DrillPipeConnectionSelectionPicker.Add("VX40");
             DrillPipeConnectionSelectionPicker.Add("VX57");
@@ -216,7 +217,7 @@ namespace DordaVel
             DCODSelectionPickerImp.Add("3 7/8\"");
             DCODSelectionPickerImp.Add("4 1/8\"");
             DCODSelectionPickerImp.Add("4 3/4\"");
-            DCODSelectionPickerImp.Add(" 4 7/8\"");
+            DCODSelectionPickerImp.Add("4 7/8\"");
             DCODSelectionPickerImp.Add("6 1/2\"");
             DCODSelectionPickerImp.Add("6 3/4\"");
             DCODSelectionPickerImp.Add("8\"");
