@@ -1,0 +1,141 @@
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using DordaVel;
+using PhoneHost;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DordaVel.Tests
+{
+    public class TubularTests
+    {
+        static int Rows(string screen) => screen.Split('\n').Count(line => line.StartsWith("* Connection:"));
+
+        // Rows of the drill pipe, HWDP and drill collar lists, hidden ones included.
+        static int[] AllRows(Phone phone)
+        {
+            var page = phone.CurrentPage;
+            return phone.OnUiThread(() => new[] { "DrillPipeListView", "HWDPListView", "DCListView" }
+                .Select(name => ((IEnumerable)((ListView)typeof(TubularSpecs).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(page)).ItemsSource).Cast<object>().Count()).ToArray());
+        }
+
+        [Fact]
+        public void OpensOnTheDrillPipeListWithEachRowsSpecs()
+        {
+            using var phone = new Phone();
+            phone.Start();
+
+            var screen = phone.Run("tap Tubular");
+            Assert.Contains("Tubulars - Drill Pipe", screen);
+            Assert.Equal(90, Rows(screen));
+            Assert.Contains("* Connection:  | MW20 | OD:  | 2 3/8\" |  Grade |  Range |  Nom. WT |  Adj. WT | G-105 | II | 6.65 | 6.81 |  Approx. Length |  Nom. ID |  Fluid Disp. |  Fluid Cap. | 31.70 | 1.815 | 0.10 | 0.13 |  TJ ID |  TJ OD |  Min MUT |  Max MUT | 1 3/8\" | 2 1/2\" | 2700 | 3000", screen);
+        }
+
+        [Fact]
+        public void TubularTypeSwitchesTheListTitleAndFilterChoices()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.Run("tap Tubular");
+            phone.Run("swipe");
+
+            var hwdp = phone.Run("tap HWDP");
+            Assert.Contains("Tubulars - HWDP", hwdp);
+            Assert.Equal(48, Rows(hwdp));
+            var collars = phone.Run("tap Drill Collars");
+            Assert.Contains("Tubulars - Drill Collars", collars);
+            Assert.Contains(" TJ Tor. Strength", collars);
+            Assert.Equal(26, Rows(collars));
+            Assert.Equal(1, Rows(phone.Run("set ODFilterPicker 9 1/2\"")));
+            var pipe = phone.Run("tap Drill Pipe");
+            Assert.Equal(90, Rows(pipe));
+            Assert.Contains("[ODFilterPicker] = All", pipe);
+        }
+
+        [Fact]
+        public void FilterNarrowsAllThreeListsByConnectionOdOrBoth()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.Run("tap Tubular");
+            Assert.Contains("[ConnectionFilterPicker] = All", phone.Run("swipe"));
+            phone.Run("tap Drill Collars");
+
+            Assert.Equal(5, Rows(phone.Run("set ConnectionFilterPicker NC38")));
+            Assert.Equal(new[] { 6, 7, 5 }, AllRows(phone));
+            Assert.Equal(2, Rows(phone.Run("set ODFilterPicker 4 7/8\"")));
+            Assert.Equal(new[] { 0, 0, 2 }, AllRows(phone));
+            Assert.Equal(3, Rows(phone.Run("set ConnectionFilterPicker All")));
+            Assert.Equal(new[] { 0, 0, 3 }, AllRows(phone));
+            Assert.Equal(26, Rows(phone.Run("set ODFilterPicker All")));
+            Assert.Equal(new[] { 90, 48, 26 }, AllRows(phone));
+        }
+
+        [Fact]
+        public void EveryFilterChoiceShowsItsRows()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.Run("tap Tubular");
+            phone.Run("swipe");
+            var page = phone.CurrentPage;
+            Picker Field(string name) => phone.OnUiThread(() => (Picker)typeof(TubularSpecs).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page));
+
+            var types = new[] { "Drill Pipe", "HWDP", "Drill Collars" };
+            for (int list = 0; list < 3; list++)
+            {
+                phone.Run("tap " + types[list]);
+                foreach (var picker in new[] { Field("ConnectionFilterPicker"), Field("ODFilterPicker") })
+                {
+                    foreach (var choice in phone.OnUiThread(() => picker.ItemsSource.Cast<string>().ToList()))
+                    {
+                        phone.OnUiThread(() => picker.SelectedItem = choice);
+                        Assert.True(AllRows(phone)[list] > 0, types[list] + ": " + choice);
+                    }
+                    phone.OnUiThread(() => picker.SelectedIndex = 0);
+                }
+            }
+        }
+
+        [Fact]
+        public void MetricShowsInchSizesInMm()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.Run("tap Tubular");
+            phone.Run("swipe");
+
+            var metric = phone.Run("tap Metric");
+            Assert.Contains("* Connection:  | MW20 | OD:  | 60.32 mm |", metric);
+            Assert.Contains("| 31.70 | 1.815 | 0.10 | 0.13 |  TJ ID |  TJ OD |  Min MUT |  Max MUT | 34.92 mm | 63.5 mm | 2700 | 3000", metric);
+            Assert.Contains("* Connection:  | 2 3/8\" HT-SL-H90 | OD:  | 73.02 mm |", metric);
+            Assert.Contains("* Connection:  | NC38 | OD:  | 88.9 mm |  Design |  Type |  Tube ID |  Adj. WT | Conventional | Standard | 57.15 mm |", phone.Run("tap HWDP"));
+            Assert.Contains("* Connection:  | NC38 | OD:  | 3 1/2\" |  Design |  Type |  Tube ID |  Adj. WT | Conventional | Standard | 2 1/4\" |", phone.Run("tap Imperial"));
+        }
+
+        [Fact]
+        public void ConvertFractionsGivesMmForWholeFractionalAndDecimalSizes()
+        {
+            var convert = typeof(TubularSpecs).GetMethod("ConvertFractions", BindingFlags.NonPublic | BindingFlags.Static);
+            string Mm(string inches) => (string)convert.Invoke(null, new object[] { inches });
+
+            Assert.Equal("101.6 mm", Mm("4\""));
+            Assert.Equal("273.05 mm", Mm("10 3/4\""));
+            Assert.Equal("209.55 mm", Mm(" 8 1/4\""));
+            Assert.Equal("50.16 mm", Mm("1.975\""));
+        }
+
+        [Fact]
+        public void BackReturnsToTheHomePage()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.Run("tap Tubular");
+
+            Assert.Contains("== MainPage ==", phone.Run("back"));
+            Assert.IsType<MainPage>(phone.CurrentPage);
+        }
+    }
+}
