@@ -480,14 +480,15 @@ namespace PhoneHost
             return null;
         }
 
-        // The item whose text is the given text, else the one whose number is the given number.
+        // The item whose text is the given text (a person does not see leading or trailing spaces),
+        // else the one whose number is the given number.
         static int IndexOf(IList<object> items, string text)
         {
             for (int i = 0; i < items.Count; i++)
                 if (string.Equals(Format(items[i]), text, StringComparison.Ordinal))
                     return i;
             for (int i = 0; i < items.Count; i++)
-                if (string.Equals(Format(items[i]), text, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(Format(items[i]).Trim(), text, StringComparison.OrdinalIgnoreCase))
                     return i;
             if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double number))
                 for (int i = 0; i < items.Count; i++)
