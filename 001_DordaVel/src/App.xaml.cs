@@ -52,6 +52,17 @@ namespace DordaVel
         #endregion
 
         #region Hydraulics
+        public double HydraulicPipeOD { get; set; }
+        public double HydraulicPipeID { get; set; }
+        public double HydraulicPipeLength { get; set; }
+        public double HydraulicHoleDepth { get; set; }
+        public double HydraulicHoleID { get; set; }
+        public double HydraulicCasingDepth { get; set; }
+        public double HydraulicCasingID { get; set; }
+        public double HydraulicMudWeight { get; set; }
+        public double HydraulicPV { get; set; }
+        public double HydraulicYP { get; set; }
+        public double HydraulicFlowRate { get; set; }
         #endregion
 
         #region Surveys

@@ -1,4 +1,5 @@
 using Syncfusion.SfChart.XForms;
+using System;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -103,5 +104,75 @@ namespace DordaVel
 
         }
 
+        /// <summary>
+        /// The chart tab plots EMW against depth for the inputs of the first tab; invalid inputs
+        /// leave it empty.
+        /// </summary>
+        void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
+        {
+            if (e.Index == 1)
+            {
+                if (ValidateInputs())
+                {
+                    ChartCalculation();
+                }
+                else
+                {
+                    chartData.AnnPressuePipeBPResults.Clear();
+                }
+            }
+        }
+
+        /// <summary>
+        /// EMW at ten depths down to the pipe length: at each depth the annular loss above it,
+        /// over the cased and open-hole sections as MainCalculation sums them, is turned into a
+        /// density. X is the EMW in the mud-weight unit, Y the depth in the depth unit.
+        /// </summary>
+        private void ChartCalculation()
+        {
+            chartData.AnnPressuePipeBPResults.Clear();
+
+            double depthToImperial = units.DepthToImperial[units.DepthUnit];
+            double flowRateToImperial = units.FlowRateToImperial[units.FlowRateUnit];
+            double mudWeightToImperial = units.MudWeightToImperial[units.MudWeightUnit];
+            double holesizeToImperial = units.HoleSizeToImperial[units.HoleSizeUnit];
+
+            double holeIDinch = Convert.ToDouble(HoleIDEntryTextBox.Value) * holesizeToImperial;
+            double csgDepthFT = Convert.ToDouble(CsgDepthEntryTextBox.Value) * depthToImperial;
+            double csgIDinch = Convert.ToDouble(CasingIDEntryTextBox.Value) * holesizeToImperial;
+            double drillPipeLength = Convert.ToDouble(PipeLengthEntryTextBox.Value) * depthToImperial;
+            double pipeODinch = Convert.ToDouble(PipeODEntryTextBox.Value) * holesizeToImperial;
+            double flowRateGPMT = Convert.ToDouble(FlowEntryTextBox.Value) * flowRateToImperial;
+            double mdGrPCFT = Convert.ToDouble(MWDensityEntryTextBox.Value) * mudWeightToImperial;
+            double pvCPAT = Convert.ToDouble(PVEntryTextBox.Value);
+            double ypCPAT = Convert.ToDouble(YPEntryTextBox.Value);
+
+            for (int i = 1; i <= 10; i++)
+            {
+                double depthMz = drillPipeLength * i / 10;
+                double pressureDropMz;
+                if (csgDepthFT == 0)
+                {
+                    pressureDropMz = depthMz * calculateAnnularPressureDrop(flowRateGPMT, holeIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, depthMz);
+                }
+                else if (depthMz <= csgDepthFT)
+                {
+                    pressureDropMz = depthMz * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, depthMz);
+                }
+                else
+                {
+                    pressureDropMz = csgDepthFT * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, csgDepthFT)
+                        + (depthMz - csgDepthFT) * calculateAnnularPressureDrop(flowRateGPMT, holeIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, depthMz - csgDepthFT);
+                }
+                double emwMz = pressureDropMz / 0.051975 / depthMz + mdGrPCFT;
+                chartData.AnnPressuePipeBPResults.Add(new DataPoint(emwMz / mudWeightToImperial, depthMz / depthToImperial, 0));
+            }
+        }
+
     }
+}
+
+// The app's resource namespace, which HydraulicsECDBP imports; nothing of it is used.
+namespace DordaVel.Resx
+{
 }

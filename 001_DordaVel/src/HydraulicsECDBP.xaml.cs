@@ -25,6 +25,7 @@ namespace DordaVel
         public HydraulicsECDBP()
         {
             InitializeComponent();
+            EMWSeries.DataMarker = new ChartDataMarker { ShowLabel = true, LabelTemplate = CreateChartLabelTemplate() };
             units = new DrillingUnits();
             holeSizePickerSettings = new HoleSizePickerSettings();
             flowPickerSettings = new FlowPickerSettings();

@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -5,14 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace DordaVel
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HydraulicsIntPressureLossBP : ContentPage
     {
-        public HydraulicsIntPressureLossBP()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Chart tooltip showing the pressure loss and the secondary axis value
         /// </summary>
@@ -57,6 +52,57 @@ namespace DordaVel
             layout.Children.Add(axisRow);
 
             return layout;
+        }
+
+        /// <summary>
+        /// The chart tab plots the pressure and the hydrostatic pressure against depth for the
+        /// inputs of the first tab; invalid inputs leave it empty.
+        /// </summary>
+        void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
+        {
+            if (e.Index == 1)
+            {
+                if (ValidateInputs())
+                {
+                    ChartCalculation();
+                }
+                else
+                {
+                    chartData.AnnPressuePipeBPResults.Clear();
+                }
+            }
+        }
+
+        /// <summary>
+        /// At ten depths down to the pipe length: X the pressure the page shows at that depth
+        /// (hydrostatic plus the annular loss above it, or the annular loss alone on the annular
+        /// page), YY the hydrostatic pressure, both in the pressure unit; Y the depth in the depth
+        /// unit.
+        /// </summary>
+        private void ChartCalculation()
+        {
+            chartData.AnnPressuePipeBPResults.Clear();
+
+            double depthFromUser = units.DepthToImperial[units.DepthUnit];
+            double pressureFromUser = units.PressureToImperial[units.PressureUnit];
+            double mudWeightFromUser = units.MudWeightToImperial[units.MudWeightUnit];
+            double holeSizeFromUser = units.HoleSizeToImperial[units.HoleSizeUnit];
+            double pipeLength = Convert.ToDouble(PipeLengthEntryTextBox.Value) * depthFromUser;
+            double holeID = Convert.ToDouble(HoleIDEntryTextBox.Value) * holeSizeFromUser;
+            double casingDepth = Convert.ToDouble(CsgDepthEntryTextBox.Value) * depthFromUser;
+            double casingID = Convert.ToDouble(CasingIDEntryTextBox.Value) * holeSizeFromUser;
+            double pipeOD = Convert.ToDouble(PipeODEntryTextBox.Value) * holeSizeFromUser;
+            double mudWeight = Convert.ToDouble(MWDensityEntryTextBox.Value) * mudWeightFromUser;
+
+            for (int i = 1; i <= 10; i++)
+            {
+                double depthMz = pipeLength * i / 10;
+                double hydrostaticMz = 0.052 * mudWeight * depthMz;
+                double pressureMz = ComputeAnnualPressureDrop("DepthCalculation", depthMz, holeID, casingDepth, casingID, pipeOD);
+                if (!annularLossOnly)
+                    pressureMz += hydrostaticMz;
+                chartData.AnnPressuePipeBPResults.Add(new DataPoint(pressureMz / pressureFromUser, depthMz / depthFromUser, hydrostaticMz / pressureFromUser));
+            }
         }
     }
 }

@@ -20,10 +20,15 @@ namespace DordaVel
         public MWPickerSettings mwPickerSettings { get; set; }
         public TFAPickerSettings tfaPickerSettings { get; set; }
         public ChartSettings chartSettings { get; set; }
+        // Set by the annular-loss twin (HydraulicsAnnPressureLossBP): the page then shows the
+        // annular loss alone.
+        protected bool annularLossOnly { get; set; }
 
         public HydraulicsIntPressureLossBP()
         {
             InitializeComponent();
+            PressureSeries.TooltipTemplate = CreatePressureLossTemplate();
+            HydrostaticSeries.TooltipTemplate = CreateHydrostaticTemplate();
 
             units = new DrillingUnits();
             holeSizePickerSettings = new HoleSizePickerSettings();
@@ -407,7 +412,45 @@ namespace DordaVel
             double pressureIntMz = pipeLength * calculateInternalPressureDrop(flowRate, pipeID, mudWeight, pv, yp, pipeLength);
             double pressureAnnMz = pressureIntMz + pressureDropAnn;
 
-            return equivalentCirculatingDensity - pressureIntMz + pressureAnnMz;
+            if (annularLossOnly)
+                return pressureDropAnn / pressureFromUser;
+            return (equivalentCirculatingDensity - pressureIntMz + pressureAnnMz) / pressureFromUser;
+        }
+
+        /// <summary>
+        /// The total annular pressure loss (psi) from the surface down to a depth, summed over the
+        /// cased and open-hole sections as HydraulicsECDBP's MainCalculation sums them.
+        /// "NormalCalculation" takes the depth (the pipe length) and the geometry from the input
+        /// boxes; any other funcType takes them from the arguments, in ft and in.
+        /// </summary>
+        private double ComputeAnnualPressureDrop(string funcType, double depthMz, double holeID, double casingDepth, double casingID, double pipeOD)
+        {
+            double depthFromUser = units.DepthToImperial[units.DepthUnit];
+            double flowRateFromUser = units.FlowRateToImperial[units.FlowRateUnit];
+            double mudWeightFromUser = units.MudWeightToImperial[units.MudWeightUnit];
+            double holeSizeFromUser = units.HoleSizeToImperial[units.HoleSizeUnit];
+            if (funcType == "NormalCalculation")
+            {
+                depthMz = Convert.ToDouble(PipeLengthEntryTextBox.Value) * depthFromUser;
+                holeID = Convert.ToDouble(HoleIDEntryTextBox.Value) * holeSizeFromUser;
+                casingDepth = Convert.ToDouble(CsgDepthEntryTextBox.Value) * depthFromUser;
+                casingID = Convert.ToDouble(CasingIDEntryTextBox.Value) * holeSizeFromUser;
+                pipeOD = Convert.ToDouble(PipeODEntryTextBox.Value) * holeSizeFromUser;
+            }
+            double flowRate = Convert.ToDouble(FlowEntryTextBox.Value) * flowRateFromUser;
+            double mudWeight = Convert.ToDouble(MWDensityEntryTextBox.Value) * mudWeightFromUser;
+            double pv = Convert.ToDouble(PVEntryTextBox.Value);
+            double yp = Convert.ToDouble(YPEntryTextBox.Value);
+
+            // No casing: open hole all the way. Depth inside the casing: casing ID all the way.
+            // Below the shoe: the cased section plus the open hole under it.
+            if (casingDepth == 0)
+                return depthMz * calculateAnnularPressureDrop(flowRate, holeID, pipeOD, mudWeight, pv, yp, depthMz);
+            else if (depthMz <= casingDepth)
+                return depthMz * calculateAnnularPressureDrop(flowRate, casingID, pipeOD, mudWeight, pv, yp, depthMz);
+            else
+                return casingDepth * calculateAnnularPressureDrop(flowRate, casingID, pipeOD, mudWeight, pv, yp, casingDepth)
+                    + (depthMz - casingDepth) * calculateAnnularPressureDrop(flowRate, holeID, pipeOD, mudWeight, pv, yp, depthMz - casingDepth);
         }
 
         private double calculateInternalPressureDrop(double flowRate, double drillPipeID, double fluidDensity, double fluidViscosity, double fluidShear, double pipeLength)

@@ -208,7 +208,7 @@ namespace DordaVel
             app.HydraulicPV = Convert.ToDouble(PVEntryTextBox.Value);
             app.HydraulicYP = Convert.ToDouble(YPEntryTextBox.Value);
 
-            bool surgeFlag = false;
+            bool surgeFlag = true;
 
             double tripSpeed = 90;
             // Every entry becomes one x point on the chart, with 145 added between 140 and 150.
@@ -227,7 +227,7 @@ namespace DordaVel
                 // The two calls differ only in the flag: false returns mud weight minus the loss
                 // term, true returns mud weight plus it.
                 var surgeEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, surgeFlag);
-                var swabEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, true);
+                var swabEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, false);
 
                 // The chart's x value is the raw list entry, and both EMWs are divided back into
                 // the user's mud weight unit.
@@ -286,7 +286,7 @@ namespace DordaVel
                                             double fluidViscosity, double fluidShear, double pipeVelocity)
         {
             double AnnularEquivNewtViscosity = AnnularEquivalentNewtViscosity(fluidShear, holeID, drillPipeOD, fluidViscosity, pipeVelocity);
-            double AnnularRe = AnnularReynoldsNumber(holeID, drillPipeOD, pipeVelocity, fluidDensity, fluidViscosity);
+            double AnnularRe = AnnularReynoldsNumber(holeID, drillPipeOD, pipeVelocity, fluidDensity, AnnularEquivNewtViscosity);
             double ApparentFluidVel = ApparentFluidVelocity(holeID, drillPipeOD, pipeVelocity);
             double Alpha = AlphaClinging(holeID, drillPipeOD);
             double LaminarK = 0;
@@ -314,7 +314,7 @@ namespace DordaVel
                 // friction factor.
                 double NraClingVel = AnnularReynoldsNumberTurClingVel(holeID, drillPipeOD, TurClingVel, fluidDensity, AnnularEquivNewtViscosity);
                 double TurFanFriction = AnnularFanningFrictionTurbulent(NraClingVel);
-                AnnularPressLoss = AnnularPressureLossTurb(TurFanFriction, pipeVelocity, fluidDensity, holeID, drillPipeOD);
+                AnnularPressLoss = AnnularPressureLossTurb(TurFanFriction, TurClingVel, fluidDensity, holeID, drillPipeOD);
             }
 
             return AnnularPressLoss;

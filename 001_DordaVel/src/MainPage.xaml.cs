@@ -463,8 +463,9 @@ namespace DordaVel
         {
         }
 
-        void Manage_HydraulicsModule()
+        async void Manage_HydraulicsModule()
         {
+            await Navigation.PushAsync(new HydraulicsCalMenu());
         }
 
         void Manage_SurveysModule()
