@@ -208,7 +208,7 @@ namespace DordaVel
             app.HydraulicPV = Convert.ToDouble(PVEntryTextBox.Value);
             app.HydraulicYP = Convert.ToDouble(YPEntryTextBox.Value);
 
-            bool surgeFlag = false;
+            bool surgeFlag = true;
 
             double tripSpeed = 90;
             // Every entry becomes one x point on the chart, with 145 added between 140 and 150.
@@ -227,7 +227,7 @@ namespace DordaVel
                 // The two calls differ only in the flag: false returns mud weight minus the loss
                 // term, true returns mud weight plus it.
                 var surgeEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, surgeFlag);
-                var swabEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, true);
+                var swabEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, false);
 
                 // The chart's x value is the raw list entry, and both EMWs are divided back into
                 // the user's mud weight unit.
@@ -286,7 +286,7 @@ namespace DordaVel
                                             double fluidViscosity, double fluidShear, double pipeVelocity)
         {
             double AnnularEquivNewtViscosity = AnnularEquivalentNewtViscosity(fluidShear, holeID, drillPipeOD, fluidViscosity, pipeVelocity);
-            double AnnularRe = AnnularReynoldsNumber(holeID, drillPipeOD, pipeVelocity, fluidDensity, fluidViscosity);
+            double AnnularRe = AnnularReynoldsNumber(holeID, drillPipeOD, pipeVelocity, fluidDensity, AnnularEquivNewtViscosity);
             double ApparentFluidVel = ApparentFluidVelocity(holeID, drillPipeOD, pipeVelocity);
             double Alpha = AlphaClinging(holeID, drillPipeOD);
             double LaminarK = 0;
@@ -310,11 +310,11 @@ namespace DordaVel
             else
             {
                 // In the turbulent branch the Reynolds number is recomputed with the turbulent
-                // clinging velocity and the equivalent Newtonian viscosity, and it only sets the
-                // friction factor.
+                // clinging velocity and the equivalent Newtonian viscosity; it sets the friction
+                // factor, and the clinging velocity also gives the loss.
                 double NraClingVel = AnnularReynoldsNumberTurClingVel(holeID, drillPipeOD, TurClingVel, fluidDensity, AnnularEquivNewtViscosity);
                 double TurFanFriction = AnnularFanningFrictionTurbulent(NraClingVel);
-                AnnularPressLoss = AnnularPressureLossTurb(TurFanFriction, pipeVelocity, fluidDensity, holeID, drillPipeOD);
+                AnnularPressLoss = AnnularPressureLossTurb(TurFanFriction, TurClingVel, fluidDensity, holeID, drillPipeOD);
             }
 
             return AnnularPressLoss;
@@ -347,7 +347,7 @@ namespace DordaVel
         /// <returns>Annular Reynolds Number</returns>
         double AnnularReynoldsNumber(double holeID, double drillPipeOD, double pipeVelocity, double fluidDensity, double fluidViscosity)
         {
-            // Example: gap 2, velocity 1, density 10, PV 20 gives 757*2*1*10/20 = 757, which falls
+            // Example: gap 2, velocity 1, density 10, viscosity 20 gives 757*2*1*10/20 = 757, which falls
             // in the laminar range.
             return 757 * (holeID - drillPipeOD) * pipeVelocity * fluidDensity / fluidViscosity;
         }
