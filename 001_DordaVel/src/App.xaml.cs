@@ -49,6 +49,7 @@ namespace DordaVel
         #endregion
 
         #region Mud pumps
+        public ObservableCollection<MudPumps> mudPumps { get; set; } = new ObservableCollection<MudPumps>();
         #endregion
 
         #region Hydraulics

@@ -459,8 +459,9 @@ namespace DordaVel
         {
         }
 
-        void Manage_Pump_Tap()
+        async void Manage_Pump_Tap()
         {
+            await Navigation.PushAsync(new PumpCalculationMenu());
         }
 
         void Manage_HydraulicsModule()

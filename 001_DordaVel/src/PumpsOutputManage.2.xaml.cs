@@ -9,9 +9,12 @@ using Plugin.MtAdmob;
 
 namespace DordaVel
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PumpsOutputManage : ContentPage
     {
+        App app = (App)Application.Current;
+
+        public DrillingUnits units { get; set; }
+
         /// <summary>
         /// Builds the card template for the pump list; the page shows no other content of its own.
         /// Per-pump values come from each item's binding context, so the template holds no item
@@ -23,7 +26,7 @@ namespace DordaVel
 
             // The factory runs once per realized cell, so every view, binding and gesture
             // recognizer below is created fresh for each card and never shared between cards.
-            myLstView.ItemTemplate = new DataTemplate(() =>
+            listViewPumps.ItemTemplate = new DataTemplate(() =>
             {
                 // Odd rows and the first and last columns are 1-unit lines that hold the DarkGray
                 // borders; the star rows and columns between them hold content. That is why labels
@@ -287,6 +290,56 @@ namespace DordaVel
 
                 return viewCell;
             });
+
+            units = app.drillingUnits;
+            listViewPumps.ItemsSource = app.mudPumps;
+            BindingContext = this;
+        }
+
+        async void OnTapBackArrow(object sender, EventArgs args)
+        {
+            await Navigation.PopAsync();
+        }
+
+        async void OnTappedAddPump(object sender, EventArgs args)
+        {
+            await Navigation.PushAsync(new PumpsOutputManageAddPump());
+        }
+
+        async void OnTappedDeleteEntry(object sender, EventArgs args)
+        {
+            bool confirm = await DisplayAlert("Confirm Delete", "Do you really want to delete?", "Yes", "No");
+            if (confirm == true)
+            {
+                app.mudPumps.Remove((sender as BoxView).BindingContext as MudPumps);
+                ComputeTotalOutput();
+            }
+        }
+
+        /// <summary>
+        /// The pumps' summed output per stroke, as the pumping rate table counts them at one SPM.
+        /// </summary>
+        void ComputeTotalOutput()
+        {
+            double convertLength = units.LengthToImperialInch[units.LengthUnit];
+            double total = 0;
+            foreach (MudPumps mp in app.mudPumps)
+            {
+                double liner = mp.LinerSize * convertLength;
+                double rod = mp.RodSize * convertLength;
+                double stroke = mp.StrokeLength * convertLength;
+                if (mp.PumpType == "Duplex" && liner != 0 && rod != 0 && stroke != 0 && mp.Efficiency != 0)
+                    total += (mp.Efficiency / 100) * 0.000162 * (2 * Math.Pow(liner, 2) - Math.Pow(rod, 2)) * stroke;
+                else if (mp.PumpType == "Triplex" && liner != 0 && stroke != 0 && mp.Efficiency != 0)
+                    total += (mp.Efficiency / 100) * 0.000243 * Math.Pow(liner, 2) * stroke;
+            }
+            totalPumpLabel.Text = Math.Round(total / units.VolumeToImperial[units.VolumeUnit], 3).ToString();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            ComputeTotalOutput();
         }
 
         /// <summary>

@@ -19,14 +19,6 @@ namespace DordaVel
 		private Label AddPumpTextBox;
 		private SfListView listViewPumps;
 
-        /// <summary>
-        /// Constructor
-        /// </summary>
-		public PumpsOutputManage ()
-		{
-			InitializeComponent ();
-		} // end constructor
-
 		/// <summary>
 		/// Builds the page in code. Resources come first because the styles below read their font
 		/// families from this same dictionary.
@@ -198,8 +190,7 @@ namespace DordaVel
 				VerticalOptions = LayoutOptions.End,
 				HorizontalOptions = LayoutOptions.Center
 			};
-			// The path is resolved against the page's BindingContext, which is not set here. Until
-			// it is set, the unit label stays empty.
+			// The path is resolved against the page's BindingContext, which the constructor sets.
 			volumeUnitLabel.SetBinding (Label.TextProperty, "units.VolumeUnit");
 			Grid.SetColumn (volumeUnitLabel, 3);
 			Grid.SetRow (volumeUnitLabel, 1);
@@ -271,9 +262,6 @@ namespace DordaVel
 				SelectionMode = Syncfusion.ListView.XForms.SelectionMode.Multiple,
 				SelectionGesture = TouchGesture.Tap
 			};
-			// Passing the method rather than a view makes the template build a new view for each
-			// item.
-			listViewPumps.ItemTemplate = new DataTemplate (LoadPumpItemTemplate);
 			contentStack.Children.Add (listViewPumps);
 
 			// Added last, after its row and column are set, so it is placed in row 1 across the

@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 using Syncfusion.SfNumericTextBox.XForms;
 using Syncfusion.XForms.Buttons;
@@ -6,6 +7,98 @@ namespace DordaVel
 {
     public partial class PumpsOutputManageAddPump : ContentPage
     {
+        SfRadioButton DuplexSelectedRadio;
+        SfRadioButton TriplexSelectedRadio;
+        Label LinerDiameterText;
+        SfNumericTextBox LinerDiameterTextBox;
+        Label RodDiameterText;
+        SfNumericTextBox RodDiameterTextBox;
+        Label StrokeLengthText;
+        SfNumericTextBox StrokeLengthTextBox;
+        SfNumericTextBox PumpEfficiencyTextBox;
+
+        public DrillingUnits units { get; set; }
+        App app = (App)Application.Current;
+
+        public PumpsOutputManageAddPump()
+        {
+            InitializeComponent();
+            units = app.drillingUnits;
+            DuplexSelectedRadio.IsChecked = true;
+            BindingContext = this;
+        }
+
+        /// <summary>
+        /// Going back adds the pump as set to the app's list; a triplex pump has no rod.
+        /// </summary>
+        async void OnTapBackArrow(object sender, EventArgs args)
+        {
+            bool triplex = TriplexSelectedRadio.IsChecked == true;
+            app.mudPumps.Add(new MudPumps
+            {
+                PumpNumber = app.mudPumps.Count + 1,
+                PumpType = triplex ? "Triplex" : "Duplex",
+                LinerSize = Convert.ToDouble(LinerDiameterTextBox.Value),
+                RodSize = triplex ? 0 : Convert.ToDouble(RodDiameterTextBox.Value),
+                StrokeLength = Convert.ToDouble(StrokeLengthTextBox.Value),
+                Efficiency = Convert.ToDouble(PumpEfficiencyTextBox.Value),
+                CurrentUnit = units.LengthUnit
+            });
+            await Navigation.PopAsync();
+        }
+
+        void OnTapDeleteBin(object sender, EventArgs e)
+        {
+            LinerDiameterTextBox.Value = 0d;
+            RodDiameterTextBox.Value = 0d;
+            StrokeLengthTextBox.Value = 0d;
+            PumpEfficiencyTextBox.Value = 100d;
+            LinerDiameterText.TextColor = Color.DarkGray;
+            RodDiameterText.TextColor = Color.DarkGray;
+            StrokeLengthText.TextColor = Color.DarkGray;
+        }
+
+        void RadioButton_StateChanged(object sender, Syncfusion.XForms.Buttons.StateChangedEventArgs e)
+        {
+            CheckDiameters();
+        }
+
+        /// <summary>
+        /// Marks impossible sizes red as the duplex and triplex pages do: a zero stroke, and the
+        /// diameters below.
+        /// </summary>
+        void Handle_ValueCompleted(object sender, EventArgs args)
+        {
+            CheckDiameters();
+            StrokeLengthText.TextColor = Convert.ToDouble(StrokeLengthTextBox.Value) == 0 ? Color.Red : Color.DarkGray;
+        }
+
+        /// <summary>
+        /// A zero liner; for a duplex, a rod that is zero or not smaller than its liner (both zero
+        /// is an empty form and stays grey).
+        /// </summary>
+        void CheckDiameters()
+        {
+            double linerDiameter = Convert.ToDouble(LinerDiameterTextBox.Value);
+            double rodDiameter = Convert.ToDouble(RodDiameterTextBox.Value);
+
+            if (TriplexSelectedRadio.IsChecked == true)
+            {
+                LinerDiameterText.TextColor = linerDiameter == 0 ? Color.Red : Color.DarkGray;
+                RodDiameterText.TextColor = Color.DarkGray;
+            }
+            else if ((linerDiameter != 0 | rodDiameter != 0) & (rodDiameter == 0 | linerDiameter <= rodDiameter))
+            {
+                LinerDiameterText.TextColor = Color.Red;
+                RodDiameterText.TextColor = Color.Red;
+            }
+            else
+            {
+                LinerDiameterText.TextColor = Color.DarkGray;
+                RodDiameterText.TextColor = Color.DarkGray;
+            }
+        }
+
         /// <summary>
         /// Builds the page in code; each input uses six grid rows, value at row 6n+3.
         /// </summary>

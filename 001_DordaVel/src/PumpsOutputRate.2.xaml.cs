@@ -7,6 +7,24 @@ namespace DordaVel
 {
     public partial class PumpsOutputRate : ContentPage
     {
+        SfTabView MainTabView;
+        SfTabItem MainCalculationsTab;
+        Label PumpingRateUnitsLabel;
+        SfDataGrid dataGrid;
+        GridTextColumn SPMColumn;
+        GridTextColumn TotalColumn;
+        GridTextColumn PumpOneColumn;
+        GridTextColumn PumpTwoColumn;
+        GridTextColumn PumpThreeColumn;
+        GridTextColumn PumpFourColumn;
+        SfTabItem Chart;
+        StackLayout stackTabView;
+        SplineSeries ChartSeries1;
+        SplineSeries ChartSeries2;
+        SplineSeries ChartSeries3;
+        SplineSeries ChartSeries4;
+        SplineSeries ChartSeries5;
+
         [System.CodeDom.Compiler.GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent()
         {

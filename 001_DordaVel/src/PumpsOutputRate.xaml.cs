@@ -34,6 +34,9 @@ namespace DordaVel
         public DrillingUnits units
         { get; set; }
 
+        public ChartSettings chartSettings
+        { get; set; }
+
 
         public PumpsOutputRate()
         {
@@ -47,6 +50,7 @@ namespace DordaVel
             // The grid holds this same collection instance, so Clear and Add update it. Assigning
             // a new collection through the property would not rebind the grid.
             dataGrid.ItemsSource = this.pumpSPMResultsColleciton;
+            chartSettings = new ChartSettings();
 
             BindingContext = this;
         }
@@ -133,7 +137,7 @@ namespace DordaVel
             // These lookups throw KeyNotFoundException if the selected unit is missing from the
             // dictionary.
             double lengthConversionFactor = units.LengthToImperialInch[units.LengthUnit];
-            double volumeConversionFactor = units.VolumeToImperial[units.VolumeUnit];
+            double volumeConversionFactor = 1 / units.VolumeToImperial[units.VolumeUnit];
 
             // Iterate SPM from 10 to 150
             for (int stroke = 10; stroke < 160; stroke += 10)
