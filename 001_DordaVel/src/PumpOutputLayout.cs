@@ -61,7 +61,7 @@ namespace DordaVel
         /// <summary>
         /// Two tabs: 0 the inputs, 1 the plot.
         /// </summary>
-        internal static SfTabView CreateTabs(View inputs, View plot, EventHandler<SelectionChangedEventArgs> selectionChanged)
+        internal static SfTabView CreateTabs(View inputs, View plot, EventHandler<Syncfusion.XForms.TabView.SelectionChangedEventArgs> selectionChanged)
         {
             var tabView = new SfTabView
             {

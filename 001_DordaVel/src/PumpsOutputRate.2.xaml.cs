@@ -215,7 +215,7 @@ namespace DordaVel
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 GridStyle = dark
             };
-            dataGrid.SetValue(Layout.PaddingProperty, new Thickness(0));
+            dataGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
 
             var spmCellStyle = new Style(typeof(GridCell));
             spmCellStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromHex("#C6E0B4") });

@@ -52,6 +52,14 @@ namespace DordaVel
             dataGrid.ItemsSource = this.pumpSPMResultsColleciton;
             chartSettings = new ChartSettings();
 
+            // N0 and N2 match the rounding applied when the rows were built.
+            this.SPMColumn.Format = "N0";
+            this.TotalColumn.Format = "N2";
+            this.PumpOneColumn.Format = "N2";
+            this.PumpTwoColumn.Format = "N2";
+            this.PumpThreeColumn.Format = "N2";
+            this.PumpFourColumn.Format = "N2";
+
             BindingContext = this;
         }
 
