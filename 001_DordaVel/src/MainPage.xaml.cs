@@ -511,8 +511,9 @@ namespace DordaVel
             await Navigation.PushAsync(new BitCalculationMenu());
         }
 
-        void Manage_Pump_Tap()
+        async void Manage_Pump_Tap()
         {
+            await Navigation.PushAsync(new PumpCalculationMenu());
         }
 
         async void Manage_HydraulicsModule()

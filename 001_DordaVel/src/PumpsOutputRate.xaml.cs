@@ -34,6 +34,9 @@ namespace DordaVel
         public DrillingUnits units
         { get; set; }
 
+        public ChartSettings chartSettings
+        { get; set; }
+
 
         public PumpsOutputRate()
         {
@@ -47,6 +50,15 @@ namespace DordaVel
             // The grid holds this same collection instance, so Clear and Add update it. Assigning
             // a new collection through the property would not rebind the grid.
             dataGrid.ItemsSource = this.pumpSPMResultsColleciton;
+            chartSettings = new ChartSettings();
+
+            // N0 and N2 match the rounding applied when the rows were built.
+            this.SPMColumn.Format = "N0";
+            this.TotalColumn.Format = "N2";
+            this.PumpOneColumn.Format = "N2";
+            this.PumpTwoColumn.Format = "N2";
+            this.PumpThreeColumn.Format = "N2";
+            this.PumpFourColumn.Format = "N2";
 
             BindingContext = this;
         }
@@ -133,7 +145,7 @@ namespace DordaVel
             // These lookups throw KeyNotFoundException if the selected unit is missing from the
             // dictionary.
             double lengthConversionFactor = units.LengthToImperialInch[units.LengthUnit];
-            double volumeConversionFactor = units.VolumeToImperial[units.VolumeUnit];
+            double volumeConversionFactor = 1 / units.VolumeToImperial[units.VolumeUnit];
 
             // Iterate SPM from 10 to 150
             for (int stroke = 10; stroke < 160; stroke += 10)
