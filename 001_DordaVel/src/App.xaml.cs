@@ -55,6 +55,7 @@ namespace DordaVel
         #endregion
 
         #region Surveys
+        public ObservableCollection<SurveysDescription> SurveyCollection { get; set; } = new ObservableCollection<SurveysDescription>();
         #endregion
 
         #region Tubular

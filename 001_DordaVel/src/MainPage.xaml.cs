@@ -467,8 +467,9 @@ namespace DordaVel
         {
         }
 
-        void Manage_SurveysModule()
+        async void Manage_SurveysModule()
         {
+            await Navigation.PushAsync(new SurveyModule());
         }
 
         async void Manage_Stuck_Pipe()

@@ -164,6 +164,7 @@ namespace DordaVel
                     }
 
                     app.SurveyCollection.Last().Date = datePicker.Date;
+                    app.SurveyCollection.Last().SurveyUnit = app.drillingUnits.LengthSurveyUnit;
                     app.SurveyCollection.Last().StartDepth = app.SurveyCollection.Last().SurveyList.First().Depth;
                     app.SurveyCollection.Last().EndDepth = app.SurveyCollection.Last().SurveyList.Last().Depth;
                     app.SurveyCollection.Last().StartInc = app.SurveyCollection.Last().SurveyList.First().Inc;
@@ -190,6 +191,7 @@ namespace DordaVel
                 }
 
                 app.SurveyCollection[SelectedIndexGlobal].Date = datePicker.Date;
+                app.SurveyCollection[SelectedIndexGlobal].SurveyUnit = app.drillingUnits.LengthSurveyUnit;
 
                 // First() and Last() are only reached when the list has at least one station.
                 if (app.SurveyCollection[SelectedIndexGlobal].SurveyList.Count() > 0)
@@ -231,10 +233,10 @@ namespace DordaVel
 
             if (app.drillingUnits.LengthSurveyUnit == "meters")
             {
-                // Depth is converted to feet only for build and walk, so both come out in degrees
-                // per 100 ft. Example: 3° over 30 m is 3 / 98.4252 × 100 ≈ 3.05°/100 ft. North,
-                // east and TVD stay in the entered unit.
-                m1 = 3.28084;
+                // Depth is scaled so that the rates per 100 below come out in degrees per 30 m.
+                // Example: 3° over 30 m is 3 / 100 × 100 = 3°/30 m. North, east and TVD stay in
+                // the entered unit.
+                m1 = 100.0 / 30.0;
             }
 
             var surveys = app.SurveyCollection[_selectedIndexLocal].SurveyList;
@@ -247,9 +249,9 @@ namespace DordaVel
                 var current = surveys[i];
                 var next = surveys[i + 1];
 
-                // Stops at the first station shallower than the one before it. Stations beyond
+                // Stops at the first station not deeper than the one before it. Stations beyond
                 // that point keep whatever results they already had.
-                if (current.Depth > next.Depth)
+                if (current.Depth >= next.Depth)
                 {
                     return;
                 }
@@ -283,7 +285,7 @@ namespace DordaVel
                 //Calculate Build Rate
                 ddls = (next.Inc - current.Inc) / (next.Depth * m1 - current.Depth * m1);
 
-                // Scales the rate per foot to a rate per 100 ft.
+                // Scales the rate per foot to a rate per 100 ft (per 30 m in meters).
                 ddls = ddls * 100;
 
                 //Calculate Walk Rate
@@ -301,9 +303,9 @@ namespace DordaVel
 
                 next.Build = ddls;
                 next.Walk = rws;
-                // DLS holds the interval's dogleg angle in degrees, including the small offset
-                // added above.
-                next.DLS = chk;
+                // DLS is the interval's dogleg angle, including the small offset added above, per
+                // 100 ft (per 30 m in meters).
+                next.DLS = chk / (next.Depth * m1 - current.Depth * m1) * 100;
                 next.TotalEast = dm;
                 next.TotalNorth = dv;
                 next.TVD = td;

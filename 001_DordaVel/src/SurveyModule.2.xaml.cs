@@ -7,6 +7,9 @@ namespace DordaVel
 	{
 		private sealed partial class kt
 		{
+			internal SurveyModule root;
+			internal object[] parentValues;
+
 			/// <summary>
 			/// Builds one list card: a ViewCell wrapping a Frame, whose grid holds an icon column,
 			/// a 2-unit divider and a header, with a full-width detail grid in the second row. Each

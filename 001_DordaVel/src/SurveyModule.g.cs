@@ -5,6 +5,10 @@ namespace DordaVel
 {
     public partial class SurveyModule : ContentPage
     {
+        private ListView listView;
+        private Grid MainGrid;
+        private MTAdView myAds;
+
         private void InitializeComponent()
         {
             var resourceDictionary = new ResourceDictionary();
@@ -28,7 +32,7 @@ namespace DordaVel
 
             var frameStyle = new Style(typeof(Frame));
             frameStyle.Setters.Add(new Setter { Property = Frame.CornerRadiusProperty, Value = 7f });
-            frameStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) });
+            frameStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0) });
             frameStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(5) });
             frameStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.WhiteSmoke });
             frameStyle.Setters.Add(new Setter { Property = Frame.OutlineColorProperty, Value = Color.White });
@@ -58,7 +62,7 @@ namespace DordaVel
             NavigationPage.SetHasNavigationBar(this, false);
             Resources.Add(resourceDictionary);
             Resources.Add("AngleSign", new AngleUnitAddConverter());
-            Resources.Add("DepthUnitSurv", new DepthUnit2Converter());
+            Resources.Add("DepthUnitSurv", new DepthUnitConverter());
 
             var pageGrid = new Grid
             {
@@ -161,6 +165,7 @@ namespace DordaVel
             Grid.SetColumn(addSurveyButton, 0);
             Grid.SetRow(addSurveyButton, 1);
             Grid.SetColumnSpan(addSurveyButton, 4);
+            addSurveyButton.Clicked += OnClickedAddSurveys;
             pageGrid.Children.Add(addSurveyButton);
 
             listView = new ListView

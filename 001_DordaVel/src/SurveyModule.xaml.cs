@@ -187,6 +187,10 @@ namespace DordaVel
                     {
                         SelectedPlotIndex = -1;
                     }
+                    else if (SelectedIndex < SelectedPlotIndex)
+                    {
+                        SelectedPlotIndex = SelectedPlotIndex - 1;
+                    }
 
                     app.SurveyCollection.RemoveAt(SelectedIndex);
                     // Indices shift after RemoveAt, so the old selection is cleared rather than

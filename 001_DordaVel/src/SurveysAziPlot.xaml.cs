@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DataModels;
+// using DataModels; (no such namespace in the project)
 
 namespace DordaVel
 {
