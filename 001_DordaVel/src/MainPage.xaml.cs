@@ -7,6 +7,7 @@ using Syncfusion.SfNavigationDrawer.XForms;
 using Syncfusion.XForms.PopupLayout;
 using Syncfusion.XForms.TabView;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace DordaVel
 {
@@ -25,6 +26,8 @@ namespace DordaVel
         SfListView listView;
 
         Dictionary<string, PropertyInfo> fields;
+
+        readonly App app = (App)Application.Current;
 
         /// <summary>
         /// Builds the page tree in code, then indexes MenuItem's public properties by name so they
@@ -60,7 +63,7 @@ namespace DordaVel
                 Setters =
                 {
                     new Setter { Property = Frame.CornerRadiusProperty, Value = 7f },
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) },
+                    new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0) },
                     new Setter { Property = View.MarginProperty, Value = new Thickness(5) },
                     new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.WhiteSmoke },
                     new Setter { Property = Frame.OutlineColorProperty, Value = Color.White },
@@ -318,7 +321,8 @@ namespace DordaVel
                 Margin = new Thickness(10),
                 SelectionGesture = TouchGesture.Tap,
                 SelectionBackgroundColor = Color.FromRgb(228, 228, 228),
-                ItemTemplate = new DataTemplate(LoadMenuItemTemplate)
+                ItemTemplate = CreateMenuItemTemplate(),
+                ItemsSource = new HamburgerMenuInfo().hamburgerMenuList
             };
             listView.ItemTapped += listView_ItemSelected;
 
@@ -413,6 +417,67 @@ namespace DordaVel
         void OnTubularModule(object sender, System.EventArgs e)
         {
             Manage_TubularModule();
+        }
+
+        object LoadAboutPopupTemplate()
+        {
+            return new AboutPopupTemplate { root = this }.LoadDataTemplate();
+        }
+
+        /// <summary>
+        /// Runs the drawer item the user tapped. The app's clickedDrawer drops taps that come
+        /// while one is being handled; FavouritesSelection clears it when it closes.
+        /// </summary>
+        async void Manage_Left_Menu_Selection(object item)
+        {
+            await System.Threading.Tasks.Task.Delay(600);
+            if (app.clickedDrawer) return;
+            app.clickedDrawer = true;
+
+            navigationDrawer.ToggleDrawer();
+            listView.SelectedItem = null;
+            switch (((MenuItem)item).MenuTitle)
+            {
+                case "Favourites":
+                    await Navigation.PushAsync(new FavouritesSelection());
+                    break;
+                case "Unit Sets":
+                    await Navigation.PushAsync(new UnitSelectionPage());
+                    break;
+                case "About":
+                    popupAbout.Show(false);
+                    break;
+            }
+            app.clickedDrawer = false;
+        }
+
+        void Manage_Main_Tab_View_Selection_Change(int index)
+        {
+        }
+
+        void Manage_Bit_Tap()
+        {
+        }
+
+        void Manage_Pump_Tap()
+        {
+        }
+
+        void Manage_HydraulicsModule()
+        {
+        }
+
+        void Manage_SurveysModule()
+        {
+        }
+
+        async void Manage_Stuck_Pipe()
+        {
+            await DisplayAlert("Stuck Pipe", "The stuck pipe module is not in this version.", "OK");
+        }
+
+        void Manage_TubularModule()
+        {
         }
     }
 }

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Xamarin.Forms;
+
+namespace DordaVel
+{
+    /// <summary>
+    /// The application: holds the state the pages share and starts on the home page inside a
+    /// NavigationPage, so every page pushes and pops on one navigation stack.
+    /// </summary>
+    public class App : Application
+    {
+        public DrillingUnits drillingUnits { get; set; } = new DrillingUnits();
+
+        #region Menus and favourites
+        public FavouritesList FavouriesMenuApp { get; set; } = new FavouritesList();
+        public bool favouritesChangedBool { get; set; }
+        public bool clickedDrawer { get; set; }
+        #endregion
+
+        #region Bit calculations
+        public double _flowRateBitNozzleVel { get; set; }
+        public double _TFABitNozzleVel { get; set; }
+        public bool _PopoutFlowClosedBitNozzleVel { get; set; }
+        public bool _PopoutTFAClosedBitNozzleVel { get; set; }
+        public double _flowRateBitImpact { get; set; }
+        public double _TFABitImpact { get; set; }
+        public double _MWBitImpact { get; set; }
+        public bool _PopoutFlowClosedBitImpact { get; set; }
+        public bool _PopoutTFAClosedBitImpact { get; set; }
+        public bool _PopoutMWClosedBitImpact { get; set; }
+        public double _flowRateBitPower { get; set; }
+        public double _TFABitPower { get; set; }
+        public double _MWBitPower { get; set; }
+        public bool _PopoutFlowClosedBitPower { get; set; }
+        public bool _PopoutTFAClosedBitPower { get; set; }
+        public bool _PopoutMWClosedBitPower { get; set; }
+        public double _flowRateBitPressureDrop { get; set; }
+        public double _TFABitPressureDrop { get; set; }
+        public double _MWBitPressureDrop { get; set; }
+        public bool _PopoutFlowClosedBitPressureDrop { get; set; }
+        public bool _PopoutTFAClosedBitPressureDrop { get; set; }
+        public bool _PopoutMWClosedBitPressureDrop { get; set; }
+        public double _holeSizeBitPower { get; set; }
+        public bool _PopoutHoleSizeClosedBitPower { get; set; }
+        #endregion
+
+        #region Bit grading
+        #endregion
+
+        #region Mud pumps
+        #endregion
+
+        #region Hydraulics
+        #endregion
+
+        #region Surveys
+        #endregion
+
+        #region Tubular
+        #endregion
+
+        public App()
+        {
+            MainPage = new NavigationPage(new MainPage());
+        }
+    }
+}

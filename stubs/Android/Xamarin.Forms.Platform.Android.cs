@@ -1,0 +1,297 @@
+// Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init,
+// the Forms activity, renderers and the platform services that run Xamarin.Forms on this
+// machine.
+//
+// Forms.Init must run on the phone's UI thread: the SynchronizationContext current then runs
+// BeginInvokeOnMainThread, StartTimer and animation ticks. LoadApplication shows the app's
+// MainPage: the app starts, and pages appear and disappear as they are pushed, popped, shown
+// modally and closed, as on the device. A page shown is platform-enabled (so its alerts are
+// sent to Page.AlertSignalName for the phone to show) and each element in it whose type has an
+// [assembly: ExportRenderer] gets its renderer. Device.OpenUri prints "[browser] <uri>".
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+
+namespace Xamarin.Forms
+{
+    public static class Forms
+    {
+        public static void Init(Context activity, Bundle bundle)
+        {
+            Device.PlatformServices = new AndroidPlatformServices(SynchronizationContext.Current ?? new SynchronizationContext());
+            Device.Info = new AndroidDeviceInfo();
+            Device.SetIdiom(TargetIdiom.Phone);
+            DependencyService.Register<ISystemResourcesProvider, AndroidSystemResourcesProvider>();
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
+        {
+        }
+    }
+}
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsAppCompatActivity : Activity
+    {
+        Application application;
+        readonly ConditionalWeakTable<Element, object> rendered = new ConditionalWeakTable<Element, object>();
+
+        public static int TabLayoutResource { get; set; }
+
+        public static int ToolbarResource { get; set; }
+
+        protected void LoadApplication(Application application)
+        {
+            this.application = application;
+            Application.SetCurrentApplication(application);
+            application.PageAppearing += OnPageAppearing;
+            application.ModalPushed += (sender, e) => Switch(Below(e.Modal), e.Modal);
+            application.ModalPopped += (sender, e) => Switch(e.Modal, TopPage());
+            application.SendStart();
+            ((IPageController)application.MainPage).SendAppearing();
+        }
+
+        // The back button goes to the page on top; a modal page that leaves it unhandled is
+        // closed, and at the main page the activity finishes.
+        public override void OnBackPressed()
+        {
+            if (TopPage().SendBackButtonPressed())
+                return;
+            if (application.MainPage.Navigation.ModalStack.Count > 0)
+                application.MainPage.Navigation.PopModalAsync();
+            else
+                base.OnBackPressed();
+        }
+
+        Page TopPage() => application.MainPage.Navigation.ModalStack.LastOrDefault() ?? application.MainPage;
+
+        Page Below(Page modal)
+        {
+            var modals = application.MainPage.Navigation.ModalStack;
+            int index = modals.ToList().IndexOf(modal);
+            return index > 0 ? modals[index - 1] : application.MainPage;
+        }
+
+        static void Switch(Page from, Page to)
+        {
+            ((IPageController)from)?.SendDisappearing();
+            ((IPageController)to).SendAppearing();
+        }
+
+        void OnPageAppearing(object sender, Page page)
+        {
+            ((IVisualElementController)page).IsPlatformEnabled = true;
+            if (page is NavigationPage navigationPage && !rendered.TryGetValue(page, out _))
+            {
+                rendered.Add(page, page);
+                navigationPage.Pushed += (s, e) => Switch(navigationPage.Navigation.NavigationStack.Reverse().Skip(1).FirstOrDefault(), e.Page);
+                navigationPage.Popped += (s, e) => Switch(e.Page, navigationPage.CurrentPage);
+                navigationPage.PoppedToRoot += (s, e) => Switch(((PoppedToRootEventArgs)e).PoppedPages.LastOrDefault(), navigationPage.CurrentPage);
+            }
+            foreach (var element in ((IElementController)page).Descendants().OfType<VisualElement>())
+            {
+                if (rendered.TryGetValue(element, out _))
+                    continue;
+                var type = Registrar.Registered.GetHandlerTypeForObject(element);
+                if (type == null || !typeof(IRenderer).IsAssignableFrom(type))
+                    continue;
+                var renderer = (IRenderer)Activator.CreateInstance(type, this);
+                rendered.Add(element, renderer);
+                renderer.SetElement(element);
+            }
+        }
+    }
+
+    interface IRenderer
+    {
+        void SetElement(VisualElement element);
+    }
+
+    public class ViewRenderer<TView, TNativeView> : global::Android.Views.View, IRenderer
+        where TView : View
+        where TNativeView : global::Android.Views.View
+    {
+        public ViewRenderer(Context context) : base(context)
+        {
+        }
+
+        public TView Element { get; private set; }
+
+        public TNativeView Control { get; private set; }
+
+        protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
+        {
+        }
+
+        protected void SetNativeControl(TNativeView control)
+        {
+            Control = control;
+        }
+
+        void IRenderer.SetElement(VisualElement element)
+        {
+            var oldElement = Element;
+            Element = (TView)element;
+            OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, Element));
+        }
+    }
+
+    public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
+    {
+        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        {
+            OldElement = oldElement;
+            NewElement = newElement;
+        }
+
+        public TElement OldElement { get; }
+
+        public TElement NewElement { get; }
+    }
+
+    sealed class AndroidPlatformServices : IPlatformServices
+    {
+        readonly SynchronizationContext context;
+
+        public AndroidPlatformServices(SynchronizationContext context)
+        {
+            this.context = context;
+        }
+
+        public bool IsInvokeRequired => SynchronizationContext.Current != context;
+
+        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+
+        public string RuntimePlatform => Device.Android;
+
+        public void BeginInvokeOnMainThread(Action action)
+        {
+            context.Post(_ => action(), null);
+        }
+
+        public Ticker CreateTicker() => new AndroidTicker(context);
+
+        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+
+        public string GetHash(string input) => GetMD5Hash(input);
+
+        public string GetMD5Hash(string input)
+        {
+            using (var md5 = MD5.Create())
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(input)).Select(b => b.ToString("x2")));
+        }
+
+        // Text sizes in scaled pixels.
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
+        {
+            switch (size)
+            {
+                case NamedSize.Micro: return 10;
+                case NamedSize.Small: return 14;
+                case NamedSize.Medium: return 17;
+                case NamedSize.Large: return 22;
+                case NamedSize.Body: return 16;
+                case NamedSize.Header: return 96;
+                case NamedSize.Title: return 24;
+                case NamedSize.Subtitle: return 16;
+                case NamedSize.Caption: return 12;
+                default: return 14;
+            }
+        }
+
+        // The phone has no named system colours.
+        public Color GetNamedColor(string name) => Color.Default;
+
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new HttpClient().GetStreamAsync(uri);
+
+        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("The phone has no isolated storage.");
+
+        public void OpenUriAction(Uri uri)
+        {
+            Console.WriteLine("[browser] " + uri);
+        }
+
+        public void StartTimer(TimeSpan interval, Func<bool> callback)
+        {
+            Task.Delay(interval).ContinueWith(_ => context.Post(__ =>
+            {
+                if (callback())
+                    StartTimer(interval, callback);
+            }, null));
+        }
+
+        public void QuitApplication() => throw new NotSupportedException("The app does not quit itself on Android.");
+
+        // There are no native views here to measure.
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(Size.Zero);
+    }
+
+    // Animation frames, about 60 a second, on the UI thread.
+    sealed class AndroidTicker : Ticker
+    {
+        readonly SynchronizationContext context;
+        int run;
+        bool enabled;
+
+        public AndroidTicker(SynchronizationContext context)
+        {
+            this.context = context;
+        }
+
+        protected override void EnableTimer()
+        {
+            enabled = true;
+            Tick(++run);
+        }
+
+        protected override void DisableTimer()
+        {
+            enabled = false;
+        }
+
+        void Tick(int thisRun)
+        {
+            Task.Delay(16).ContinueWith(_ => context.Post(__ =>
+            {
+                if (!enabled || thisRun != run)
+                    return;
+                SendSignals();
+                Tick(thisRun);
+            }, null));
+        }
+    }
+
+    // A phone screen of 1080 x 1920 pixels at 3 pixels per unit.
+    sealed class AndroidDeviceInfo : DeviceInfo
+    {
+        public override Size PixelScreenSize => new Size(1080, 1920);
+
+        public override Size ScaledScreenSize => new Size(360, 640);
+
+        public override double ScalingFactor => 3;
+    }
+
+    // The phone has no system styles to offer.
+    sealed class AndroidSystemResourcesProvider : ISystemResourcesProvider
+    {
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+    }
+}

@@ -1,0 +1,98 @@
+// Stand-in for Syncfusion.SfChart.XForms.ChartAxis and the axis kinds the app uses (NumericalAxis,
+// CategoryAxis), with their titles. An axis keeps its range settings and passes its
+// BindingContext on to its title.
+using Xamarin.Forms;
+
+namespace Syncfusion.SfChart.XForms
+{
+    public abstract class ChartAxis : BindableObject
+    {
+        Label title;
+        ChartLineStyle majorGridLineStyle;
+
+        // A Label: the code gives it a ChartAxisTitle, the pump XAML a plain Label.
+        public Label Title
+        {
+            get => title;
+            set => title = SfChart.Inherit(value, BindingContext);
+        }
+
+        public ChartLineStyle MajorGridLineStyle
+        {
+            get => majorGridLineStyle;
+            set => majorGridLineStyle = SfChart.Inherit(value, BindingContext);
+        }
+
+        public bool ShowMajorGridLines { get; set; } = true;
+
+        public bool ShowMinorGridLines { get; set; } = true;
+
+        public bool OpposedPosition { get; set; }
+
+        public bool IsInversed { get; set; }
+
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            SfChart.Inherit(title, BindingContext);
+            SfChart.Inherit(majorGridLineStyle, BindingContext);
+        }
+    }
+
+    // Minimum, Maximum and Interval are NaN until set: the range then follows the data.
+    public class NumericalAxis : ChartAxis
+    {
+        public static readonly BindableProperty MinimumProperty =
+            BindableProperty.Create(nameof(Minimum), typeof(double), typeof(NumericalAxis), double.NaN);
+
+        public static readonly BindableProperty MaximumProperty =
+            BindableProperty.Create(nameof(Maximum), typeof(double), typeof(NumericalAxis), double.NaN);
+
+        public static readonly BindableProperty IntervalProperty =
+            BindableProperty.Create(nameof(Interval), typeof(double), typeof(NumericalAxis), double.NaN);
+
+        public double Minimum
+        {
+            get => (double)GetValue(MinimumProperty);
+            set => SetValue(MinimumProperty, value);
+        }
+
+        public double Maximum
+        {
+            get => (double)GetValue(MaximumProperty);
+            set => SetValue(MaximumProperty, value);
+        }
+
+        public double Interval
+        {
+            get => (double)GetValue(IntervalProperty);
+            set => SetValue(IntervalProperty, value);
+        }
+
+        public NumericalPadding RangePadding { get; set; }
+    }
+
+    public class CategoryAxis : ChartAxis
+    {
+        public DataTemplate LabelTemplate { get; set; }
+    }
+
+    public enum NumericalPadding
+    {
+        None,
+        Round
+    }
+
+    public class ChartAxisTitle : Label
+    {
+    }
+
+    public class ChartTitle : Label
+    {
+    }
+
+    public class ChartLineStyle : BindableObject
+    {
+        public Color StrokeColor { get; set; }
+    }
+}

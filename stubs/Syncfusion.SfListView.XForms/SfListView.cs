@@ -1,0 +1,208 @@
+// Stand-in for Syncfusion's SfListView (assembly Syncfusion.SfListView.XForms, namespace
+// Syncfusion.ListView.XForms): one row per item of ItemsSource, built from ItemTemplate (a
+// DataTemplate or a DataTemplateSelector; a ViewCell gives its View) with the item as binding
+// context. It follows changes of the collection, raises ItemTapped / ItemDoubleTapped from each
+// row's tap gestures and, when a row is swiped (ShowSwipe), shows the swipe template beside it.
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using Xamarin.Forms;
+
+namespace Syncfusion.ListView.XForms
+{
+    public enum SelectionMode
+    {
+        None,
+        Single,
+        Multiple
+    }
+
+    public enum TouchGesture
+    {
+        Tap
+    }
+
+    public class ItemTappedEventArgs : EventArgs
+    {
+        public ItemTappedEventArgs(object itemData)
+        {
+            ItemData = itemData;
+        }
+
+        public object ItemData { get; }
+    }
+
+    public class ItemDoubleTappedEventArgs : EventArgs
+    {
+        public ItemDoubleTappedEventArgs(object itemData)
+        {
+            ItemData = itemData;
+        }
+
+        public object ItemData { get; }
+    }
+
+    public class SfListView : Xamarin.Forms.ContentView
+    {
+        public static readonly BindableProperty ItemsSourceProperty =
+            BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(SfListView), null,
+                propertyChanged: (b, o, n) => ((SfListView)b).OnItemsSourceChanged(o, n));
+
+        public static readonly BindableProperty ItemTemplateProperty =
+            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(SfListView), null,
+                propertyChanged: (b, o, n) => ((SfListView)b).Rebuild());
+
+        public static readonly BindableProperty SelectedItemProperty =
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfListView), null, BindingMode.TwoWay);
+
+        readonly StackLayout rows = new StackLayout();
+
+        public SfListView()
+        {
+            SelectionMode = SelectionMode.Single;
+            Content = rows;
+        }
+
+        public object ItemsSource
+        {
+            get => GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public DataTemplate ItemTemplate
+        {
+            get => (DataTemplate)GetValue(ItemTemplateProperty);
+            set => SetValue(ItemTemplateProperty, value);
+        }
+
+        public object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        public DataTemplate LeftSwipeTemplate { get; set; }
+        public DataTemplate RightSwipeTemplate { get; set; }
+        public bool AllowSwiping { get; set; }
+        public double SwipeOffset { get; set; }
+        public double SwipeThreshold { get; set; }
+        public double ItemSize { get; set; }
+        public Thickness ItemSpacing { get; set; }
+        public SelectionMode SelectionMode { get; set; }
+        public TouchGesture SelectionGesture { get; set; }
+        public Color SelectionBackgroundColor { get; set; }
+
+        public event EventHandler<ItemTappedEventArgs> ItemTapped;
+        public event EventHandler<ItemDoubleTappedEventArgs> ItemDoubleTapped;
+
+        /// <summary>
+        /// Swipes the row of the given item: its swipe template (LeftSwipeTemplate, else
+        /// RightSwipeTemplate) is shown beside it, and any other swiped row is reset. False when
+        /// swiping is off, no swipe template is set or no row holds the item.
+        /// </summary>
+        public bool ShowSwipe(object itemData)
+        {
+            DataTemplate template = LeftSwipeTemplate ?? RightSwipeTemplate;
+            if (!AllowSwiping || template == null)
+                return false;
+            foreach (View row in rows.Children)
+            {
+                if (Equals(row.BindingContext, itemData))
+                {
+                    ResetSwipe();
+                    var swipe = (Xamarin.Forms.ContentView)((StackLayout)row).Children[LeftSwipeTemplate != null ? 0 : 2];
+                    swipe.Content = CreateView(template, itemData);
+                    swipe.IsVisible = true;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Hides the swipe template of a swiped row.</summary>
+        public void ResetSwipe()
+        {
+            foreach (StackLayout row in rows.Children)
+            {
+                foreach (View part in new[] { row.Children[0], row.Children[2] })
+                {
+                    part.IsVisible = false;
+                    ((Xamarin.Forms.ContentView)part).Content = null;
+                }
+            }
+        }
+
+        void OnItemsSourceChanged(object oldValue, object newValue)
+        {
+            if (oldValue is INotifyCollectionChanged oldCollection)
+                oldCollection.CollectionChanged -= OnCollectionChanged;
+            if (newValue is INotifyCollectionChanged newCollection)
+                newCollection.CollectionChanged += OnCollectionChanged;
+            Rebuild();
+        }
+
+        void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            Rebuild();
+        }
+
+        void Rebuild()
+        {
+            rows.Children.Clear();
+            if (!(ItemsSource is IEnumerable items) || ItemTemplate == null)
+                return;
+            foreach (object item in items)
+                rows.Children.Add(CreateRow(item));
+        }
+
+        /// <summary>A row: the left swipe place, the item's view, the right swipe place.</summary>
+        View CreateRow(object item)
+        {
+            var row = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0, BindingContext = item };
+            row.Children.Add(new Xamarin.Forms.ContentView { IsVisible = false });
+            row.Children.Add(CreateView(ItemTemplate, item));
+            row.Children.Add(new Xamarin.Forms.ContentView { IsVisible = false });
+
+            var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+            tap.Tapped += (s, e) => OnRowTapped(item);
+            row.GestureRecognizers.Add(tap);
+            var doubleTap = new TapGestureRecognizer { NumberOfTapsRequired = 2 };
+            doubleTap.Tapped += (s, e) => ItemDoubleTapped?.Invoke(this, new ItemDoubleTappedEventArgs(item));
+            row.GestureRecognizers.Add(doubleTap);
+            return row;
+        }
+
+        View CreateView(DataTemplate template, object item)
+        {
+            if (template is DataTemplateSelector selector)
+                template = selector.SelectTemplate(item, this);
+            object content = template.CreateContent();
+            View view = content is ViewCell cell ? cell.View : (View)content;
+            view.BindingContext = item;
+            return view;
+        }
+
+        void OnRowTapped(object item)
+        {
+            ItemTapped?.Invoke(this, new ItemTappedEventArgs(item));
+            if (SelectionMode != SelectionMode.None)
+                SelectedItem = item;
+        }
+    }
+}
+
+namespace Syncfusion.ListView.XForms.Control
+{
+    // FixedGradingMainPage imports this namespace and uses none of its types.
+    internal static class NamespaceHolder
+    {
+    }
+}
+
+namespace Syncfusion.XForms.ListView
+{
+    // HydraulicsIntPressureLossBP imports this namespace and uses none of its types.
+    internal static class NamespaceHolder
+    {
+    }
+}
