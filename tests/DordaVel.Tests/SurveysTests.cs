@@ -1,0 +1,199 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using PhoneHost;
+using Syncfusion.SfChart.XForms;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DordaVel.Tests
+{
+    public class SurveysTests
+    {
+        // The worked example: MD, inclination, azimuth of four stations.
+        static readonly double[][] Stations = { new[] { 1000.0, 0, 0 }, new[] { 1030.0, 3, 45 }, new[] { 1060.0, 6, 45 }, new[] { 1090.0, 9, 50 } };
+
+        static Phone StartAtSurveys()
+        {
+            var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
+            phone.Start();
+            phone.Run("tap Surveys");
+            return phone;
+        }
+
+        static ObservableCollection<SurveysDescription> Surveys(Phone phone) => ((App)phone.App).SurveyCollection;
+
+        // Stores a survey as the input page leaves it before its results are computed.
+        static void Store(Phone phone, string name, string unit, params double[][] stations)
+        {
+            phone.OnUiThread(() =>
+            {
+                var survey = new SurveysDescription { SurveyName = name, SurveyUnit = unit };
+                foreach (var s in stations)
+                    survey.SurveyList.Add(new Survey { Depth = s[0], Inc = s[1], Azi = s[2] });
+                Surveys(phone).Add(survey);
+                return 0;
+            });
+        }
+
+        // Types the four stations into the input page's rows.
+        static void EnterStations(Phone phone)
+        {
+            for (int row = 1; row <= 4; row++)
+            {
+                string n = row == 1 ? "" : "#" + row;
+                phone.Run("set DepthEntry" + n + " " + Stations[row - 1][0]);
+                phone.Run("set IncEntry" + n + " " + Stations[row - 1][1]);
+                phone.Run("set AziEntry" + n + " " + Stations[row - 1][2]);
+            }
+        }
+
+        [Fact]
+        public void AddOpensTheInputPageAndAThirdSurveyIsRefused()
+        {
+            using var phone = StartAtSurveys();
+
+            Assert.Contains("== SurveyInput ==", phone.Run("tap AddWhite"));
+            phone.Run("back");
+            Assert.Contains("== SurveyInput ==", phone.Run("tap ADD SURVEY"));
+            phone.Run("back");
+            Assert.Empty(Surveys(phone));
+
+            Store(phone, "A", "feet", Stations);
+            Store(phone, "B", "feet", Stations);
+            var screen = phone.Run("tap AddWhite");
+            Assert.Contains("[toast] Limited Version - Max 2 entries", screen);
+            Assert.Contains("== SurveyModule ==", screen);
+            Assert.Equal(2, Surveys(phone).Count);
+        }
+
+        [Fact]
+        public void EnteredStationsAreSavedWithMinimumCurvaturePer30m()
+        {
+            using var phone = StartAtSurveys();
+            phone.Run("tap AddWhite");
+            phone.Run("tap Units (feet)");
+            phone.Run("set SurveyName Well B");
+            for (int i = 0; i < 5; i++)
+                phone.Run("tap ADD SURVEY");
+            EnterStations(phone);
+            phone.Run("tap Remove#5");
+
+            phone.Run("set DepthEntry#4 1050");
+            var rows = (ObservableCollection<Survey>)((ListView)phone.CurrentPage.FindByName("SurveyListView")).ItemsSource;
+            Assert.Equal(Color.Red, rows[3].ColorCheck);
+            phone.Run("set DepthEntry#4 1090");
+            Assert.Equal(Color.Black, rows[3].ColorCheck);
+            phone.Run("back");
+
+            var survey = Surveys(phone).Single();
+            Assert.Equal("meters", survey.SurveyUnit);
+            var last = survey.SurveyList.Last();
+            Assert.Equal(89.631, last.TVD, 3);
+            Assert.Equal(4.837, last.TotalNorth, 3);
+            Assert.Equal(5.126, last.TotalEast, 3);
+            Assert.Equal(3.0674, last.DLS, 4);
+            Assert.Equal(3.0, last.Build, 6);
+            Assert.Equal(5.0, last.Walk, 6);
+            Assert.Equal(3.0001, survey.SurveyList[1].DLS, 4);
+        }
+
+        [Fact]
+        public void CardShowsTheSurveyAndFeetRatesArePer100ft()
+        {
+            using var phone = StartAtSurveys();
+            phone.Run("tap ADD SURVEY");
+            phone.Run("set SurveyName Well A");
+            phone.Run("set datePicker 2026-12-01");
+            for (int i = 0; i < 4; i++)
+                phone.Run("tap ADD SURVEY");
+            EnterStations(phone);
+
+            Assert.Contains("*Well A | 01.12.26 |  # Surveys:  | 4 | Depth | Start: | 1000 feet | End: | 1090 feet | Inc | Start: | 0° | End: | 9° | Azi | Start: | 0° | End: | 50°", phone.Run("back"));
+            var list = Surveys(phone).Single().SurveyList;
+            Assert.Equal(10.0002, list[1].DLS, 4);
+            Assert.Equal(10.0, list[1].Build, 6);
+            Assert.Equal(150.0, list[1].Walk, 6);
+            Assert.Equal(10.2247, list[3].DLS, 4);
+        }
+
+        [Fact]
+        public void EditReopensTheStationsInTheirUnitAndRecomputes()
+        {
+            using var phone = StartAtSurveys();
+            Store(phone, "Well B", "meters", Stations.Concat(new[] { new[] { 1090.0, 10, 50 } }).ToArray());
+            phone.Run("tap Well B");
+
+            var screen = phone.Run("tap Edit");
+            Assert.Contains("*(Units (meters))", screen);
+            Assert.Contains("[DepthEntry#4] = 1090 | [IncEntry#4] = 9 | [AziEntry#4] = 50", screen);
+            phone.Run("back");
+
+            var list = Surveys(phone).Single().SurveyList;
+            Assert.Equal(3.0674, list[3].DLS, 4);
+            Assert.Equal(89.631, list[3].TVD, 3);
+            Assert.Equal(0, list[4].Build);
+            Assert.Equal(5, Surveys(phone).Single().TotalSurveyStations);
+        }
+
+        [Fact]
+        public void DeleteAsksFirstAndThePlotKeepsItsSurvey()
+        {
+            using var phone = StartAtSurveys();
+            Store(phone, "Well A", "feet", Stations);
+            Store(phone, "Well B", "meters", Stations);
+            phone.Run("tap Well B");
+            phone.Run("tap Plot");
+            phone.Run("tap Well A");
+
+            Assert.Contains("Do you really want to delete?", phone.Run("tap Delete"));
+            phone.Run("tap No");
+            Assert.Equal(2, Surveys(phone).Count);
+            phone.Run("tap Delete");
+            var screen = phone.Run("tap Yes");
+            Assert.DoesNotContain("Well A", screen);
+            Assert.Equal("Well B", Surveys(phone).Single().SurveyName);
+            var plot = phone.Run("tap Inclination");
+            Assert.Contains("== SurveysIncPlot ==", plot);
+            Assert.Contains("Well B", plot);
+        }
+
+        [Fact]
+        public void PlotTilesShowTheChosenSurveyAndTheTable()
+        {
+            using var phone = StartAtSurveys();
+            Store(phone, "Well B", "meters", Stations);
+            phone.Run("tap Well B");
+            phone.Run("tap Edit");
+            phone.Run("back");
+            phone.Run("tap Plot");
+
+            (string tile, string series, double min, double max)[] plots =
+            {
+                ("Inclination", "Depth: (0, 1000) (3, 1030) (6, 1060) (9, 1090)", -10, 19),
+                ("Azimuth", "Depth: (0, 1000) (45, 1030) (45, 1060) (50, 1090)", -10, 60),
+                ("Dogleg", "Depth: (0, 1000) (3, 1030) (3, 1060) (3.067, 1090)", -10, 13),
+                ("Build", "Depth: (0, 1000) (3, 1030) (3, 1060) (3, 1090)", -10, 13),
+                ("Walk", "Depth: (0, 1000) (45, 1030) (0, 1060) (5, 1090)", -10, 55),
+                ("Plan View", "TotalNorth: (0, 0) (0.555, 0.555) (2.219, 2.219) (5.126, 4.837)", double.NaN, double.NaN),
+            };
+            foreach (var plot in plots)
+            {
+                Assert.Contains(plot.series, phone.Run("tap " + plot.tile));
+                var chart = phone.OnUiThread(() => ((IElementController)phone.CurrentPage).Descendants().OfType<SfChart>().Single());
+                if (!double.IsNaN(plot.min))
+                {
+                    Assert.Equal(plot.min, ((NumericalAxis)chart.PrimaryAxis).Minimum);
+                    Assert.Equal(plot.max, ((NumericalAxis)chart.PrimaryAxis).Maximum);
+                    Assert.Equal(1000, ((NumericalAxis)chart.SecondaryAxis).Minimum);
+                }
+                phone.Run("back");
+            }
+
+            var table = phone.Run("tap Table");
+            Assert.Contains("MD (m) | Inc (°) | Azi (°) | TVD (m) | Dogleg (°/30m) | North (m) | East (m) | Build (°/30m) | Walk (°/30m)", table);
+            var last = table.Split('\n').Single(l => l.StartsWith("1090 |")).Split('|').Select(c => double.Parse(c, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(new[] { 1090, 9, 50, 89.63, 3.07, 4.84, 5.13, 3, 5 }, last.Select(v => Math.Round(v, 2)));
+        }
+    }
+}
