@@ -76,6 +76,7 @@ namespace DordaVel
         #endregion
 
         #region Surveys
+        public ObservableCollection<SurveysDescription> SurveyCollection { get; set; } = new ObservableCollection<SurveysDescription>();
         #endregion
 
         #region Tubular

@@ -521,8 +521,9 @@ namespace DordaVel
             await Navigation.PushAsync(new HydraulicsCalMenu());
         }
 
-        void Manage_SurveysModule()
+        async void Manage_SurveysModule()
         {
+            await Navigation.PushAsync(new SurveyModule());
         }
 
         async void Manage_Stuck_Pipe()
