@@ -494,7 +494,15 @@ namespace DordaVel
                 case "Power/Area": return new BitCalPowerArea();
                 case "Pressure Loss": return new BitPressureDropMainPage();
                 case "TFA": return new BitTFAStandAlone();
-                default: return new BitTFAToNozzle();
+                case "Reverse TFA": return new BitTFAToNozzle();
+                case "Pumping Rate": return new PumpsOutputRate();
+                case "Duplex Pump": return new DuplexPumpCalc();
+                case "Triplex Pump": return new TriplexPumpCalc();
+                case "Pump Setup": return new PumpsOutputManage();
+                case "Ann Press Loss": return new HydraulicsAnnPressureLossBP();
+                case "Int Press Loss": return new HydraulicsIntPressureLossBP();
+                case "Surge/Swab": return new HydraulicsSurgeSwabBP();
+                default: return new HydraulicsECDBP();
             }
         }
 
