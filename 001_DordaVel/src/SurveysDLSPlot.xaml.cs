@@ -24,6 +24,7 @@ namespace DordaVel
             {
                 PlotSurveyDescription = new ObservableCollection<Survey>();
                 PlotSurveyDescription = app.SurveyCollection[SelectedPlotIndex].SurveyList;
+                app.drillingUnits.LengthSurveyUnit = app.SurveyCollection[SelectedPlotIndex].SurveyUnit;
                 surveyName = app.SurveyCollection[SelectedPlotIndex].SurveyName;
                 minimumDepth = app.SurveyCollection[SelectedPlotIndex].StartDepth;
                 MaxXAxis = 0;

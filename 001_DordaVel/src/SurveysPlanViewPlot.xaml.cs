@@ -29,6 +29,7 @@ namespace DordaVel
 
                 PlotSurveyDescription = app.SurveyCollection[SelectedPlotIndex].SurveyList;
 
+                app.drillingUnits.LengthSurveyUnit = app.SurveyCollection[SelectedPlotIndex].SurveyUnit;
                 surveyName = app.SurveyCollection[SelectedPlotIndex].SurveyName;
 
                 MainLabel.Text = surveyName;

@@ -28,6 +28,7 @@ namespace DordaVel
                 // The grid shows the stored survey list itself, so changes made to that list
                 // appear here.
                 PlotSurveyDescription = app.SurveyCollection[SelectedPlotIndex].SurveyList;
+                app.drillingUnits.LengthSurveyUnit = app.SurveyCollection[SelectedPlotIndex].SurveyUnit;
                 surveyName = app.SurveyCollection[SelectedPlotIndex].SurveyName;
                 dataGrid.ItemsSource = PlotSurveyDescription;
 

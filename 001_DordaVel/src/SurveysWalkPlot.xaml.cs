@@ -24,6 +24,7 @@ namespace DordaVel
             {
                 PlotSurveyDescription = new ObservableCollection<Survey>();
                 PlotSurveyDescription = app.SurveyCollection[SelectedPlotIndex].SurveyList;
+                app.drillingUnits.LengthSurveyUnit = app.SurveyCollection[SelectedPlotIndex].SurveyUnit;
                 surveyName = app.SurveyCollection[SelectedPlotIndex].SurveyName;
                 minimumDepth = app.SurveyCollection[SelectedPlotIndex].StartDepth;
                 // Seeded inverted so the first walk replaces both bounds. Max starting at 0 keeps
