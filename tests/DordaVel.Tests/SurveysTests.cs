@@ -15,7 +15,7 @@ namespace DordaVel.Tests
 
         static Phone StartAtSurveys()
         {
-            var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
+            var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(150) };
             phone.Start();
             phone.Run("tap Surveys");
             return phone;
@@ -36,9 +36,11 @@ namespace DordaVel.Tests
             });
         }
 
-        // Types the four stations into the input page's rows.
-        static void EnterStations(Phone phone)
+        // Adds the given number of rows on the input page and types the four stations into the first four.
+        static void EnterStations(Phone phone, int rows)
         {
+            for (int i = 0; i < rows; i++)
+                phone.Run("tap ADD SURVEY");
             for (int row = 1; row <= 4; row++)
             {
                 string n = row == 1 ? "" : "#" + row;
@@ -74,9 +76,7 @@ namespace DordaVel.Tests
             phone.Run("tap AddWhite");
             phone.Run("tap Units (feet)");
             phone.Run("set SurveyName Well B");
-            for (int i = 0; i < 5; i++)
-                phone.Run("tap ADD SURVEY");
-            EnterStations(phone);
+            EnterStations(phone, 5);
             phone.Run("tap Remove#5");
 
             phone.Run("set DepthEntry#4 1050");
@@ -105,9 +105,7 @@ namespace DordaVel.Tests
             phone.Run("tap ADD SURVEY");
             phone.Run("set SurveyName Well A");
             phone.Run("set datePicker 2026-12-01");
-            for (int i = 0; i < 4; i++)
-                phone.Run("tap ADD SURVEY");
-            EnterStations(phone);
+            EnterStations(phone, 4);
 
             Assert.Contains("*Well A | 01.12.26 |  # Surveys:  | 4 | Depth | Start: | 1000 feet | End: | 1090 feet | Inc | Start: | 0° | End: | 9° | Azi | Start: | 0° | End: | 50°", phone.Run("back"));
             var list = Surveys(phone).Single().SurveyList;
@@ -166,7 +164,16 @@ namespace DordaVel.Tests
             phone.Run("tap Well B");
             phone.Run("tap Edit");
             phone.Run("back");
+            // A new survey left empty puts the input page back to feet; the captions follow the plotted survey.
+            phone.Run("tap AddWhite");
+            phone.Run("back");
             phone.Run("tap Plot");
+
+            var table = phone.Run("tap Table");
+            Assert.Contains("MD (m) | Inc (°) | Azi (°) | TVD (m) | Dogleg (°/30m) | North (m) | East (m) | Build (°/30m) | Walk (°/30m)", table);
+            var last = table.Split('\n').Single(l => l.StartsWith("1090 |")).Split('|').Select(c => double.Parse(c, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(new[] { 1090, 9, 50, 89.63, 3.07, 4.84, 5.13, 3, 5 }, last.Select(v => Math.Round(v, 2)));
+            phone.Run("back");
 
             (string tile, string series, double min, double max)[] plots =
             {
@@ -189,11 +196,6 @@ namespace DordaVel.Tests
                 }
                 phone.Run("back");
             }
-
-            var table = phone.Run("tap Table");
-            Assert.Contains("MD (m) | Inc (°) | Azi (°) | TVD (m) | Dogleg (°/30m) | North (m) | East (m) | Build (°/30m) | Walk (°/30m)", table);
-            var last = table.Split('\n').Single(l => l.StartsWith("1090 |")).Split('|').Select(c => double.Parse(c, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            Assert.Equal(new[] { 1090, 9, 50, 89.63, 3.07, 4.84, 5.13, 3, 5 }, last.Select(v => Math.Round(v, 2)));
         }
     }
 }
