@@ -15,10 +15,10 @@ namespace DordaVel.Tests
     public class GradingTests
     {
         // Starts the app and opens a grading tile ("Fixed Grading" or "Roller Grading"), after
-        // putting the given gradings in the tile's list.
+        // putting the given gradings in the tile's list. The grading pages wait no delays.
         static Phone Open(string tile, params FixedGradingDescription[] gradings)
         {
-            var phone = new Phone();
+            var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(200) };
             phone.Start();
             phone.OnUiThread(() =>
             {
