@@ -100,7 +100,7 @@ namespace DordaVel
         private static void AddValues(Grid grid, int row, params string[] paths)
         {
             for (int i = 0; i < paths.Length; i++)
-                AddLabel(grid, 1 + 2 * i, row, NamedSize.Micro, Color.Black, TextAlignment.Center, false).SetBinding(Label.TextProperty, paths[i], converter: InchSizes);
+                AddLabel(grid, 1 + 2 * i, row, NamedSize.Micro, Color.Black, TextAlignment.Center, false).SetBinding(Label.TextProperty, paths[i], converter: ConverterFor(paths[i]));
         }
 
         private static Label AddLabel(Grid grid, int column, int row, NamedSize size, Color textColor, TextAlignment horizontal, bool bold)

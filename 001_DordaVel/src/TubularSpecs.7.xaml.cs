@@ -174,7 +174,7 @@ namespace DordaVel
                     HorizontalTextAlignment = TextAlignment.Center,
                     VerticalTextAlignment = TextAlignment.Center
                 };
-                label.SetBinding(Label.TextProperty, path, converter: InchSizes);
+                label.SetBinding(Label.TextProperty, path, converter: ConverterFor(path));
                 Grid.SetColumn(label, column);
                 Grid.SetRow(label, row);
                 grid.Children.Add(label);

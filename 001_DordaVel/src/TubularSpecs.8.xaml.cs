@@ -34,10 +34,19 @@ namespace DordaVel
         private ObservableCollection<HWDPSpecs> dcCollection;
 
         /// <summary>
-        /// The cards' size values bind through this, so a list that is bound again after a unit
+        /// The cards' inch sizes bind through this, so a list that is bound again after a unit
         /// change shows them in the new units.
         /// </summary>
         private static readonly IValueConverter InchSizes = new InchSizeConverter();
+
+        /// <summary>
+        /// InchSizes for a path that holds an inch size (an OD, an ID or a wall thickness), none
+        /// for any other path.
+        /// </summary>
+        private static IValueConverter ConverterFor(string path)
+        {
+            return Array.IndexOf(new[] { "PipeOD", "PipeID", "TubeID", "WallThickness", "TJID", "TJOD" }, path) < 0 ? null : InchSizes;
+        }
 
         private DataTemplate drillPipeTemplate;
 
@@ -72,15 +81,14 @@ namespace DordaVel
         }
 
         /// <summary>
-        /// In metric units a value given in inches (text ending in an inch mark) is shown in mm
-        /// through ConvertFractions; other values, and all values in imperial units, are shown
-        /// as the data gives them.
+        /// In metric units an inch size is shown in mm through ConvertFractions; in imperial
+        /// units it is shown as the data gives it.
         /// </summary>
         private sealed class InchSizeConverter : IValueConverter
         {
             public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
-                if (((App)Application.Current).metricUnits && value is string size && size.EndsWith("\""))
+                if (((App)Application.Current).metricUnits && value is string size)
                 {
                     return ConvertFractions(size);
                 }
