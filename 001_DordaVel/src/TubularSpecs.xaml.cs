@@ -46,6 +46,8 @@ namespace DordaVel
             // three list views are only assigned by it, so using them any earlier throws
             // NullReferenceException.
             InitializeComponent();
+            // The page opens in imperial units, as its highlighted Imperial button shows.
+            app.metricUnits = false;
 
             // The three collections are created before either picker gets a selection. Setting
             // SelectedIndex raises SelectedIndexChanged, so any handler attached in the XAML runs

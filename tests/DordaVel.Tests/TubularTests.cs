@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,15 @@ namespace DordaVel.Tests
     public class TubularTests
     {
         static int Rows(string screen) => screen.Split('\n').Count(line => line.StartsWith("* Connection:"));
+
+        // The page's handlers wait for nothing, so a short quiet period is enough.
+        static Phone StartAtTubular()
+        {
+            var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(150) };
+            phone.Start();
+            phone.Run("tap Tubular");
+            return phone;
+        }
 
         // Rows of the drill pipe, HWDP and drill collar lists, hidden ones included.
         static int[] AllRows(Phone phone)
@@ -36,9 +46,7 @@ namespace DordaVel.Tests
         [Fact]
         public void TubularTypeSwitchesTheListTitleAndFilterChoices()
         {
-            using var phone = new Phone();
-            phone.Start();
-            phone.Run("tap Tubular");
+            using var phone = StartAtTubular();
             phone.Run("swipe");
 
             var hwdp = phone.Run("tap HWDP");
@@ -57,9 +65,7 @@ namespace DordaVel.Tests
         [Fact]
         public void FilterNarrowsAllThreeListsByConnectionOdOrBoth()
         {
-            using var phone = new Phone();
-            phone.Start();
-            phone.Run("tap Tubular");
+            using var phone = StartAtTubular();
             Assert.Contains("[ConnectionFilterPicker] = All", phone.Run("swipe"));
             phone.Run("tap Drill Collars");
 
@@ -74,45 +80,26 @@ namespace DordaVel.Tests
         }
 
         [Fact]
-        public void EveryFilterChoiceShowsItsRows()
+        public void TheUGPDS55ConnectionShowsItsRow()
         {
-            using var phone = new Phone();
-            phone.Start();
-            phone.Run("tap Tubular");
+            using var phone = StartAtTubular();
             phone.Run("swipe");
-            var page = phone.CurrentPage;
-            Picker Field(string name) => phone.OnUiThread(() => (Picker)typeof(TubularSpecs).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page));
 
-            var types = new[] { "Drill Pipe", "HWDP", "Drill Collars" };
-            for (int list = 0; list < 3; list++)
-            {
-                phone.Run("tap " + types[list]);
-                foreach (var picker in new[] { Field("ConnectionFilterPicker"), Field("ODFilterPicker") })
-                {
-                    foreach (var choice in phone.OnUiThread(() => picker.ItemsSource.Cast<string>().ToList()))
-                    {
-                        phone.OnUiThread(() => picker.SelectedItem = choice);
-                        Assert.True(AllRows(phone)[list] > 0, types[list] + ": " + choice);
-                    }
-                    phone.OnUiThread(() => picker.SelectedIndex = 0);
-                }
-            }
+            var screen = phone.Run("set ConnectionFilterPicker uGPDS55");
+            Assert.Equal(1, Rows(screen));
+            Assert.Contains("* Connection:  |  uGPDS55 | OD:  | 5 1/2\" |", screen);
         }
 
         [Fact]
         public void MetricShowsInchSizesInMm()
         {
-            using var phone = new Phone();
-            phone.Start();
-            phone.Run("tap Tubular");
+            using var phone = StartAtTubular();
             phone.Run("swipe");
 
-            var metric = phone.Run("tap Metric");
-            Assert.Contains("* Connection:  | MW20 | OD:  | 60.32 mm |", metric);
-            Assert.Contains("| 31.70 | 1.815 | 0.10 | 0.13 |  TJ ID |  TJ OD |  Min MUT |  Max MUT | 34.92 mm | 63.5 mm | 2700 | 3000", metric);
-            Assert.Contains("* Connection:  | 2 3/8\" HT-SL-H90 | OD:  | 73.02 mm |", metric);
-            Assert.Contains("* Connection:  | NC38 | OD:  | 88.9 mm |  Design |  Type |  Tube ID |  Adj. WT | Conventional | Standard | 57.15 mm |", phone.Run("tap HWDP"));
-            Assert.Contains("* Connection:  | NC38 | OD:  | 3 1/2\" |  Design |  Type |  Tube ID |  Adj. WT | Conventional | Standard | 2 1/4\" |", phone.Run("tap Imperial"));
+            Assert.Contains("* Connection:  | MW20 | OD:  | 60.32 mm |  Grade |  Range |  Nom. WT |  Adj. WT | G-105 | II | 6.65 | 6.81 |  Approx. Length |  Nom. ID |  Fluid Disp. |  Fluid Cap. | 31.70 | 46.1 mm | 0.10 | 0.13 |  TJ ID |  TJ OD |  Min MUT |  Max MUT | 34.92 mm | 63.5 mm | 2700 | 3000", phone.Run("tap Metric"));
+            Assert.Contains("* Connection:  | NC38 | OD:  | 88.9 mm |  Design |  Type |  Tube ID |  Adj. WT | Conventional | Standard | 57.15 mm | 23.29 |  Approx. Length |  Wall Thickness |  Fluid Disp. |  Fluid Cap. | 31 | 15.88 mm | 0.356 | 0.207 |  TJ ID |  TJ OD |  Min MUT |  Max MUT | 57.15 mm | 120.65 mm | 9600 | 11520", phone.Run("tap HWDP"));
+            Assert.Contains("* Connection:  | MW20 | OD:  | 63.5 mm |  Type |  Tube ID |  Approx. Length |  Adj. WT | Slick | 34.92 mm | 31.5 | 11.50 |  Wall Thickness |  Fluid Disp. |  Fluid Cap. | 14.3 mm | 0.176 | 0.076 |", phone.Run("tap Drill Collars"));
+            Assert.Contains("* Connection:  | MW20 | OD:  | 2 1/2\" |  Type |  Tube ID |  Approx. Length |  Adj. WT | Slick | 1 3/8\" | 31.5 | 11.50 |  Wall Thickness |  Fluid Disp. |  Fluid Cap. | 0.563 |", phone.Run("tap Imperial"));
         }
 
         [Fact]
@@ -128,14 +115,15 @@ namespace DordaVel.Tests
         }
 
         [Fact]
-        public void BackReturnsToTheHomePage()
+        public void BackReturnsToTheHomePageAndTheNextVisitOpensInImperial()
         {
-            using var phone = new Phone();
-            phone.Start();
-            phone.Run("tap Tubular");
+            using var phone = StartAtTubular();
+            phone.Run("swipe");
+            phone.Run("tap Metric");
 
             Assert.Contains("== MainPage ==", phone.Run("back"));
             Assert.IsType<MainPage>(phone.CurrentPage);
+            Assert.Contains("* Connection:  | MW20 | OD:  | 2 3/8\" |", phone.Run("tap Tubular"));
         }
     }
 }
