@@ -10,7 +10,7 @@ using Syncfusion.SfChart.XForms;
 namespace DordaVel
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class DuplexPumpCalc : ContentPage
+	public partial class DuplexPumpCalc : PumpOutputPage
 	{
         public bool IsBusy { get; set; }
         public DrillingUnits units { get; set; }

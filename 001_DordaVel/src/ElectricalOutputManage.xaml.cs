@@ -23,18 +23,7 @@ namespace DordaVel
 		private void InitializeComponent ()
 		{
 			NavigationPage.SetHasNavigationBar (this, false);
-			var backArrowTap = new TapGestureRecognizer ();
-			backArrowTap.Tapped += async (sender, e) => await Navigation.PopAsync ();
-			var backArrow = new Image { Source = "BackArrow24.png" };
-			backArrow.GestureRecognizers.Add (backArrowTap);
-			var titleBar = new StackLayout {
-				Orientation = StackOrientation.Horizontal,
-				HeightRequest = 45,
-				BackgroundColor = Color.FromRgb (2, 173, 205)
-			};
-			titleBar.Children.Add (backArrow);
-			titleBar.Children.Add (new Label { Text = "Electrical Output", TextColor = Color.WhiteSmoke, VerticalOptions = LayoutOptions.Center });
-			Content = new StackLayout { Children = { titleBar } };
+			Content = new StackLayout { Children = { PumpOutputPage.CreateTitleBar ("Electrical Output", async (sender, e) => await Navigation.PopAsync ()) } };
 		}
 	}
 }

@@ -320,10 +320,11 @@ namespace DordaVel
         /// </summary>
         void ComputeTotalOutput()
         {
-            double convertLength = units.LengthToImperialInch[units.LengthUnit];
             double total = 0;
             foreach (MudPumps mp in app.mudPumps)
             {
+                // Each pump's sizes are in the length unit it was entered in.
+                double convertLength = units.LengthToImperialInch[mp.CurrentUnit];
                 double liner = mp.LinerSize * convertLength;
                 double rod = mp.RodSize * convertLength;
                 double stroke = mp.StrokeLength * convertLength;

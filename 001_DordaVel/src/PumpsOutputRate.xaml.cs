@@ -50,7 +50,10 @@ namespace DordaVel
             // The grid holds this same collection instance, so Clear and Add update it. Assigning
             // a new collection through the property would not rebind the grid.
             dataGrid.ItemsSource = this.pumpSPMResultsColleciton;
+            // The bit pages' chart settings, whose ticks are set for this chart: the SPM axis
+            // steps as the table does, the output axis in tenths of the total at 150 SPM.
             chartSettings = new ChartSettings();
+            chartSettings.intervalTicksFlow = 10;
 
             // N0 and N2 match the rounding applied when the rows were built.
             this.SPMColumn.Format = "N0";
@@ -144,7 +147,7 @@ namespace DordaVel
 
             // These lookups throw KeyNotFoundException if the selected unit is missing from the
             // dictionary.
-            double lengthConversionFactor = units.LengthToImperialInch[units.LengthUnit];
+            double lengthConversionFactor;
             double volumeConversionFactor = 1 / units.VolumeToImperial[units.VolumeUnit];
 
             // Iterate SPM from 10 to 150
@@ -170,6 +173,8 @@ namespace DordaVel
                     double rodSize = mp.RodSize;
                     double strokeLength = mp.StrokeLength;
                     double efficiency = mp.Efficiency;
+                    // Each pump's sizes are in the length unit it was entered in.
+                    lengthConversionFactor = units.LengthToImperialInch[mp.CurrentUnit];
                     double computedResult = 0.0;
 
                     // PumpType must match "Duplex" or "Triplex" exactly; any other value leaves
@@ -242,6 +247,7 @@ namespace DordaVel
                         break;
                 }
             }
+            chartSettings.intervalTicksImpact = Math.Max(1, Math.Ceiling(mudPumpPPMList.Last()[1] / 10));
         }
 
         protected override void OnAppearing()

@@ -7,7 +7,7 @@ using Syncfusion.SfChart.XForms;
 namespace DordaVel
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class TriplexPumpCalc : ContentPage
+    public partial class TriplexPumpCalc : PumpOutputPage
     {
         public DrillingUnits units { get; set; }
         public ChartData chartData { get; set; }
