@@ -5,14 +5,15 @@ using Xamarin.Forms;
 namespace DordaVel
 {
     /// <summary>
-    /// The pumping rate chart's output axis title, in the volume unit per minute.
+    /// The caption above the pumping rate table, in the volume unit per minute.
     /// </summary>
-    public class PumpUnitPlotConverter : IValueConverter
+    public class SPMPumpUnitsConverter : IValueConverter
     {
         App app = (App)Application.Current;
+        protected string caption = "Pumping Rate";
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return "Pump Output (" + app.drillingUnits.VolumeUnit + "/min)";
+            return caption + " (" + app.drillingUnits.VolumeUnit + "/min)";
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -21,18 +22,13 @@ namespace DordaVel
     }
 
     /// <summary>
-    /// The caption above the pumping rate table.
+    /// The pumping rate chart's output axis title.
     /// </summary>
-    public class SPMPumpUnitsConverter : IValueConverter
+    public class PumpUnitPlotConverter : SPMPumpUnitsConverter
     {
-        App app = (App)Application.Current;
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        public PumpUnitPlotConverter()
         {
-            return "Pumping Rate (" + app.drillingUnits.VolumeUnit + "/min)";
-        }
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return false;
+            caption = "Pump Output";
         }
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using DordaVel;
@@ -28,7 +29,7 @@ namespace DordaVel.Tests
         [Fact]
         public void PumpSetupListsThePumpsTotalsTheirOutputAndDeletesOne()
         {
-            using var phone = new Phone();
+            using var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
             phone.Start();
             AddTwoPumps(phone);
             phone.Run("tap Mud Pumps");
@@ -36,7 +37,7 @@ namespace DordaVel.Tests
             var setup = phone.Run("tap Pump Setup");
             Assert.Contains("*Pump:  | 1 | Duplex | Liner:  | 6 | in | Rod:  | 2 | in | Stroke:  | 16 | in", setup);
             Assert.Contains("*Pump:  | 2 | Triplex | Liner:  | 6 | in | Rod:  | Stroke:  | 12 | in", setup);
-            Assert.Contains("0.253" + System.Environment.NewLine + "bbl", setup);
+            Assert.Contains("0.253" + Environment.NewLine + "bbl", setup);
             Assert.Contains("== PumpsOutputManageAddPump ==", phone.Run("tap + Add Pump"));
             phone.Run("back");
 
@@ -49,7 +50,7 @@ namespace DordaVel.Tests
         [Fact]
         public void AddPumpMarksImpossibleSizesAndGoingBackAddsThePump()
         {
-            using var phone = new Phone();
+            using var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
             phone.Start();
             phone.Run("tap Mud Pumps");
             phone.Run("tap Pump Setup");
@@ -74,10 +75,12 @@ namespace DordaVel.Tests
         [Fact]
         public void PumpingRateTabulatesAndPlotsEachPumpAndTheTotalInTheVolumeUnit()
         {
-            using var phone = new Phone();
+            using var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
             phone.Start();
             AddTwoPumps(phone);
             ((App)phone.App).drillingUnits.VolumeUnit = "gal";
+            // The pumps keep the inches they were entered in after the length unit changes.
+            ((App)phone.App).drillingUnits.LengthUnit = "mm";
             phone.Run("tap Mud Pumps");
 
             var table = phone.Run("tap Pumping Rate");
@@ -97,14 +100,14 @@ namespace DordaVel.Tests
         [Fact]
         public void DuplexGivesTheOutputPerStrokePlotsTheChosenSweepAndResets()
         {
-            using var phone = new Phone();
+            using var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
             phone.Start();
             phone.Run("tap Mud Pumps");
             phone.Run("tap Duplex Pump");
 
             phone.Run("set LinerDiameterTextBox 6");
             phone.Run("set RodDiameterTextBox 2");
-            Assert.Contains("0.132" + System.Environment.NewLine + "bbl/stroke", phone.Run("set StrokeLengthTextBox 12"));
+            Assert.Contains("0.132" + Environment.NewLine + "bbl/stroke", phone.Run("set StrokeLengthTextBox 12"));
             phone.Run("set StrokeLengthTextBox 0");
             Assert.Equal(Color.Red, CaptionColor(phone, "StrokeLengthText"));
             phone.Run("set StrokeLengthTextBox 12");
@@ -120,7 +123,7 @@ namespace DordaVel.Tests
         [Fact]
         public void TriplexGivesTheOutputPerStrokeInMetricUnits()
         {
-            using var phone = new Phone();
+            using var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
             phone.Start();
             phone.OnUiThread(() => { ((App)phone.App).drillingUnits.SetUnitSet(1); return 0; });
             phone.Run("tap Mud Pumps");
@@ -128,7 +131,7 @@ namespace DordaVel.Tests
 
             phone.Run("set LinerDiameterTextBox 152.4");
             var output = phone.Run("set StrokeLengthTextBox 304.8");
-            Assert.Contains("0.017" + System.Environment.NewLine + "m^3/stroke", output);
+            Assert.Contains("0.017" + Environment.NewLine + "m^3/stroke", output);
             Assert.DoesNotContain("Rod", output);
 
             phone.Run("tap Efficiency");
