@@ -19,7 +19,7 @@ namespace Android.App
 
     /// <summary>
     /// A screen of the app. The phone creates the MainLauncher activity, calls OnCreate and
-    /// sends the back button to OnBackPressed; an activity that finishes sets IsFinishing.
+    /// sends the back button to OnBackPressed, which finishes it (IsFinishing).
     /// </summary>
     public class Activity : Context
     {
@@ -39,11 +39,6 @@ namespace Android.App
         }
 
         public virtual void OnBackPressed()
-        {
-            Finish();
-        }
-
-        public virtual void Finish()
         {
             IsFinishing = true;
         }

@@ -120,7 +120,5 @@ namespace Android.Content.PM
 
     public enum Permission
     {
-        Denied = -1,
-        Granted = 0,
     }
 }

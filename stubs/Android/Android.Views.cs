@@ -15,12 +15,8 @@ namespace Android.Views
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
     }
 
-    public class ViewGroup : View
+    public class ViewGroup
     {
-        public ViewGroup(Context context) : base(context)
-        {
-        }
-
         public class LayoutParams
         {
             public const int MatchParent = -1;

@@ -133,8 +133,6 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        public TView Element { get; private set; }
-
         public TNativeView Control { get; private set; }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
@@ -146,23 +144,19 @@ namespace Xamarin.Forms.Platform.Android
             Control = control;
         }
 
+        // Each element gets its own renderer, once.
         void IRenderer.SetElement(VisualElement element)
         {
-            var oldElement = Element;
-            Element = (TView)element;
-            OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, Element));
+            OnElementChanged(new ElementChangedEventArgs<TView>((TView)element));
         }
     }
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        public ElementChangedEventArgs(TElement newElement)
         {
-            OldElement = oldElement;
             NewElement = newElement;
         }
-
-        public TElement OldElement { get; }
 
         public TElement NewElement { get; }
     }

@@ -25,7 +25,6 @@ namespace PhoneHost
     public sealed class Phone : IDisposable
     {
         const string AlertSignal = "Xamarin.SendAlert";
-        const string ActionSheetSignal = "Xamarin.ShowActionSheet";
 
         readonly CaptureWriter output;
         readonly TextWriter previousOut;
@@ -46,14 +45,11 @@ namespace PhoneHost
         /// the page handlers wait up to 600 ms before they navigate.</summary>
         public TimeSpan QuietPeriod { get; set; } = TimeSpan.FromMilliseconds(700);
 
-        /// <summary>The longest the phone waits for the app to become idle after a command.</summary>
-        public TimeSpan MaxWait { get; set; } = TimeSpan.FromSeconds(15);
+        // The longest the phone waits for the app to become idle after a command.
+        static readonly TimeSpan MaxWait = TimeSpan.FromSeconds(15);
 
-        /// <summary>The launched activity (the MainLauncher one).</summary>
-        public Activity Activity => activity;
-
-        /// <summary>True once the app has finished (the back button at its first page).</summary>
-        public bool IsClosed => activity == null || activity.IsFinishing;
+        // True once the app has finished (the back button at its first page).
+        bool IsClosed => activity == null || activity.IsFinishing;
 
         /// <summary>The running app.</summary>
         public Xamarin.Forms.Application App => Xamarin.Forms.Application.Current;
@@ -74,7 +70,6 @@ namespace PhoneHost
             ui.Invoke(() =>
             {
                 MessagingCenter.Subscribe<Page, AlertArguments>(this, AlertSignal, (page, args) => ShowAlert(args));
-                MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, ActionSheetSignal, (page, args) => ShowActionSheet(args));
                 Type launcher = Assembly.Load("DordaVel.Droid").GetTypes().First(t =>
                     t.GetCustomAttributes<ActivityAttribute>().Any(a => a.MainLauncher));
                 activity = (Activity)System.Activator.CreateInstance(launcher);
@@ -127,8 +122,8 @@ namespace PhoneHost
             return ui.Invoke(() => IsClosed ? "(the app is closed)" + Environment.NewLine : Read().ToString());
         }
 
-        /// <summary>Waits until the app is idle (see QuietPeriod).</summary>
-        public void WaitIdle()
+        // Waits until the app is idle (see QuietPeriod).
+        void WaitIdle()
         {
             ui?.WaitIdle(QuietPeriod, MaxWait, () => openAlerts > 0);
         }
@@ -149,7 +144,6 @@ namespace PhoneHost
             ui.Invoke(() =>
             {
                 MessagingCenter.Unsubscribe<Page, AlertArguments>(this, AlertSignal);
-                MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, ActionSheetSignal);
                 return 0;
             });
             ui.Dispose();
@@ -169,10 +163,6 @@ namespace PhoneHost
             {
                 if (page is NavigationPage navigation && navigation.CurrentPage != null)
                     page = navigation.CurrentPage;
-                else if (page is IPageContainer<Page> container && container.CurrentPage != null && container.CurrentPage != page)
-                    page = container.CurrentPage;
-                else if (page is FlyoutPage flyout && flyout.Detail != null)
-                    page = flyout.Detail;
                 else
                     return page;
             }
@@ -346,22 +336,6 @@ namespace PhoneHost
             layer.Nodes.Add(buttons);
             // Back answers as the cancel button does.
             layer.Nodes.Add(new ScreenNode { Tap = () => { Close(layer); args.SetResult(false); } });
-            Open(layer);
-        }
-
-        void ShowActionSheet(ActionSheetArguments args)
-        {
-            var layer = new ScreenLayer { Heading = "-- alert --" };
-            if (!string.IsNullOrEmpty(args.Title))
-                layer.Nodes.Add(new ScreenNode { Display = args.Title, Text = args.Title });
-            var buttons = new ScreenNode { Inline = true };
-            foreach (string button in (args.Buttons ?? Enumerable.Empty<string>()).Concat(new[] { args.Destruction, args.Cancel }).Where(b => b != null))
-            {
-                string chosen = button;
-                buttons.Children.Add(AlertButton(layer, chosen, () => args.SetResult(chosen)));
-            }
-            layer.Nodes.Add(buttons);
-            layer.Nodes.Add(new ScreenNode { Tap = () => { Close(layer); args.SetResult(args.Cancel); } });
             Open(layer);
         }
 

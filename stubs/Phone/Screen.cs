@@ -15,7 +15,6 @@ using Syncfusion.SfChart.XForms;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfNumericTextBox.XForms;
 using Syncfusion.SfPicker.XForms;
-using Syncfusion.SfRangeSlider.XForms;
 using Syncfusion.XForms.Buttons;
 using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
@@ -163,8 +162,8 @@ namespace PhoneHost
         }
 
         // Names: StyleId, else x:Name (the page field holding it, or its name in the template
-        // that made it), else AutomationId, else its own text, else the text of the label before
-        // it, else its type. A name met again on the screen gets #2, #3...
+        // that made it), else its own text, else the text of the label before it, else its
+        // type. A name met again on the screen gets #2, #3...
         void NameFields()
         {
             var seen = new Dictionary<string, int>();
@@ -185,8 +184,6 @@ namespace PhoneHost
             string scoped = NameInScope(element);
             if (scoped != null)
                 return scoped;
-            if (element is VisualElement ve && !string.IsNullOrEmpty(ve.AutomationId))
-                return ve.AutomationId;
             if (element is ToggleButton toggle && !string.IsNullOrEmpty(toggle.Text))
                 return toggle.Text;
             if (element.Parent is Layout<View> layout)
@@ -253,14 +250,6 @@ namespace PhoneHost
                         return null;
                     });
                     break;
-                case Editor editor:
-                    Field(node, editor.Text, v =>
-                    {
-                        editor.Text = v;
-                        ((IEditorController)editor).SendCompleted();
-                        return null;
-                    });
-                    break;
                 case Picker picker:
                     Field(node, picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "", v =>
                     {
@@ -280,21 +269,8 @@ namespace PhoneHost
                         return null;
                     });
                     break;
-                case CheckBox checkBox:
-                    Field(node, checkBox.IsChecked ? "true" : "false", v => SetBool(v, b => checkBox.IsChecked = b));
-                    if (checkBox.IsEnabled)
-                        node.Tap = () => checkBox.IsChecked = !checkBox.IsChecked;
-                    break;
-                case Switch toggle:
-                    Field(node, toggle.IsToggled ? "true" : "false", v => SetBool(v, b => toggle.IsToggled = b));
-                    if (toggle.IsEnabled)
-                        node.Tap = () => toggle.IsToggled = !toggle.IsToggled;
-                    break;
                 case SfNumericTextBox numeric:
                     Field(node, Format(numeric.Value), v => SetNumber(v, numeric.Minimum, numeric.Maximum, d => numeric.Value = d));
-                    break;
-                case SfRangeSlider slider:
-                    Field(node, Format(slider.Value), v => SetNumber(v, slider.Minimum, slider.Maximum, d => slider.Value = d));
                     break;
                 case SfPicker sfPicker:
                     Field(node, PickerValue(sfPicker), v => SetPicker(sfPicker, v));
@@ -366,12 +342,6 @@ namespace PhoneHost
                     row.Tap = () => list.NotifyRowTapped(index, cell);
                 if (cell is ViewCell viewCell)
                     Add(row.Children, Build(viewCell.View));
-                else if (cell is TextCell textCell)
-                {
-                    row.Children.Add(new ScreenNode { Element = cell, Text = textCell.Text, Display = textCell.Text });
-                    if (!string.IsNullOrEmpty(textCell.Detail))
-                        row.Children.Add(new ScreenNode { Element = cell, Text = textCell.Detail, Display = textCell.Detail });
-                }
                 node.Children.Add(row);
             }
         }
@@ -431,8 +401,6 @@ namespace PhoneHost
                 return view.StyleId;
             if (fieldNames.TryGetValue(view, out string field))
                 return field;
-            if (!string.IsNullOrEmpty(view.AutomationId))
-                return view.AutomationId;
             var image = view as Image ?? ((IElementController)view).Descendants().OfType<Image>().FirstOrDefault();
             if (image == null && view.Parent is Layout<View> layout)
                 image = layout.Children.OfType<Image>().FirstOrDefault(i =>

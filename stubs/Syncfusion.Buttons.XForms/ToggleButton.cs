@@ -10,12 +10,6 @@ namespace Syncfusion.XForms.Buttons
 {
     public class StateChangedEventArgs : EventArgs
     {
-        public StateChangedEventArgs(bool? isChecked)
-        {
-            IsChecked = isChecked;
-        }
-
-        public bool? IsChecked { get; }
     }
 
     public class ToggleButton : View
@@ -23,9 +17,6 @@ namespace Syncfusion.XForms.Buttons
         public static readonly BindableProperty IsCheckedProperty =
             BindableProperty.Create(nameof(IsChecked), typeof(bool?), typeof(ToggleButton), false, BindingMode.TwoWay,
                 propertyChanged: (b, o, n) => ((ToggleButton)b).OnIsCheckedChanged((bool?)n));
-
-        public static readonly BindableProperty TextProperty =
-            BindableProperty.Create(nameof(Text), typeof(string), typeof(ToggleButton), null);
 
         public static readonly BindableProperty TextColorProperty =
             BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(ToggleButton), Color.Default);
@@ -39,11 +30,7 @@ namespace Syncfusion.XForms.Buttons
             set => SetValue(IsCheckedProperty, value);
         }
 
-        public string Text
-        {
-            get => (string)GetValue(TextProperty);
-            set => SetValue(TextProperty, value);
-        }
+        public string Text { get; set; }
 
         public Color TextColor
         {
@@ -61,7 +48,7 @@ namespace Syncfusion.XForms.Buttons
 
         protected virtual void OnIsCheckedChanged(bool? isChecked)
         {
-            StateChanged?.Invoke(this, new StateChangedEventArgs(isChecked));
+            StateChanged?.Invoke(this, new StateChangedEventArgs());
         }
     }
 

@@ -1,5 +1,5 @@
-// Stand-in for Syncfusion.SfChart.XForms.ChartAxis and the axis kinds the app uses (NumericalAxis,
-// CategoryAxis), with their titles. An axis keeps its range settings and passes its
+// Stand-in for Syncfusion.SfChart.XForms.ChartAxis and the axis kind the app uses (NumericalAxis),
+// with their titles. An axis keeps its range settings and passes its
 // BindingContext on to its title.
 using Xamarin.Forms;
 
@@ -70,11 +70,6 @@ namespace Syncfusion.SfChart.XForms
         }
 
         public NumericalPadding RangePadding { get; set; }
-    }
-
-    public class CategoryAxis : ChartAxis
-    {
-        public DataTemplate LabelTemplate { get; set; }
     }
 
     public enum NumericalPadding

@@ -7,8 +7,6 @@ namespace Syncfusion.SfChart.XForms
     public class ChartLegend : BindableObject
     {
         public bool IsVisible { get; set; } = true;
-
-        public bool ToggleSeriesVisibility { get; set; }
     }
 
     public abstract class ChartBehavior : BindableObject

@@ -54,8 +54,6 @@ namespace Syncfusion.SfChart.XForms
 
         public double AreaBorderWidth { get; set; }
 
-        public Brush PlotAreaBackground { get; set; }
-
         protected override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();

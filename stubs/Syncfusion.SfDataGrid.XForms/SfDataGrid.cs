@@ -11,25 +11,14 @@ namespace Syncfusion.SfDataGrid.XForms
     [ContentProperty(nameof(Columns))]
     public class SfDataGrid : ContentView
     {
-        public static readonly BindableProperty ItemsSourceProperty =
-            BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(SfDataGrid));
-
         public SfDataGrid()
         {
             Columns.CollectionChanged += OnColumnsChanged;
         }
 
-        public object ItemsSource
-        {
-            get => GetValue(ItemsSourceProperty);
-            set => SetValue(ItemsSourceProperty, value);
-        }
+        public object ItemsSource { get; set; }
 
         public ObservableCollection<GridColumn> Columns { get; } = new ObservableCollection<GridColumn>();
-
-        public bool AutoGenerateColumns { get; set; }
-
-        public ColumnSizer ColumnSizer { get; set; }
 
         public DataGridStyle GridStyle { get; set; }
 
@@ -46,11 +35,6 @@ namespace Syncfusion.SfDataGrid.XForms
                 foreach (GridColumn column in e.NewItems)
                     SetInheritedBindingContext(column, BindingContext);
         }
-    }
-
-    public enum ColumnSizer
-    {
-        AutoFill
     }
 
     // The grid's look; the app derives its own styles (Dark) from it.

@@ -13,7 +13,6 @@ namespace Syncfusion.ListView.XForms
     public enum SelectionMode
     {
         None,
-        Single,
         Multiple
     }
 
@@ -34,12 +33,6 @@ namespace Syncfusion.ListView.XForms
 
     public class ItemDoubleTappedEventArgs : EventArgs
     {
-        public ItemDoubleTappedEventArgs(object itemData)
-        {
-            ItemData = itemData;
-        }
-
-        public object ItemData { get; }
     }
 
     public class SfListView : Xamarin.Forms.ContentView
@@ -52,14 +45,10 @@ namespace Syncfusion.ListView.XForms
             BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(SfListView), null,
                 propertyChanged: (b, o, n) => ((SfListView)b).Rebuild());
 
-        public static readonly BindableProperty SelectedItemProperty =
-            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfListView), null, BindingMode.TwoWay);
-
         readonly StackLayout rows = new StackLayout();
 
         public SfListView()
         {
-            SelectionMode = SelectionMode.Single;
             Content = rows;
         }
 
@@ -75,14 +64,9 @@ namespace Syncfusion.ListView.XForms
             set => SetValue(ItemTemplateProperty, value);
         }
 
-        public object SelectedItem
-        {
-            get => GetValue(SelectedItemProperty);
-            set => SetValue(SelectedItemProperty, value);
-        }
+        public object SelectedItem { get; set; }
 
         public DataTemplate LeftSwipeTemplate { get; set; }
-        public DataTemplate RightSwipeTemplate { get; set; }
         public bool AllowSwiping { get; set; }
         public double SwipeOffset { get; set; }
         public double SwipeThreshold { get; set; }
@@ -96,22 +80,21 @@ namespace Syncfusion.ListView.XForms
         public event EventHandler<ItemDoubleTappedEventArgs> ItemDoubleTapped;
 
         /// <summary>
-        /// Swipes the row of the given item: its swipe template (LeftSwipeTemplate, else
-        /// RightSwipeTemplate) is shown beside it, and any other swiped row is reset. False when
-        /// swiping is off, no swipe template is set or no row holds the item.
+        /// Swipes the row of the given item: LeftSwipeTemplate is shown beside it, and any other
+        /// swiped row is reset. False when swiping is off, no swipe template is set or no row
+        /// holds the item.
         /// </summary>
         public bool ShowSwipe(object itemData)
         {
-            DataTemplate template = LeftSwipeTemplate ?? RightSwipeTemplate;
-            if (!AllowSwiping || template == null)
+            if (!AllowSwiping || LeftSwipeTemplate == null)
                 return false;
             foreach (View row in rows.Children)
             {
                 if (Equals(row.BindingContext, itemData))
                 {
                     ResetSwipe();
-                    var swipe = (Xamarin.Forms.ContentView)((StackLayout)row).Children[LeftSwipeTemplate != null ? 0 : 2];
-                    swipe.Content = CreateView(template, itemData);
+                    var swipe = (Xamarin.Forms.ContentView)((StackLayout)row).Children[0];
+                    swipe.Content = CreateView(LeftSwipeTemplate, itemData);
                     swipe.IsVisible = true;
                     return true;
                 }
@@ -124,11 +107,9 @@ namespace Syncfusion.ListView.XForms
         {
             foreach (StackLayout row in rows.Children)
             {
-                foreach (View part in new[] { row.Children[0], row.Children[2] })
-                {
-                    part.IsVisible = false;
-                    ((Xamarin.Forms.ContentView)part).Content = null;
-                }
+                var swipe = (Xamarin.Forms.ContentView)row.Children[0];
+                swipe.IsVisible = false;
+                swipe.Content = null;
             }
         }
 
@@ -155,19 +136,18 @@ namespace Syncfusion.ListView.XForms
                 rows.Children.Add(CreateRow(item));
         }
 
-        /// <summary>A row: the left swipe place, the item's view, the right swipe place.</summary>
+        /// <summary>A row: the swipe place, then the item's view.</summary>
         View CreateRow(object item)
         {
             var row = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0, BindingContext = item };
             row.Children.Add(new Xamarin.Forms.ContentView { IsVisible = false });
             row.Children.Add(CreateView(ItemTemplate, item));
-            row.Children.Add(new Xamarin.Forms.ContentView { IsVisible = false });
 
             var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            tap.Tapped += (s, e) => OnRowTapped(item);
+            tap.Tapped += (s, e) => ItemTapped?.Invoke(this, new ItemTappedEventArgs(item));
             row.GestureRecognizers.Add(tap);
             var doubleTap = new TapGestureRecognizer { NumberOfTapsRequired = 2 };
-            doubleTap.Tapped += (s, e) => ItemDoubleTapped?.Invoke(this, new ItemDoubleTappedEventArgs(item));
+            doubleTap.Tapped += (s, e) => ItemDoubleTapped?.Invoke(this, new ItemDoubleTappedEventArgs());
             row.GestureRecognizers.Add(doubleTap);
             return row;
         }
@@ -180,13 +160,6 @@ namespace Syncfusion.ListView.XForms
             View view = content is ViewCell cell ? cell.View : (View)content;
             view.BindingContext = item;
             return view;
-        }
-
-        void OnRowTapped(object item)
-        {
-            ItemTapped?.Invoke(this, new ItemTappedEventArgs(item));
-            if (SelectionMode != SelectionMode.None)
-                SelectedItem = item;
         }
     }
 }

@@ -13,7 +13,6 @@ namespace Syncfusion.SfNavigationDrawer.XForms
 
     public enum Position
     {
-        Left,
         Right
     }
 
@@ -31,12 +30,6 @@ namespace Syncfusion.SfNavigationDrawer.XForms
 
         public static readonly BindableProperty DrawerWidthProperty =
             BindableProperty.Create(nameof(DrawerWidth), typeof(double), typeof(SfNavigationDrawer), 0d);
-
-        public static readonly BindableProperty DrawerHeightProperty =
-            BindableProperty.Create(nameof(DrawerHeight), typeof(double), typeof(SfNavigationDrawer), 0d);
-
-        public static readonly BindableProperty PositionProperty =
-            BindableProperty.Create(nameof(Position), typeof(Position), typeof(SfNavigationDrawer), Position.Left);
 
         // The drawer comes first in the tree: when open it lies over the content.
         readonly StackLayout drawer = new StackLayout { IsVisible = false, Spacing = 0 };
@@ -78,17 +71,9 @@ namespace Syncfusion.SfNavigationDrawer.XForms
             set => SetValue(DrawerWidthProperty, value);
         }
 
-        public double DrawerHeight
-        {
-            get => (double)GetValue(DrawerHeightProperty);
-            set => SetValue(DrawerHeightProperty, value);
-        }
+        public double DrawerHeight { get; set; }
 
-        public Position Position
-        {
-            get => (Position)GetValue(PositionProperty);
-            set => SetValue(PositionProperty, value);
-        }
+        public Position Position { get; set; }
 
         public View ContentView
         {

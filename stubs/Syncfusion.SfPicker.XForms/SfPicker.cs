@@ -36,12 +36,6 @@ namespace Syncfusion.SfPicker.XForms
             BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPicker), false, BindingMode.TwoWay,
                 propertyChanged: (b, o, n) => ((SfPicker)b).OnIsOpenChanged());
 
-        public static readonly BindableProperty HeaderTextProperty =
-            BindableProperty.Create(nameof(HeaderText), typeof(string), typeof(SfPicker), null);
-
-        public static readonly BindableProperty ColumnHeaderTextProperty =
-            BindableProperty.Create(nameof(ColumnHeaderText), typeof(object), typeof(SfPicker), null);
-
         // Looks, set through styles: kept, not drawn.
         public static readonly BindableProperty SelectedItemFontSizeProperty = Look(nameof(SelectedItemFontSize), typeof(double));
         public static readonly BindableProperty SelectedItemTextColorProperty = Look(nameof(SelectedItemTextColor), typeof(Color));
@@ -88,17 +82,9 @@ namespace Syncfusion.SfPicker.XForms
             set => SetValue(IsOpenProperty, value);
         }
 
-        public string HeaderText
-        {
-            get => (string)GetValue(HeaderTextProperty);
-            set => SetValue(HeaderTextProperty, value);
-        }
+        public string HeaderText { get; set; }
 
-        public object ColumnHeaderText
-        {
-            get => GetValue(ColumnHeaderTextProperty);
-            set => SetValue(ColumnHeaderTextProperty, value);
-        }
+        public object ColumnHeaderText { get; set; }
 
         public double SelectedItemFontSize { get => (double)GetValue(SelectedItemFontSizeProperty); set => SetValue(SelectedItemFontSizeProperty, value); }
         public Color SelectedItemTextColor { get => (Color)GetValue(SelectedItemTextColorProperty); set => SetValue(SelectedItemTextColorProperty, value); }
@@ -119,7 +105,6 @@ namespace Syncfusion.SfPicker.XForms
         public Color CancelButtonTextColor { get => (Color)GetValue(CancelButtonTextColorProperty); set => SetValue(CancelButtonTextColorProperty, value); }
 
         public event EventHandler OkButtonClicked;
-        public event EventHandler SelectionChanged;
 
         /// <summary>The items of each column: one list per column.</summary>
         public IList<IList<object>> Columns
@@ -147,7 +132,6 @@ namespace Syncfusion.SfPicker.XForms
             IList<IList<object>> columns = Columns;
             if (columns.Count == 1)
                 SelectedIndex = columns[0].IndexOf(SelectedItem);
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void OnSelectedIndexChanged()

@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion's SfTabView (assembly Syncfusion.SfTabView.XForms, namespace
-// Syncfusion.XForms.TabView): a row of tappable tab headers above the tabs' contents, of which
-// only the selected one is visible. A tap on a header selects its tab and raises
-// SelectionChanged with the tab's index.
+// Syncfusion.XForms.TabView): a row of tappable tab headers (each tab's image) above the tabs'
+// contents, of which only the selected one is visible. A tap on a header selects its tab and
+// raises SelectionChanged with the tab's index.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -12,7 +12,6 @@ namespace Syncfusion.XForms.TabView
 {
     public enum TabDisplayMode
     {
-        Text,
         Image
     }
 
@@ -40,20 +39,11 @@ namespace Syncfusion.XForms.TabView
 
     public class SfTabItem : Element
     {
-        public static readonly BindableProperty HeaderProperty =
-            BindableProperty.Create(nameof(Header), typeof(string), typeof(SfTabItem), null);
-
         public static readonly BindableProperty ImageSourceProperty =
             BindableProperty.Create(nameof(ImageSource), typeof(ImageSource), typeof(SfTabItem), null);
 
         public static readonly BindableProperty ContentProperty =
             BindableProperty.Create(nameof(Content), typeof(View), typeof(SfTabItem), null);
-
-        public string Header
-        {
-            get => (string)GetValue(HeaderProperty);
-            set => SetValue(HeaderProperty, value);
-        }
 
         public ImageSource ImageSource
         {
@@ -93,7 +83,6 @@ namespace Syncfusion.XForms.TabView
         public int VisibleHeaderCount { get; set; }
         public bool EnableSwiping { get; set; }
         public TabDisplayMode DisplayMode { get; set; }
-        public string DisplayOption { get; set; }
         public double TabHeight { get; set; }
         public SelectionIndicatorSettings SelectionIndicatorSettings { get; set; }
 
@@ -132,11 +121,7 @@ namespace Syncfusion.XForms.TabView
             {
                 int index = i;
                 SfTabItem item = Items[i];
-                View header;
-                if (item.ImageSource != null && (DisplayMode == TabDisplayMode.Image || string.IsNullOrEmpty(item.Header)))
-                    header = new Image { Source = item.ImageSource };
-                else
-                    header = new Label { Text = item.Header };
+                var header = new Image { Source = item.ImageSource };
                 var tap = new TapGestureRecognizer();
                 tap.Tapped += (s, e) => SelectedIndex = index;
                 header.GestureRecognizers.Add(tap);

@@ -2,7 +2,6 @@
 // IRange): the plain calls that create a workbook, write cells and save it as .xlsx to a stream.
 // The workbook itself is a ClosedXML XLWorkbook, so what is saved is a real .xlsx file.
 using System;
-using System.Globalization;
 using System.IO;
 using ClosedXML.Excel;
 
@@ -10,9 +9,7 @@ namespace Syncfusion.XlsIO
 {
     public enum ExcelVersion
     {
-        Excel2013,
-        Excel2016,
-        Xlsx
+        Excel2013
     }
 
     public interface IApplication
@@ -44,8 +41,6 @@ namespace Syncfusion.XlsIO
 
     public interface IWorksheet
     {
-        string Name { get; set; }
-
         // The whole sheet; its indexers give a cell ("A1", or row and column from 1) or a block ("A1:C3").
         IRange Range { get; }
     }
@@ -58,13 +53,6 @@ namespace Syncfusion.XlsIO
 
         // Set: every cell of the range; get: the first cell.
         string Text { get; set; }
-
-        // A number when the text reads as one, else text.
-        string Value { get; set; }
-
-        double Number { get; set; }
-
-        DateTime DateTime { get; set; }
     }
 
     public class ExcelEngine : IDisposable
@@ -118,12 +106,6 @@ namespace Syncfusion.XlsIO
             this.sheet = sheet;
         }
 
-        public string Name
-        {
-            get => sheet.Name;
-            set => sheet.Name = value;
-        }
-
         public IRange Range => new Range(sheet.Range(1, 1, XLHelper.MaxRowNumber, XLHelper.MaxColumnNumber));
     }
 
@@ -143,30 +125,6 @@ namespace Syncfusion.XlsIO
         public string Text
         {
             get => range.FirstCell().GetFormattedString();
-            set => range.Value = value;
-        }
-
-        public string Value
-        {
-            get => range.FirstCell().Value.ToString(CultureInfo.CurrentCulture);
-            set
-            {
-                if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double number))
-                    range.Value = number;
-                else
-                    range.Value = value;
-            }
-        }
-
-        public double Number
-        {
-            get => range.FirstCell().GetDouble();
-            set => range.Value = value;
-        }
-
-        public DateTime DateTime
-        {
-            get => range.FirstCell().GetDateTime();
             set => range.Value = value;
         }
     }
