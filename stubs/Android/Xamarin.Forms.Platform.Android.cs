@@ -3,9 +3,9 @@
 // machine.
 //
 // Forms.Init must run on the phone's UI thread: the SynchronizationContext current then runs
-// BeginInvokeOnMainThread, StartTimer and animation ticks. LoadApplication shows the app's
-// MainPage: the app starts, and pages appear and disappear as they are pushed, popped, shown
-// modally and closed, as on the device. A page shown is platform-enabled (so its alerts are
+// BeginInvokeOnMainThread and StartTimer. LoadApplication shows the app's MainPage: the app
+// starts, and pages appear and disappear as they are pushed and popped, as on the device. The
+// app animates nothing and shows no modal page. A page shown is platform-enabled (so its alerts are
 // sent to Page.AlertSignalName for the phone to show) and each element in it whose type has an
 // [assembly: ExportRenderer] gets its renderer. Device.OpenUri prints "[browser] <uri>".
 using System;
@@ -63,31 +63,15 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application;
             Application.SetCurrentApplication(application);
             application.PageAppearing += OnPageAppearing;
-            application.ModalPushed += (sender, e) => Switch(Below(e.Modal), e.Modal);
-            application.ModalPopped += (sender, e) => Switch(e.Modal, TopPage());
             application.SendStart();
             ((IPageController)application.MainPage).SendAppearing();
         }
 
-        // The back button goes to the page on top; a modal page that leaves it unhandled is
-        // closed, and at the main page the activity finishes.
+        // The back button goes to the main page; at its first page the activity finishes.
         public override void OnBackPressed()
         {
-            if (TopPage().SendBackButtonPressed())
-                return;
-            if (application.MainPage.Navigation.ModalStack.Count > 0)
-                application.MainPage.Navigation.PopModalAsync();
-            else
+            if (!application.MainPage.SendBackButtonPressed())
                 base.OnBackPressed();
-        }
-
-        Page TopPage() => application.MainPage.Navigation.ModalStack.LastOrDefault() ?? application.MainPage;
-
-        Page Below(Page modal)
-        {
-            var modals = application.MainPage.Navigation.ModalStack;
-            int index = modals.ToList().IndexOf(modal);
-            return index > 0 ? modals[index - 1] : application.MainPage;
         }
 
         static void Switch(Page from, Page to)
@@ -104,7 +88,6 @@ namespace Xamarin.Forms.Platform.Android
                 rendered.Add(page, page);
                 navigationPage.Pushed += (s, e) => Switch(navigationPage.Navigation.NavigationStack.Reverse().Skip(1).FirstOrDefault(), e.Page);
                 navigationPage.Popped += (s, e) => Switch(e.Page, navigationPage.CurrentPage);
-                navigationPage.PoppedToRoot += (s, e) => Switch(((PoppedToRootEventArgs)e).PoppedPages.LastOrDefault(), navigationPage.CurrentPage);
             }
             foreach (var element in ((IElementController)page).Descendants().OfType<VisualElement>())
             {
@@ -181,7 +164,7 @@ namespace Xamarin.Forms.Platform.Android
             context.Post(_ => action(), null);
         }
 
-        public Ticker CreateTicker() => new AndroidTicker(context);
+        public Ticker CreateTicker() => throw new NotSupportedException("The app animates nothing.");
 
         public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
 
@@ -236,41 +219,6 @@ namespace Xamarin.Forms.Platform.Android
 
         // There are no native views here to measure.
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(Size.Zero);
-    }
-
-    // Animation frames, about 60 a second, on the UI thread.
-    sealed class AndroidTicker : Ticker
-    {
-        readonly SynchronizationContext context;
-        int run;
-        bool enabled;
-
-        public AndroidTicker(SynchronizationContext context)
-        {
-            this.context = context;
-        }
-
-        protected override void EnableTimer()
-        {
-            enabled = true;
-            Tick(++run);
-        }
-
-        protected override void DisableTimer()
-        {
-            enabled = false;
-        }
-
-        void Tick(int thisRun)
-        {
-            Task.Delay(16).ContinueWith(_ => context.Post(__ =>
-            {
-                if (!enabled || thisRun != run)
-                    return;
-                SendSignals();
-                Tick(thisRun);
-            }, null));
-        }
     }
 
     // A phone screen of 1080 x 1920 pixels at 3 pixels per unit.

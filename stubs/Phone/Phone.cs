@@ -54,7 +54,7 @@ namespace PhoneHost
         /// <summary>The running app.</summary>
         public Xamarin.Forms.Application App => Xamarin.Forms.Application.Current;
 
-        /// <summary>The page on top: the top modal page, else the main page, down through navigation pages.</summary>
+        /// <summary>The page on top: the main page, down through navigation pages.</summary>
         public Page CurrentPage => ui == null ? null : ui.Invoke(TopPage);
 
         /// <summary>
@@ -158,7 +158,6 @@ namespace PhoneHost
             Page page = Xamarin.Forms.Application.Current?.MainPage;
             if (page == null)
                 return null;
-            page = page.Navigation.ModalStack.LastOrDefault() ?? page;
             while (true)
             {
                 if (page is NavigationPage navigation && navigation.CurrentPage != null)
