@@ -1,5 +1,5 @@
 using System;
-using System.Threading.Tasks;
+using System.Collections.ObjectModel;
 using Syncfusion.SfChart.XForms;
 using Syncfusion.SfNumericTextBox.XForms;
 using Syncfusion.XForms.TabView;
@@ -11,7 +11,7 @@ namespace DordaVel
     /// Bit hydraulic power per area of hole, from hole size, flow, mud weight and TFA; laid out as
     /// the impact and pressure loss pages are: a calculation tab and a chart tab.
     /// </summary>
-    public class BitCalPowerArea : ContentPage
+    public class BitCalPowerArea : BitHydraulicsPage
     {
         private SfTabView MainTabView;
         private SfTabItem MainCalculationsTab;
@@ -25,34 +25,11 @@ namespace DordaVel
         private SplineSeries Power;
         private SplineSeries TFAData;
 
-        public DrillingUnits units { get; set; }
-        public HoleSizePickerSettings holeSizePickerSettings { get; set; }
-        public FlowPickerSettings flowPickerSettings { get; set; }
-        public MWPickerSettings mwPickerSettings { get; set; }
-        public TFAPickerSettings tfaPickerSettings { get; set; }
-        public ChartSettings chartSettings { get; set; }
-        public ChartData chartData { get; set; }
-        public ChartData chartPoint { get; set; }
-        public bool fitDataToPointPressed { get; set; }
-
-        App app = (App)Application.Current;
+        public HoleSizePickerSettings holeSizePickerSettings { get; set; } = new HoleSizePickerSettings();
 
         public BitCalPowerArea()
         {
             InitializeComponent();
-
-            fitDataToPointPressed = false;
-            // The page uses the app-wide units, so unit choices made elsewhere apply here.
-            units = app.drillingUnits;
-            holeSizePickerSettings = new HoleSizePickerSettings();
-            flowPickerSettings = new FlowPickerSettings();
-            mwPickerSettings = new MWPickerSettings();
-            tfaPickerSettings = new TFAPickerSettings();
-            chartSettings = new ChartSettings();
-            chartData = new ChartData();
-            chartPoint = new ChartData();
-
-            BindingContext = this;
         }
 
         /// <summary>
@@ -60,14 +37,6 @@ namespace DordaVel
         /// </summary>
         private void InitializeComponent()
         {
-            var fontPhilosopherBold = new OnPlatform<string> { Android = "Philosopher-Bold.ttf#Philosopher Bold" };
-            var titleBar = new Style(typeof(Label));
-            titleBar.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Start });
-            titleBar.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Center });
-            titleBar.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = Color.WhiteSmoke });
-            titleBar.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize(NamedSize.Medium, typeof(Label)) });
-            titleBar.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = (string)fontPhilosopherBold });
-
             Resources = new ResourceDictionary();
             Resources.Add("FloatToStringHoleSize", new FloatToStringConverterHoleSizePower());
             Resources.Add("FloatToStringFlow", new FloatToStringConverterFlowPower());
@@ -76,26 +45,15 @@ namespace DordaVel
             Resources.Add("PowerPlotUnits", new PowerUnitPlotConverter());
             Resources.Add("TFAPlotUnits", new TFAUnitPlotConverter());
             Resources.Add("FlowPlotUnits", new FlowUnitPlotConverter());
-            Resources.Add("TitleBar", titleBar);
 
             NavigationPage.SetHasNavigationBar(this, false);
 
             // Title bar
-            var rootGrid = new Grid { ColumnSpacing = 0, RowSpacing = 0, BackgroundColor = Color.FromRgb(2, 173, 205) };
+            var rootGrid = TitleBarGrid("Power/Area", OnTapBackArrow);
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(45) });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
-
-            rootGrid.Children.Add(new Image { Source = "BackArrow24.png", HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center }, 0, 0);
-            var backArrowArea = new BoxView { BackgroundColor = Color.Transparent };
-            var backArrowTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            backArrowTap.Tapped += OnTapBackArrow;
-            backArrowArea.GestureRecognizers.Add(backArrowTap);
-            rootGrid.Children.Add(backArrowArea, 0, 0);
-            rootGrid.Children.Add(new Label { Text = "Power/Area", Style = titleBar }, 1, 0);
             var deleteBinButton = new ImageButton { Source = "Bin.png", HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center, BackgroundColor = Color.Transparent };
             deleteBinButton.Clicked += OnTapDeleteBin;
             rootGrid.Children.Add(deleteBinButton, 3, 0);
@@ -235,56 +193,51 @@ namespace DordaVel
             Content = rootGrid;
         }
 
-        protected async Task RunIsBusyTaskAsync(Func<Task> awaitableTask)
-        {
-            // A second tap while a task runs is dropped, so one tap pushes or pops one page.
-            if (IsBusy)
-                return;
+        protected override double Flow => app._flowRateBitPower;
+        protected override double TFA => app._TFABitPower;
+        protected override bool InputsSet => app._holeSizeBitPower != 0 && app._flowRateBitPower != 0 && app._MWBitPower != 0 && app._TFABitPower != 0;
+        protected override ObservableCollection<DataPoint> Results(ChartData data) => data.PowerResults;
+        protected override double IntervalTicks { get => chartSettings.intervalTicksPower; set => chartSettings.intervalTicksPower = value; }
+        protected override Label ResultLabel => PowerLabel;
+        protected override Button FitButton => FitDataButton;
+        // The nozzle list stores its total in app._TFABitPower.
+        protected override Page NozzleInput() => new BitPowerTFAInput();
 
-            IsBusy = true;
-            try
-            {
-                await awaitableTask();
-            }
-            finally
-            {
-                IsBusy = false;
-            }
-        }
-
-        async void OnTapBackArrow(object sender, EventArgs args)
+        /// <summary>
+        /// Bit hydraulic power per area of hole, with the hole size and mud weight kept on app. In
+        /// hp/in^2 from in, gpm, ppg and in^2: the bit pressure loss times q / 1714, over the hole
+        /// area pi/4 D^2.
+        /// </summary>
+        protected override double Result(double flowRate, double area)
         {
-            await RunIsBusyTaskAsync(() => Navigation.PopAsync());
-        }
+            double mudWeight = app._MWBitPower * units.MudWeightToImperial[units.MudWeightUnit];
+            double holeSize = app._holeSizeBitPower * units.HoleSizeToImperial[units.HoleSizeUnit];
 
-        async void OnTapNozzleCalculator(object sender, EventArgs e)
-        {
-            // The nozzle list stores its total in app._TFABitPower; OnAppearing shows it.
-            await RunIsBusyTaskAsync(() => Navigation.PushAsync(new BitPowerTFAInput()));
+            return BitPressureLoss(mudWeight, flowRate, area) * flowRate / 1714 / (Math.PI / 4 * holeSize * holeSize) / units.PowerToImperial[units.PowerUnit];
         }
 
         void OnHoleSizeEntryChanged(object sender, EventArgs e)
         {
             app._holeSizeBitPower = Convert.ToDouble(HoleSizeEntryTextBox.Value);
-            ComputeBitPower();
+            ComputeResult();
         }
 
         void OnFlowEntryChanged(object sender, EventArgs e)
         {
             app._flowRateBitPower = Convert.ToDouble(FlowEntryTextBox.Value);
-            ComputeBitPower();
+            ComputeResult();
         }
 
         void OnMWEntryChanged(object sender, EventArgs e)
         {
             app._MWBitPower = Convert.ToDouble(MWEntryTextBox.Value);
-            ComputeBitPower();
+            ComputeResult();
         }
 
         void OnTFAEntryChanged(object sender, EventArgs e)
         {
             app._TFABitPower = Convert.ToDouble(TFAEntryTextBox.Value);
-            ComputeBitPower();
+            ComputeResult();
         }
 
         /// <summary>
@@ -301,43 +254,9 @@ namespace DordaVel
             FlowEntryTextBox.Value = 0;
             MWEntryTextBox.Value = 0;
             TFAEntryTextBox.Value = 0;
-            PowerLabel.Text = "0";
 
             app.nozzleDBListPower.Clear();
-
-            chartData.PowerResults.Clear();
-            chartPoint.PowerResults.Clear();
-        }
-
-        /// <summary>
-        /// Bit hydraulic power per area of hole from a flow and a TFA in the user's units, with the
-        /// hole size and mud weight kept on app. In hp/in^2 from in, gpm, ppg and in^2: the bit
-        /// pressure loss MW q^2 / (10858 A^2) times q / 1714, over the hole area pi/4 D^2.
-        /// </summary>
-        double PowerPerArea(double flow, double tfa)
-        {
-            double flowRate = flow * units.FlowRateToImperial[units.FlowRateUnit];
-            double area = tfa * units.AreaToImperial[units.AreaUnit];
-            double mudWeight = app._MWBitPower * units.MudWeightToImperial[units.MudWeightUnit];
-            double holeSize = app._holeSizeBitPower * units.HoleSizeToImperial[units.HoleSizeUnit];
-
-            double pressureDrop = mudWeight * flowRate * flowRate / (10858 * area * area);
-            return pressureDrop * flowRate / 1714 / (Math.PI / 4 * holeSize * holeSize) / units.PowerToImperial[units.PowerUnit];
-        }
-
-        /// <summary>
-        /// Skips the computation while any input is zero, so the result keeps its last value.
-        /// </summary>
-        void ComputeBitPower()
-        {
-            if (app._holeSizeBitPower != 0 && app._flowRateBitPower != 0 && app._MWBitPower != 0 && app._TFABitPower != 0)
-            {
-                chartPoint.PowerResults.Clear();
-                double power = PowerPerArea(app._flowRateBitPower, app._TFABitPower);
-
-                PowerLabel.Text = Math.Round(power, 2).ToString();
-                chartPoint.PowerResults.Add(new DataPoint(app._flowRateBitPower, power, app._TFABitPower));
-            }
+            ClearResult();
         }
 
         protected override void OnAppearing()
@@ -349,41 +268,7 @@ namespace DordaVel
             MWEntryTextBox.Value = Math.Round(app._MWBitPower, 3);
             TFAEntryTextBox.Value = Math.Round(app._TFABitPower, 3);
 
-            ComputeBitPower();
-        }
-
-        void OnClickedFitDataToPoint(object sender, EventArgs e)
-        {
-            // One fit per visit to the chart tab: tab 0 rebuilds the data and enables the button.
-            if (fitDataToPointPressed)
-                return;
-
-            fitDataToPointPressed = true;
-            FitDataButton.IsEnabled = false;
-
-            BitChart.FitDataToPoint(chartData.PowerResults, app._flowRateBitPower, app._TFABitPower, PowerPerArea);
-            if (chartData.PowerResults.Count > 0)
-            {
-                chartSettings.intervalTicksPower = BitChart.IntervalTicks(chartData.PowerResults[0].YAxis);
-                chartSettings.minimumTicksFlow = Math.Floor(chartData.PowerResults[0].XAxis);
-            }
-        }
-
-        void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
-        {
-            if (e.Index == 0)
-            {
-                chartData.PowerResults.Clear();
-                chartSettings.intervalTicksPower = new ChartSettings().intervalTicksPower;
-                chartSettings.minimumTicksFlow = 0;
-                fitDataToPointPressed = false;
-                FitDataButton.IsEnabled = true;
-            }
-
-            if (e.Index == 1 && app._holeSizeBitPower != 0 && app._flowRateBitPower != 0 && app._MWBitPower != 0 && app._TFABitPower != 0)
-            {
-                BitChart.ComputePlotResults(chartData.PowerResults, chartSettings.maximumTicksFlow, units.AreaToImperial[units.AreaUnit], PowerPerArea);
-            }
+            ComputeResult();
         }
     }
 }

@@ -7,7 +7,7 @@ using Syncfusion.XForms.TabView;
 
 namespace DordaVel
 {
-    public partial class BitImpactMain : ContentPage
+    public partial class BitImpactMain : BitHydraulicsPage
     {
         /// <summary>
         /// Static handles to controls built in InitializeComponent; each new BitImpactMain replaces
@@ -27,18 +27,6 @@ namespace DordaVel
         public BitImpactMain()
         {
             InitializeComponent();
-
-            fitDataToPointPressed = false;
-            // The page uses the app-wide units, so unit choices made elsewhere apply here.
-            units = app.drillingUnits;
-            flowPickerSettings = new FlowPickerSettings();
-            mwPickerSettings = new MWPickerSettings();
-            tfaPickerSettings = new TFAPickerSettings();
-            chartSettings = new ChartSettings();
-            chartData = new ChartData();
-            chartPoint = new ChartData();
-
-            BindingContext = this;
         }
 
         /// <summary>

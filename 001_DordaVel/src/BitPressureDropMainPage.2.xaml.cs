@@ -1,5 +1,5 @@
 using System;
-using System.Threading.Tasks;
+using System.Collections.ObjectModel;
 using Syncfusion.SfChart.XForms;
 using Syncfusion.SfNumericTextBox.XForms;
 using Syncfusion.XForms.TabView;
@@ -7,7 +7,7 @@ using Xamarin.Forms;
 
 namespace DordaVel
 {
-    public partial class BitPressureDropMainPage : ContentPage
+    public partial class BitPressureDropMainPage
     {
         private SfTabView MainTabView;
         private SfTabItem MainCalculationsTab;
@@ -20,32 +20,9 @@ namespace DordaVel
         private SplineSeries Drop;
         private SplineSeries TFAData;
 
-        public DrillingUnits units { get; set; }
-        public FlowPickerSettings flowPickerSettings { get; set; }
-        public MWPickerSettings mwPickerSettings { get; set; }
-        public TFAPickerSettings tfaPickerSettings { get; set; }
-        public ChartSettings chartSettings { get; set; }
-        public ChartData chartData { get; set; }
-        public ChartData chartPoint { get; set; }
-        public bool fitDataToPointPressed { get; set; }
-
-        App app = (App)Application.Current;
-
         public BitPressureDropMainPage()
         {
             InitializeComponent();
-
-            fitDataToPointPressed = false;
-            // The page uses the app-wide units, so unit choices made elsewhere apply here.
-            units = app.drillingUnits;
-            flowPickerSettings = new FlowPickerSettings();
-            mwPickerSettings = new MWPickerSettings();
-            tfaPickerSettings = new TFAPickerSettings();
-            chartSettings = new ChartSettings();
-            chartData = new ChartData();
-            chartPoint = new ChartData();
-
-            BindingContext = this;
         }
 
         /// <summary>
@@ -73,51 +50,42 @@ namespace DordaVel
             }
         }
 
-        protected async Task RunIsBusyTaskAsync(Func<Task> awaitableTask)
-        {
-            // A second tap while a task runs is dropped, so one tap pushes or pops one page.
-            if (IsBusy)
-                return;
+        protected override double Flow => app._flowRateBitPressureDrop;
+        protected override double TFA => app._TFABitPressureDrop;
+        protected override bool InputsSet => app._flowRateBitPressureDrop != 0 && app._MWBitPressureDrop != 0 && app._TFABitPressureDrop != 0;
+        protected override ObservableCollection<DataPoint> Results(ChartData data) => data.PressureDropResults;
+        protected override double IntervalTicks { get => chartSettings.intervalTicksPressureDrop; set => chartSettings.intervalTicksPressureDrop = value; }
+        protected override Label ResultLabel => PressureDropLabel;
+        protected override Button FitButton => FitDataButton;
+        // The impact page's nozzle input on this page's own list.
+        protected override Page NozzleInput() => new BitImpactTFAInput(app.nozzleDBListPressureDrop, tfa => app._TFABitPressureDrop = tfa);
 
-            IsBusy = true;
-            try
-            {
-                await awaitableTask();
-            }
-            finally
-            {
-                IsBusy = false;
-            }
-        }
-
-        async void OnTapBackArrow(object sender, EventArgs args)
+        /// <summary>
+        /// Bit pressure loss, with the mud weight kept on app.
+        /// </summary>
+        protected override double Result(double flowRate, double area)
         {
-            await RunIsBusyTaskAsync(() => Navigation.PopAsync());
-        }
+            double mudWeight = app._MWBitPressureDrop * units.MudWeightToImperial[units.MudWeightUnit];
 
-        async void OnTapNozzleCalculator(object sender, EventArgs e)
-        {
-            // The impact page's nozzle input on this page's own list; OnAppearing shows the TFA it
-            // stores.
-            await RunIsBusyTaskAsync(() => Navigation.PushAsync(new BitImpactTFAInput(app.nozzleDBListPressureDrop, tfa => app._TFABitPressureDrop = tfa)));
+            return BitPressureLoss(mudWeight, flowRate, area) / units.PressureToImperial[units.PressureUnit];
         }
 
         void OnFowEntryChanged(object sender, EventArgs e)
         {
             app._flowRateBitPressureDrop = Convert.ToDouble(FlowEntryTextBox.Value);
-            ComputeBitPressureDrop();
+            ComputeResult();
         }
 
         void OnFowMWEntryChanged(object sender, EventArgs e)
         {
             app._MWBitPressureDrop = Convert.ToDouble(MWEntryTextBox.Value);
-            ComputeBitPressureDrop();
+            ComputeResult();
         }
 
         void OnTFAEntryChanged(object sender, EventArgs e)
         {
             app._TFABitPressureDrop = Convert.ToDouble(TFAEntryTextBox.Value);
-            ComputeBitPressureDrop();
+            ComputeResult();
         }
 
         /// <summary>
@@ -132,40 +100,9 @@ namespace DordaVel
             FlowEntryTextBox.Value = 0;
             MWEntryTextBox.Value = 0;
             TFAEntryTextBox.Value = 0;
-            PressureDropLabel.Text = "0";
 
             app.nozzleDBListPressureDrop.Clear();
-
-            chartData.PressureDropResults.Clear();
-            chartPoint.PressureDropResults.Clear();
-        }
-
-        /// <summary>
-        /// Bit pressure loss from a flow and a TFA in the user's units, with the mud weight kept on
-        /// app: MW q^2 / (10858 A^2) in psi from ppg, gpm and in^2 (nozzle coefficient 0.95).
-        /// </summary>
-        double PressureDrop(double flow, double tfa)
-        {
-            double flowRate = flow * units.FlowRateToImperial[units.FlowRateUnit];
-            double area = tfa * units.AreaToImperial[units.AreaUnit];
-            double mudWeight = app._MWBitPressureDrop * units.MudWeightToImperial[units.MudWeightUnit];
-
-            return mudWeight * flowRate * flowRate / (10858 * area * area) / units.PressureToImperial[units.PressureUnit];
-        }
-
-        /// <summary>
-        /// Skips the computation while any input is zero, so the result keeps its last value.
-        /// </summary>
-        void ComputeBitPressureDrop()
-        {
-            if (app._flowRateBitPressureDrop != 0 && app._MWBitPressureDrop != 0 && app._TFABitPressureDrop != 0)
-            {
-                chartPoint.PressureDropResults.Clear();
-                double pressureDrop = PressureDrop(app._flowRateBitPressureDrop, app._TFABitPressureDrop);
-
-                PressureDropLabel.Text = Math.Round(pressureDrop, 2).ToString();
-                chartPoint.PressureDropResults.Add(new DataPoint(app._flowRateBitPressureDrop, pressureDrop, app._TFABitPressureDrop));
-            }
+            ClearResult();
         }
 
         protected override void OnAppearing()
@@ -176,41 +113,7 @@ namespace DordaVel
             MWEntryTextBox.Value = Math.Round(app._MWBitPressureDrop, 3);
             TFAEntryTextBox.Value = Math.Round(app._TFABitPressureDrop, 3);
 
-            ComputeBitPressureDrop();
-        }
-
-        void OnClickedFitDataToPoint(object sender, EventArgs e)
-        {
-            // One fit per visit to the chart tab: tab 0 rebuilds the data and enables the button.
-            if (fitDataToPointPressed)
-                return;
-
-            fitDataToPointPressed = true;
-            FitDataButton.IsEnabled = false;
-
-            BitChart.FitDataToPoint(chartData.PressureDropResults, app._flowRateBitPressureDrop, app._TFABitPressureDrop, PressureDrop);
-            if (chartData.PressureDropResults.Count > 0)
-            {
-                chartSettings.intervalTicksPressureDrop = BitChart.IntervalTicks(chartData.PressureDropResults[0].YAxis);
-                chartSettings.minimumTicksFlow = Math.Floor(chartData.PressureDropResults[0].XAxis);
-            }
-        }
-
-        void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
-        {
-            if (e.Index == 0)
-            {
-                chartData.PressureDropResults.Clear();
-                chartSettings.intervalTicksPressureDrop = new ChartSettings().intervalTicksPressureDrop;
-                chartSettings.minimumTicksFlow = 0;
-                fitDataToPointPressed = false;
-                FitDataButton.IsEnabled = true;
-            }
-
-            if (e.Index == 1 && app._flowRateBitPressureDrop != 0 && app._MWBitPressureDrop != 0 && app._TFABitPressureDrop != 0)
-            {
-                BitChart.ComputePlotResults(chartData.PressureDropResults, chartSettings.maximumTicksFlow, units.AreaToImperial[units.AreaUnit], PressureDrop);
-            }
+            ComputeResult();
         }
     }
 }

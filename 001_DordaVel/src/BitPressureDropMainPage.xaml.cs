@@ -9,7 +9,7 @@ using Syncfusion.SfNumericTextBox.XForms;
 
 namespace DordaVel
 {
-	public partial class BitPressureDropMainPage : ContentPage
+	public partial class BitPressureDropMainPage : BitHydraulicsPage
 	{
 		/// <summary>
 		/// Builds the page in code; named controls and series must exist before handlers or

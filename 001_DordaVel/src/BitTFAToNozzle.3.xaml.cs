@@ -39,20 +39,10 @@ namespace DordaVel
             Resources.Add("NozzleSizeUnits", new NozzleSizeUnitsConverter());
             NavigationPage.SetHasNavigationBar(this, false);
 
-            var rootGrid = new Grid { ColumnSpacing = 0, RowSpacing = 0, BackgroundColor = Color.FromRgb(2, 173, 205) };
+            var rootGrid = BitHydraulicsPage.TitleBarGrid("Reverse TFA", OnTapBackArrow);
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(45) });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
-
-            rootGrid.Children.Add(new Image { Source = "BackArrow24.png", HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center }, 0, 0);
-            var backArrowArea = new BoxView { BackgroundColor = Color.Transparent };
-            var backArrowTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            backArrowTap.Tapped += OnTapBackArrow;
-            backArrowArea.GestureRecognizers.Add(backArrowTap);
-            rootGrid.Children.Add(backArrowArea, 0, 0);
-            rootGrid.Children.Add(new Label { Text = "Reverse TFA", TextColor = Color.WhiteSmoke, FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)), VerticalOptions = LayoutOptions.Center }, 1, 0);
 
             var inputGrid = new Grid { Margin = new Thickness(10, 20, 10, 10), BackgroundColor = Color.White };
             inputGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace DordaVel
+{
+    /// <summary>
+    /// What the impact force, pressure loss and power per area pages share: the values their
+    /// bindings read, the back arrow, the nozzle list, and the result, chart and fit of one formula
+    /// of flow and TFA, done as the nozzle velocity page does its own. Each page keeps its inputs
+    /// on app and names them, its formula, its ChartData list, its Y axis interval and its nozzle
+    /// list page.
+    /// </summary>
+    public abstract class BitHydraulicsPage : ContentPage
+    {
+        public DrillingUnits units { get; set; }
+        public FlowPickerSettings flowPickerSettings { get; set; }
+        public MWPickerSettings mwPickerSettings { get; set; }
+        public TFAPickerSettings tfaPickerSettings { get; set; }
+        public ChartSettings chartSettings { get; set; }
+        public ChartData chartData { get; set; }
+        public ChartData chartPoint { get; set; }
+        public bool fitDataToPointPressed { get; set; }
+
+        protected App app = (App)Application.Current;
+        readonly double defaultIntervalTicks;
+
+        protected BitHydraulicsPage()
+        {
+            // The page uses the app-wide units, so unit choices made elsewhere apply here.
+            units = app.drillingUnits;
+            flowPickerSettings = new FlowPickerSettings();
+            mwPickerSettings = new MWPickerSettings();
+            tfaPickerSettings = new TFAPickerSettings();
+            chartSettings = new ChartSettings();
+            chartData = new ChartData();
+            chartPoint = new ChartData();
+            defaultIntervalTicks = IntervalTicks;
+
+            BindingContext = this;
+        }
+
+        /// <summary>The flow and TFA kept on app, in the user's units.</summary>
+        protected abstract double Flow { get; }
+        protected abstract double TFA { get; }
+        /// <summary>True when none of the page's inputs is zero.</summary>
+        protected abstract bool InputsSet { get; }
+        /// <summary>The result in the user's unit from a flow in gpm and a TFA in in^2.</summary>
+        protected abstract double Result(double flowRate, double area);
+        /// <summary>The page's list in a ChartData.</summary>
+        protected abstract ObservableCollection<DataPoint> Results(ChartData data);
+        /// <summary>The interval of the result axis.</summary>
+        protected abstract double IntervalTicks { get; set; }
+        protected abstract Label ResultLabel { get; }
+        protected abstract Button FitButton { get; }
+        /// <summary>The nozzle list page that stores its total as the page's TFA on app.</summary>
+        protected abstract Page NozzleInput();
+
+        /// <summary>
+        /// Bit pressure loss in psi from ppg, gpm and in^2, with a nozzle coefficient of 0.95.
+        /// </summary>
+        protected static double BitPressureLoss(double mudWeight, double flowRate, double area)
+        {
+            return mudWeight * flowRate * flowRate / (10858 * area * area);
+        }
+
+        protected async Task RunIsBusyTaskAsync(Func<Task> awaitableTask)
+        {
+            // A second tap while a task runs is dropped, so one tap pushes or pops one page.
+            if (IsBusy)
+                return;
+
+            IsBusy = true;
+            try
+            {
+                await awaitableTask();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+
+        protected async void OnTapBackArrow(object sender, EventArgs args)
+        {
+            await RunIsBusyTaskAsync(() => Navigation.PopAsync());
+        }
+
+        protected async void OnTapNozzleCalculator(object sender, EventArgs e)
+        {
+            // OnAppearing shows the TFA the nozzle list stores.
+            await RunIsBusyTaskAsync(() => Navigation.PushAsync(NozzleInput()));
+        }
+
+        double UserResult(double flow, double tfa)
+        {
+            return Result(flow * units.FlowRateToImperial[units.FlowRateUnit], tfa * units.AreaToImperial[units.AreaUnit]);
+        }
+
+        /// <summary>
+        /// Skips the computation while any input is zero, so the result keeps its last value.
+        /// </summary>
+        protected void ComputeResult()
+        {
+            if (InputsSet)
+            {
+                Results(chartPoint).Clear();
+                double result = UserResult(Flow, TFA);
+
+                ResultLabel.Text = Math.Round(result, 2).ToString();
+                Results(chartPoint).Add(new DataPoint(Flow, result, TFA));
+            }
+        }
+
+        /// <summary>
+        /// The bin's part after the page has zeroed its inputs: the result and the chart.
+        /// </summary>
+        protected void ClearResult()
+        {
+            ResultLabel.Text = "0";
+            Results(chartData).Clear();
+            Results(chartPoint).Clear();
+        }
+
+        /// <summary>
+        /// Shifts every point's flow and TFA so the middle point lands on the entered ones, computes
+        /// each result again, drops the points that fall below zero and sets the axes from the
+        /// first point left, as the velocity page does.
+        /// </summary>
+        protected void OnClickedFitDataToPoint(object sender, EventArgs e)
+        {
+            // One fit per visit to the chart tab: tab 0 rebuilds the data and enables the button.
+            if (fitDataToPointPressed)
+                return;
+
+            fitDataToPointPressed = true;
+            FitButton.IsEnabled = false;
+
+            var points = Results(chartData);
+            int midPoint = points.Count / 2;
+            if (midPoint == 0)
+                return;
+
+            double differenceFlow = Flow - points[midPoint].XAxis;
+            double differenceTFA = TFA - points[midPoint].YYAxis;
+            foreach (var point in points)
+            {
+                point.XAxis = point.XAxis + differenceFlow;
+                point.YYAxis = point.YYAxis + differenceTFA;
+                point.YAxis = UserResult(point.XAxis, point.YYAxis);
+            }
+            for (int k = points.Count - 1; k >= 0; k--)
+            {
+                if (points[k].XAxis < 0 || points[k].YAxis < 0 || points[k].YYAxis <= 0)
+                    points.RemoveAt(k);
+            }
+
+            double y = points[0].YAxis;
+            IntervalTicks = y > 1000000 ? 100000 : y > 100000 ? 10000 : y > 50000 ? 5000 : y > 10000 ? 1000 : y > 1000 ? 100 : y > 50 ? 5 : 2;
+            chartSettings.minimumTicksFlow = Math.Floor(points[0].XAxis);
+        }
+
+        /// <summary>
+        /// Tab 0 clears the chart and its axes; tab 1 fills it with a point per nozzle combination,
+        /// flow and TFA rising together.
+        /// </summary>
+        protected void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
+        {
+            if (e.Index == 0)
+            {
+                Results(chartData).Clear();
+                IntervalTicks = defaultIntervalTicks;
+                chartSettings.minimumTicksFlow = 0;
+                fitDataToPointPressed = false;
+                FitButton.IsEnabled = true;
+            }
+
+            if (e.Index == 1 && InputsSet)
+            {
+                // Every TFA of 1 to 10 nozzles of 1/32 to 32/32 in, smallest first.
+                List<double> areaList = new List<double>();
+                for (int i = 1; i < 11; i++)
+                {
+                    for (int j = 1; j < 33; j++)
+                    {
+                        areaList.Add((j / 32.0) * (j / 32.0) * i * Math.PI / 4);
+                    }
+                }
+                areaList = areaList.Distinct().OrderBy(x => x).ToList();
+
+                // As on the velocity page, the eight smallest areas are dropped; every third
+                // combination is kept.
+                for (int i = 8; i < areaList.Count; i += 3)
+                {
+                    double flow = Math.Round(chartSettings.maximumTicksFlow * i / areaList.Count, 5);
+                    double tfa = Math.Round(areaList[i] / units.AreaToImperial[units.AreaUnit], 5);
+                    Results(chartData).Add(new DataPoint(flow, UserResult(flow, tfa), tfa));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The blue grid of a page built in code: row 0 is the title bar, with the back arrow in
+        /// column 0 and the title in column 1; the page goes in row 1.
+        /// </summary>
+        internal static Grid TitleBarGrid(string title, EventHandler backArrowTapped)
+        {
+            var rootGrid = new Grid { ColumnSpacing = 0, RowSpacing = 0, BackgroundColor = Color.FromRgb(2, 173, 205) };
+            rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(45) });
+            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
+
+            rootGrid.Children.Add(new Image { Source = "BackArrow24.png", HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center }, 0, 0);
+            var backArrowArea = new BoxView { BackgroundColor = Color.Transparent };
+            var backArrowTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+            backArrowTap.Tapped += backArrowTapped;
+            backArrowArea.GestureRecognizers.Add(backArrowTap);
+            rootGrid.Children.Add(backArrowArea, 0, 0);
+            rootGrid.Children.Add(new Label { Text = title, TextColor = Color.WhiteSmoke, FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)), VerticalOptions = LayoutOptions.Center }, 1, 0);
+            return rootGrid;
+        }
+    }
+}
