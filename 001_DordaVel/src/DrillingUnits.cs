@@ -43,7 +43,7 @@ namespace DordaVel
         public Dictionary<string, double> HoleSizeToImperial = new Dictionary<string, double> { { "in", 1 }, { "mm", 0.039370078740157 } };
         public Dictionary<string, double> MudWeightToImperial = new Dictionary<string, double> { { "ppg", 1 }, { "lb/ft^3", 0.133681 }, { "SG", 8.34540 }, { "kg/m^3", 0.00834540 } };
         public Dictionary<string, double> PressureToImperial = new Dictionary<string, double> { { "psi", 1 }, { "kPa", 0.145038 } };
-        public Dictionary<string, double> PowerToImperial = new Dictionary<string, double> { { "hp/in^2", 1 }, { "kW/m^2", 1 / 1155.96 } };
+        public Dictionary<string, double> PowerToImperial = new Dictionary<string, double> { { "hp/in^2", 1 }, { "kW/m^2", 1 / 1155.84 } };
         public Dictionary<string, double> ImpactToImperial = new Dictionary<string, double> { { "lbf", 1 }, { "N", 0.224809 } };
         public Dictionary<string, double> LengthToImperialInch = new Dictionary<string, double> { { "in", 1 }, { "mm", 0.039370078740157 } };
         public Dictionary<string, double> DepthToImperial = new Dictionary<string, double> { { "ft", 1 }, { "m", 3.28084 } };
