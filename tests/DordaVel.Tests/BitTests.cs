@@ -8,16 +8,26 @@ namespace DordaVel.Tests
 {
     public class BitTests
     {
+        // The bit pages wait no delays, so a short quiet period is enough.
         static Phone OpenBitMenu()
         {
-            var phone = new Phone();
+            var phone = new Phone { QuietPeriod = TimeSpan.FromMilliseconds(300) };
             phone.Start();
             phone.Run("tap Bit Calculations");
             return phone;
         }
 
+        static string AddNozzlesAndGoBack(Phone phone, string nozzles)
+        {
+            phone.Run("tap ▶");
+            phone.Run("tap + Add Nozzle");
+            phone.Run("set NozzlePicker " + nozzles);
+            phone.Run("tap OK");
+            return phone.Run("tap BackArrow24");
+        }
+
         [Fact]
-        public void NozzleVelocityComputesChartsAndTakesTheNozzleListTFA()
+        public void NozzleVelocityComputesChartsFitsAndTakesTheNozzleListTFA()
         {
             using var phone = OpenBitMenu();
             phone.Run("tap Nozzle Velocity");
@@ -26,51 +36,66 @@ namespace DordaVel.Tests
 
             // Each chart point's velocity is that of its own flow and TFA.
             Assert.Contains("Velocity: (", phone.Run("tap Chart"));
-            var point = phone.OnUiThread(() => ((BitNozzleVelocMainPage)phone.CurrentPage).chartData.VelocityResults[0]);
+            var page = (BitNozzleVelocMainPage)phone.CurrentPage;
+            var point = phone.OnUiThread(() => page.chartData.VelocityResults[0]);
             Assert.Equal(point.XAxis / (3.117 * point.YYAxis), point.YAxis, 1);
+            phone.Run("tap Fit Data to Point");
+            Assert.True(phone.OnUiThread(() => page.chartData.VelocityResults.Any(p => p.XAxis == 400 && Math.Abs(p.YAxis - 256.657) < 0.001)));
 
             phone.Run("tap Calculate");
-            phone.Run("tap ▶");
-            phone.Run("tap + Add Nozzle");
-            phone.Run("set NozzlePicker 3 12");
-            phone.Run("tap OK");
-            var screen = phone.Run("tap BackArrow24");
+            var screen = AddNozzlesAndGoBack(phone, "3 12");
             Assert.Contains("[TFAEntryTextBox] = 0.331", screen);
             Assert.Contains("387.7", screen);
         }
 
         [Fact]
-        public void ImpactForceFromMudWeightFlowAndTFA()
+        public void ImpactForceComputesChartsFitsTakesTheNozzleListTFAAndClears()
         {
             using var phone = OpenBitMenu();
             phone.Run("tap Impact Force");
             phone.Run("set FlowEntryTextBox 400");
             phone.Run("set MWEntryTextBox 10");
             Assert.Contains("531.38", phone.Run("set TFAEntryTextBox 0.5"));
+
             Assert.Contains("Impact Force: (", phone.Run("tap Chart"));
+            var page = (BitImpactMain)phone.CurrentPage;
+            phone.Run("tap Fit Data to Point");
+            Assert.True(phone.OnUiThread(() => page.chartData.ImpactForceResults.Any(p => p.XAxis == 400 && Math.Abs(p.YAxis - 531.381) < 0.001)));
+
+            phone.Run("tap Calculate");
+            var screen = AddNozzlesAndGoBack(phone, "3 12");
+            Assert.Contains("[TFAEntryTextBox] = 0.331", screen);
+            Assert.Contains("802.69", screen);
+
+            screen = phone.Run("tap Bin");
+            Assert.Contains("[FlowEntryTextBox] = 0", screen);
+            Assert.DoesNotContain("802.69", screen);
+            Assert.Empty(((App)phone.App).nozzleDBListImpact);
         }
 
         [Fact]
-        public void PowerPerAreaFromHoleSizeFlowMudWeightAndTFA()
+        public void PowerPerAreaFromHoleSizeFlowMudWeightAndTheNozzleListTFA()
         {
             using var phone = OpenBitMenu();
             phone.Run("tap Power/Area");
-            phone.Run("set HoleSizeEntryTextBox 8.5");
-            phone.Run("set FlowEntryTextBox 400");
-            phone.Run("set MWEntryTextBox 10");
-            Assert.Contains("2.42", phone.Run("set TFAEntryTextBox 0.5"));
-            Assert.Contains("Power/Area: (", phone.Run("tap Chart"));
+            phone.Run("set HoleSizeEntryTextBox 12.25");
+            phone.Run("set FlowEntryTextBox 800");
+            phone.Run("set MWEntryTextBox 11.5");
+            Assert.Contains("4.77", phone.Run("set TFAEntryTextBox 0.75"));
+            Assert.Contains("7.43", AddNozzlesAndGoBack(phone, "4 14"));
         }
 
         [Fact]
-        public void PressureLossFromMudWeightFlowAndTFA()
+        public void PressureLossFromMudWeightFlowAndItsOwnNozzleList()
         {
             using var phone = OpenBitMenu();
             phone.Run("tap Pressure Loss");
-            phone.Run("set FlowEntryTextBox 400");
-            phone.Run("set MWEntryTextBox 10");
-            Assert.Contains("589.43", phone.Run("set TFAEntryTextBox 0.5"));
-            Assert.Contains("Pressure Loss: (", phone.Run("tap Chart"));
+            phone.Run("set FlowEntryTextBox 800");
+            phone.Run("set MWEntryTextBox 11.5");
+            Assert.Contains("1205.05", phone.Run("set TFAEntryTextBox 0.75"));
+            Assert.Contains("1876.63", AddNozzlesAndGoBack(phone, "4 14"));
+            Assert.Single(((App)phone.App).nozzleDBListPressureDrop);
+            Assert.Empty(((App)phone.App).nozzleDBListImpact);
         }
 
         [Fact]
@@ -97,15 +122,22 @@ namespace DordaVel.Tests
             phone.Run("set NozzlePicker 3 12");
             phone.Run("tap OK");
             phone.Run("tap BackArrow24");
-            ((App)phone.App).drillingUnits.SetUnitSet(1);
+            // The drawer's handler waits 600 ms before it opens a page.
+            phone.QuietPeriod = TimeSpan.FromMilliseconds(700);
+            phone.Run("swipe");
+            phone.Run("tap Unit Sets");
+            phone.Run("tap Metric");
+            phone.Run("back");
 
             var screen = phone.Run("tap TFA");
             Assert.Contains("9.525", screen);
             Assert.Contains("213.767", screen);
             phone.Run("tap BackArrow24");
-            phone.Run("tap Nozzle Velocity");
-            phone.Run("set FlowEntryTextBox 1.5");
-            Assert.Contains("83.33", phone.Run("set TFAEntryTextBox 300"));
+            phone.Run("tap Power/Area");
+            phone.Run("set HoleSizeEntryTextBox 216");
+            phone.Run("set FlowEntryTextBox 2");
+            phone.Run("set MWEntryTextBox 1200");
+            Assert.Contains("7469.27", phone.Run("set TFAEntryTextBox 300"));
         }
 
         [Fact]
