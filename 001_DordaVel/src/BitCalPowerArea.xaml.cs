@@ -92,6 +92,7 @@ namespace DordaVel
                     ParserMode = Parsers.Double
                 };
                 entry.SetBinding(SfNumericTextBox.MaximumProperty, maximumPath);
+                entry.ValueChanged += OnEntryChanged;
                 inputGrid.Children.Add(entry, 1, row);
                 var unitLabel = new Label { FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)), TextColor = Color.DarkGray, VerticalOptions = LayoutOptions.Center };
                 unitLabel.SetBinding(Label.TextProperty, unitPath);
@@ -100,13 +101,9 @@ namespace DordaVel
             }
 
             HoleSizeEntryTextBox = AddEntry(0, "Hole Size:", "holeSizePickerSettings.maximumSlide", "units.HoleSizeUnit");
-            HoleSizeEntryTextBox.ValueChanged += OnHoleSizeEntryChanged;
             FlowEntryTextBox = AddEntry(1, "Flow Rate:", "flowPickerSettings.maximumSlide", "units.FlowRateUnit");
-            FlowEntryTextBox.ValueChanged += OnFlowEntryChanged;
             MWEntryTextBox = AddEntry(2, "Mud Weight:", "mwPickerSettings.maximumSlide", "units.MudWeightUnit");
-            MWEntryTextBox.ValueChanged += OnMWEntryChanged;
             TFAEntryTextBox = AddEntry(3, "TFA:", "tfaPickerSettings.maximumSlide", "units.AreaUnit");
-            TFAEntryTextBox.ValueChanged += OnTFAEntryChanged;
 
             var nozzleCalculatorFrame = new Frame
             {
@@ -195,7 +192,14 @@ namespace DordaVel
 
         protected override double Flow => app._flowRateBitPower;
         protected override double TFA => app._TFABitPower;
-        protected override bool InputsSet => app._holeSizeBitPower != 0 && app._flowRateBitPower != 0 && app._MWBitPower != 0 && app._TFABitPower != 0;
+        protected override (SfNumericTextBox entry, Func<double> get, Action<double> set)[] Inputs => new (SfNumericTextBox, Func<double>, Action<double>)[]
+        {
+            (HoleSizeEntryTextBox, () => app._holeSizeBitPower, value => app._holeSizeBitPower = value),
+            (FlowEntryTextBox, () => app._flowRateBitPower, value => app._flowRateBitPower = value),
+            (MWEntryTextBox, () => app._MWBitPower, value => app._MWBitPower = value),
+            (TFAEntryTextBox, () => app._TFABitPower, value => app._TFABitPower = value),
+        };
+        protected override ObservableCollection<NozzleDB> NozzleList => app.nozzleDBListPower;
         protected override ObservableCollection<DataPoint> Results(ChartData data) => data.PowerResults;
         protected override double IntervalTicks { get => chartSettings.intervalTicksPower; set => chartSettings.intervalTicksPower = value; }
         protected override Label ResultLabel => PowerLabel;
@@ -214,61 +218,6 @@ namespace DordaVel
             double holeSize = app._holeSizeBitPower * units.HoleSizeToImperial[units.HoleSizeUnit];
 
             return BitPressureLoss(mudWeight, flowRate, area) * flowRate / 1714 / (Math.PI / 4 * holeSize * holeSize) / units.PowerToImperial[units.PowerUnit];
-        }
-
-        void OnHoleSizeEntryChanged(object sender, EventArgs e)
-        {
-            app._holeSizeBitPower = Convert.ToDouble(HoleSizeEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnFlowEntryChanged(object sender, EventArgs e)
-        {
-            app._flowRateBitPower = Convert.ToDouble(FlowEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnMWEntryChanged(object sender, EventArgs e)
-        {
-            app._MWBitPower = Convert.ToDouble(MWEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnTFAEntryChanged(object sender, EventArgs e)
-        {
-            app._TFABitPower = Convert.ToDouble(TFAEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        /// <summary>
-        /// Clears the inputs kept on app, the entries, the result, the nozzle list and the chart.
-        /// </summary>
-        void OnTapDeleteBin(object sender, EventArgs e)
-        {
-            app._holeSizeBitPower = 0;
-            app._flowRateBitPower = 0;
-            app._MWBitPower = 0;
-            app._TFABitPower = 0;
-
-            HoleSizeEntryTextBox.Value = 0;
-            FlowEntryTextBox.Value = 0;
-            MWEntryTextBox.Value = 0;
-            TFAEntryTextBox.Value = 0;
-
-            app.nozzleDBListPower.Clear();
-            ClearResult();
-        }
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            // The values on app may have changed on the nozzle list page.
-            HoleSizeEntryTextBox.Value = Math.Round(app._holeSizeBitPower, 3);
-            FlowEntryTextBox.Value = Math.Round(app._flowRateBitPower, 3);
-            MWEntryTextBox.Value = Math.Round(app._MWBitPower, 3);
-            TFAEntryTextBox.Value = Math.Round(app._TFABitPower, 3);
-
-            ComputeResult();
         }
     }
 }

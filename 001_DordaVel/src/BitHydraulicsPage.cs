@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Syncfusion.SfNumericTextBox.XForms;
 using Xamarin.Forms;
 
 namespace DordaVel
@@ -46,8 +47,12 @@ namespace DordaVel
         /// <summary>The flow and TFA kept on app, in the user's units.</summary>
         protected abstract double Flow { get; }
         protected abstract double TFA { get; }
-        /// <summary>True when none of the page's inputs is zero.</summary>
-        protected abstract bool InputsSet { get; }
+        /// <summary>
+        /// The page's entries, each with the value on app it shows and sets; the result waits
+        /// until none is zero.
+        /// </summary>
+        protected abstract (SfNumericTextBox entry, Func<double> get, Action<double> set)[] Inputs { get; }
+        protected abstract ObservableCollection<NozzleDB> NozzleList { get; }
         /// <summary>The result in the user's unit from a flow in gpm and a TFA in in^2.</summary>
         protected abstract double Result(double flowRate, double area);
         /// <summary>The page's list in a ChartData.</summary>
@@ -95,6 +100,45 @@ namespace DordaVel
             await RunIsBusyTaskAsync(() => Navigation.PushAsync(NozzleInput()));
         }
 
+        bool InputsSet => Inputs.All(input => input.get() != 0);
+
+        /// <summary>
+        /// Stores the entry's value on app and computes again.
+        /// </summary>
+        protected void OnEntryChanged(object sender, EventArgs e)
+        {
+            var input = Inputs.First(i => i.entry == sender);
+            input.set(Convert.ToDouble(input.entry.Value));
+            ComputeResult();
+        }
+
+        /// <summary>
+        /// Clears the inputs kept on app, the entries, the result, the nozzle list and the chart.
+        /// </summary>
+        protected void OnTapDeleteBin(object sender, EventArgs e)
+        {
+            foreach (var input in Inputs)
+            {
+                input.set(0);
+                input.entry.Value = 0;
+            }
+            NozzleList.Clear();
+
+            ResultLabel.Text = "0";
+            Results(chartData).Clear();
+            Results(chartPoint).Clear();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            // The values on app may have changed on the nozzle list page.
+            foreach (var input in Inputs)
+                input.entry.Value = Math.Round(input.get(), 3);
+
+            ComputeResult();
+        }
+
         double UserResult(double flow, double tfa)
         {
             return Result(flow * units.FlowRateToImperial[units.FlowRateUnit], tfa * units.AreaToImperial[units.AreaUnit]);
@@ -113,16 +157,6 @@ namespace DordaVel
                 ResultLabel.Text = Math.Round(result, 2).ToString();
                 Results(chartPoint).Add(new DataPoint(Flow, result, TFA));
             }
-        }
-
-        /// <summary>
-        /// The bin's part after the page has zeroed its inputs: the result and the chart.
-        /// </summary>
-        protected void ClearResult()
-        {
-            ResultLabel.Text = "0";
-            Results(chartData).Clear();
-            Results(chartPoint).Clear();
         }
 
         /// <summary>

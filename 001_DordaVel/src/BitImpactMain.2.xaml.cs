@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using Syncfusion.SfNumericTextBox.XForms;
 using Xamarin.Forms;
 
 namespace DordaVel
@@ -8,7 +9,13 @@ namespace DordaVel
     {
         protected override double Flow => app._flowRateBitImpact;
         protected override double TFA => app._TFABitImpact;
-        protected override bool InputsSet => app._flowRateBitImpact != 0 && app._MWBitImpact != 0 && app._TFABitImpact != 0;
+        protected override (SfNumericTextBox entry, Func<double> get, Action<double> set)[] Inputs => new (SfNumericTextBox, Func<double>, Action<double>)[]
+        {
+            (FlowEntryTextBox, () => app._flowRateBitImpact, value => app._flowRateBitImpact = value),
+            (MWEntryTextBox, () => app._MWBitImpact, value => app._MWBitImpact = value),
+            (TFAEntryTextBox, () => app._TFABitImpact, value => app._TFABitImpact = value),
+        };
+        protected override ObservableCollection<NozzleDB> NozzleList => app.nozzleDBListImpact;
         protected override ObservableCollection<DataPoint> Results(ChartData data) => data.ImpactForceResults;
         protected override double IntervalTicks { get => chartSettings.intervalTicksImpact; set => chartSettings.intervalTicksImpact = value; }
         protected override Label ResultLabel => PressureDropLabel;
@@ -27,50 +34,8 @@ namespace DordaVel
             return mudWeight * flowRate * velocity / 1932 / units.ImpactToImperial[units.ImpactUnit];
         }
 
-        void OnFlowEntryChanged(object sender, EventArgs e)
-        {
-            app._flowRateBitImpact = Convert.ToDouble(FlowEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnMWEntryChanged(object sender, EventArgs e)
-        {
-            app._MWBitImpact = Convert.ToDouble(MWEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnTFAEntryChanged(object sender, EventArgs e)
-        {
-            app._TFABitImpact = Convert.ToDouble(TFAEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        /// <summary>
-        /// Clears the inputs kept on app, the entries, the result, the nozzle list and the chart.
-        /// </summary>
-        void OnTapDeleteBin(object sender, EventArgs e)
-        {
-            app._flowRateBitImpact = 0;
-            app._MWBitImpact = 0;
-            app._TFABitImpact = 0;
-
-            FlowEntryTextBox.Value = 0;
-            MWEntryTextBox.Value = 0;
-            TFAEntryTextBox.Value = 0;
-
-            app.nozzleDBListImpact.Clear();
-            ClearResult();
-        }
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            // The values on app may have changed on the nozzle list page.
-            FlowEntryTextBox.Value = Math.Round(app._flowRateBitImpact, 3);
-            MWEntryTextBox.Value = Math.Round(app._MWBitImpact, 3);
-            TFAEntryTextBox.Value = Math.Round(app._TFABitImpact, 3);
-
-            ComputeResult();
-        }
+        void OnFlowEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
+        void OnMWEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
+        void OnTFAEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
     }
 }

@@ -52,7 +52,13 @@ namespace DordaVel
 
         protected override double Flow => app._flowRateBitPressureDrop;
         protected override double TFA => app._TFABitPressureDrop;
-        protected override bool InputsSet => app._flowRateBitPressureDrop != 0 && app._MWBitPressureDrop != 0 && app._TFABitPressureDrop != 0;
+        protected override (SfNumericTextBox entry, Func<double> get, Action<double> set)[] Inputs => new (SfNumericTextBox, Func<double>, Action<double>)[]
+        {
+            (FlowEntryTextBox, () => app._flowRateBitPressureDrop, value => app._flowRateBitPressureDrop = value),
+            (MWEntryTextBox, () => app._MWBitPressureDrop, value => app._MWBitPressureDrop = value),
+            (TFAEntryTextBox, () => app._TFABitPressureDrop, value => app._TFABitPressureDrop = value),
+        };
+        protected override ObservableCollection<NozzleDB> NozzleList => app.nozzleDBListPressureDrop;
         protected override ObservableCollection<DataPoint> Results(ChartData data) => data.PressureDropResults;
         protected override double IntervalTicks { get => chartSettings.intervalTicksPressureDrop; set => chartSettings.intervalTicksPressureDrop = value; }
         protected override Label ResultLabel => PressureDropLabel;
@@ -70,50 +76,8 @@ namespace DordaVel
             return BitPressureLoss(mudWeight, flowRate, area) / units.PressureToImperial[units.PressureUnit];
         }
 
-        void OnFowEntryChanged(object sender, EventArgs e)
-        {
-            app._flowRateBitPressureDrop = Convert.ToDouble(FlowEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnFowMWEntryChanged(object sender, EventArgs e)
-        {
-            app._MWBitPressureDrop = Convert.ToDouble(MWEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        void OnTFAEntryChanged(object sender, EventArgs e)
-        {
-            app._TFABitPressureDrop = Convert.ToDouble(TFAEntryTextBox.Value);
-            ComputeResult();
-        }
-
-        /// <summary>
-        /// Clears the inputs kept on app, the entries, the result, the nozzle list and the chart.
-        /// </summary>
-        void OnTapDeleteBin(object sender, EventArgs e)
-        {
-            app._flowRateBitPressureDrop = 0;
-            app._MWBitPressureDrop = 0;
-            app._TFABitPressureDrop = 0;
-
-            FlowEntryTextBox.Value = 0;
-            MWEntryTextBox.Value = 0;
-            TFAEntryTextBox.Value = 0;
-
-            app.nozzleDBListPressureDrop.Clear();
-            ClearResult();
-        }
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            // The values on app may have changed on the nozzle list page.
-            FlowEntryTextBox.Value = Math.Round(app._flowRateBitPressureDrop, 3);
-            MWEntryTextBox.Value = Math.Round(app._MWBitPressureDrop, 3);
-            TFAEntryTextBox.Value = Math.Round(app._TFABitPressureDrop, 3);
-
-            ComputeResult();
-        }
+        void OnFowEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
+        void OnFowMWEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
+        void OnTFAEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
     }
 }
