@@ -39,6 +39,7 @@ namespace DordaVel
             chartSettings = new ChartSettings();
             chartData = new ChartData();
             chartPoint = new ChartData();
+            // Tab 0 puts the result axis back to this interval; IntervalTicks reads chartSettings only.
             defaultIntervalTicks = IntervalTicks;
 
             BindingContext = this;
