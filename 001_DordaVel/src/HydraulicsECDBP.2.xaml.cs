@@ -150,23 +150,27 @@ namespace DordaVel
             for (int i = 1; i <= 10; i++)
             {
                 double depthMz = drillPipeLength * i / 10;
-                double pressureDropMz;
-                if (csgDepthFT == 0)
-                {
-                    pressureDropMz = depthMz * calculateAnnularPressureDrop(flowRateGPMT, holeIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, depthMz);
-                }
-                else if (depthMz <= csgDepthFT)
-                {
-                    pressureDropMz = depthMz * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, depthMz);
-                }
-                else
-                {
-                    pressureDropMz = csgDepthFT * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, csgDepthFT)
-                        + (depthMz - csgDepthFT) * calculateAnnularPressureDrop(flowRateGPMT, holeIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, depthMz - csgDepthFT);
-                }
+                double pressureDropMz = AnnularLossToDepth(depthMz, holeIDinch, csgDepthFT, csgIDinch,
+                    (annulusID, length) => calculateAnnularPressureDrop(flowRateGPMT, annulusID, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, length));
                 double emwMz = pressureDropMz / 0.051975 / depthMz + mdGrPCFT;
                 chartData.AnnPressuePipeBPResults.Add(new DataPoint(emwMz / mudWeightToImperial, depthMz / depthToImperial, 0));
             }
+        }
+
+        /// <summary>
+        /// The annular loss (psi) from the surface down to a depth, summed over the sections as
+        /// MainCalculation sums them: no casing, open hole all the way; a depth inside the casing,
+        /// the casing ID all the way; below the shoe, the cased section plus the open hole under
+        /// it. gradient gives the loss gradient (psi/ft) for an annulus ID and section length.
+        /// </summary>
+        internal static double AnnularLossToDepth(double depthMz, double holeID, double casingDepth, double casingID, Func<double, double, double> gradient)
+        {
+            if (casingDepth == 0)
+                return depthMz * gradient(holeID, depthMz);
+            else if (depthMz <= casingDepth)
+                return depthMz * gradient(casingID, depthMz);
+            else
+                return casingDepth * gradient(casingID, casingDepth) + (depthMz - casingDepth) * gradient(holeID, depthMz - casingDepth);
         }
 
     }

@@ -442,15 +442,8 @@ namespace DordaVel
             double pv = Convert.ToDouble(PVEntryTextBox.Value);
             double yp = Convert.ToDouble(YPEntryTextBox.Value);
 
-            // No casing: open hole all the way. Depth inside the casing: casing ID all the way.
-            // Below the shoe: the cased section plus the open hole under it.
-            if (casingDepth == 0)
-                return depthMz * calculateAnnularPressureDrop(flowRate, holeID, pipeOD, mudWeight, pv, yp, depthMz);
-            else if (depthMz <= casingDepth)
-                return depthMz * calculateAnnularPressureDrop(flowRate, casingID, pipeOD, mudWeight, pv, yp, depthMz);
-            else
-                return casingDepth * calculateAnnularPressureDrop(flowRate, casingID, pipeOD, mudWeight, pv, yp, casingDepth)
-                    + (depthMz - casingDepth) * calculateAnnularPressureDrop(flowRate, holeID, pipeOD, mudWeight, pv, yp, depthMz - casingDepth);
+            return HydraulicsECDBP.AnnularLossToDepth(depthMz, holeID, casingDepth, casingID,
+                (annulusID, length) => calculateAnnularPressureDrop(flowRate, annulusID, pipeOD, mudWeight, pv, yp, length));
         }
 
         private double calculateInternalPressureDrop(double flowRate, double drillPipeID, double fluidDensity, double fluidViscosity, double fluidShear, double pipeLength)

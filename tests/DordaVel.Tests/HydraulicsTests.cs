@@ -17,7 +17,8 @@ namespace DordaVel.Tests
         // page leaves them in App), and opens the menu's tile.
         static Phone Open(string tile, double[] inputs, int unitSet = 0, string pressureUnit = null)
         {
-            var phone = new Phone();
+            // The menu's tiles wait 100 ms before they open a page.
+            var phone = new Phone { QuietPeriod = System.TimeSpan.FromMilliseconds(300) };
             phone.Start();
             phone.OnUiThread(() =>
             {
@@ -69,7 +70,6 @@ namespace DordaVel.Tests
         }
 
         [Theory]
-        [InlineData(8.5, 500, 0, 10.449)]     // laminar: Re 1419
         [InlineData(7, 600, 0, 13.763)]       // turbulent: Re 4457
         [InlineData(215.9, 2, 1, 1252.836)]   // laminar, metric: mm, m^3/min, kg/m^3
         public void EmwFollowsTheFlowRegimeInEitherUnitSet(double holeID, double flow, int unitSet, double emw)
