@@ -358,25 +358,7 @@ namespace DordaVel
         /// </summary>
         async void listView_ItemSelected(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
-            await System.Threading.Tasks.Task.Delay(600);
-            if (app.clickedDrawer) return;
-            app.clickedDrawer = true;
-
-            navigationDrawer.ToggleDrawer();
-            listView.SelectedItem = null;
-            switch (((MenuItem)e.ItemData).MenuTitle)
-            {
-                case "Favourites":
-                    await Navigation.PushAsync(new FavouritesSelection());
-                    break;
-                case "Unit Sets":
-                    await Navigation.PushAsync(new UnitSelectionPage());
-                    break;
-                case "About":
-                    popupAbout.Show(false);
-                    break;
-            }
-            app.clickedDrawer = false;
+            await HamburgerMenuInfo.RunSelection(this, navigationDrawer, listView, popupAbout, (MenuItem)e.ItemData);
         }
 
         private void OnTappedFixBitGrading(object sender, EventArgs args)

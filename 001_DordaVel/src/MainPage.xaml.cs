@@ -430,25 +430,7 @@ namespace DordaVel
         /// </summary>
         async void Manage_Left_Menu_Selection(object item)
         {
-            await System.Threading.Tasks.Task.Delay(600);
-            if (app.clickedDrawer) return;
-            app.clickedDrawer = true;
-
-            navigationDrawer.ToggleDrawer();
-            listView.SelectedItem = null;
-            switch (((MenuItem)item).MenuTitle)
-            {
-                case "Favourites":
-                    await Navigation.PushAsync(new FavouritesSelection());
-                    break;
-                case "Unit Sets":
-                    await Navigation.PushAsync(new UnitSelectionPage());
-                    break;
-                case "About":
-                    popupAbout.Show(false);
-                    break;
-            }
-            app.clickedDrawer = false;
+            await HamburgerMenuInfo.RunSelection(this, navigationDrawer, listView, popupAbout, (MenuItem)item);
         }
 
         /// <summary>

@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Threading.Tasks;
+using Syncfusion.ListView.XForms;
+using Syncfusion.SfNavigationDrawer.XForms;
+using Syncfusion.XForms.PopupLayout;
+using Xamarin.Forms;
 
 namespace DordaVel
 {
@@ -23,6 +28,34 @@ namespace DordaVel
             new MenuItem { MenuTitle = "Unit Sets", MenuPicture = "UnitSets.png" },
             new MenuItem { MenuTitle = "About", MenuPicture = "About.png" }
         };
+
+        /// <summary>
+        /// Runs the drawer item the user tapped on a menu page. The app's clickedDrawer drops taps
+        /// that come while one is being handled; FavouritesSelection clears it when it closes.
+        /// </summary>
+        internal static async Task RunSelection(Page page, SfNavigationDrawer navigationDrawer, SfListView listView, SfPopupLayout popupAbout, MenuItem item)
+        {
+            var app = (App)Application.Current;
+            await Task.Delay(600);
+            if (app.clickedDrawer) return;
+            app.clickedDrawer = true;
+
+            navigationDrawer.ToggleDrawer();
+            listView.SelectedItem = null;
+            switch (item.MenuTitle)
+            {
+                case "Favourites":
+                    await page.Navigation.PushAsync(new FavouritesSelection());
+                    break;
+                case "Unit Sets":
+                    await page.Navigation.PushAsync(new UnitSelectionPage());
+                    break;
+                case "About":
+                    popupAbout.Show(false);
+                    break;
+            }
+            app.clickedDrawer = false;
+        }
     }
 
     /// <summary>
