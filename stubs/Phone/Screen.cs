@@ -357,6 +357,8 @@ namespace PhoneHost
                     var cells = columns.Select(c =>
                     {
                         object value = ReadPath(item, c.MappingName);
+                        if (c.DisplayBinding is Binding display && display.StringFormat != null)
+                            return string.Format(CultureInfo.InvariantCulture, display.StringFormat, value).Trim();
                         return string.IsNullOrEmpty(c.Format) ? Format(value) : string.Format(CultureInfo.InvariantCulture, "{0:" + c.Format + "}", value);
                     });
                     node.Children.Add(new ScreenNode { Element = grid, Display = string.Join(" | ", cells) });

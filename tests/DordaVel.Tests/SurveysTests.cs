@@ -172,7 +172,7 @@ namespace DordaVel.Tests
             var table = phone.Run("tap Table");
             Assert.Contains("MD (m) | Inc (°) | Azi (°) | TVD (m) | Dogleg (°/30m) | North (m) | East (m) | Build (°/30m) | Walk (°/30m)", table);
             var last = table.Split('\n').Single(l => l.StartsWith("1090 |")).Split('|').Select(c => double.Parse(c, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            Assert.Equal(new[] { 1090, 9, 50, 89.63, 3.07, 4.84, 5.13, 3, 5 }, last.Select(v => Math.Round(v, 2)));
+            Assert.Equal(new[] { 1090, 9, 50, 89.6, 3.07, 4.84, 5.13, 3, 5 }, last);
             phone.Run("back");
 
             (string tile, string series, double min, double max)[] plots =
