@@ -529,7 +529,7 @@ namespace DordaVel
             MWDensityEntryTextBox.Value = Math.Round(app.HydraulicMudWeight, 3);
             PVEntryTextBox.Value = Math.Round(app.HydraulicPV, 3);
             YPEntryTextBox.Value = Math.Round(app.HydraulicYP, 3);
-            FlowEntryTextBox.Value = Math.Round(app.HydraulicFlowRate);
+            FlowEntryTextBox.Value = Math.Round(app.HydraulicFlowRate, 3);
 
             // Revalidates the restored values. A valid set is recalculated, which also writes the
             // inputs back to the app properties.

@@ -622,9 +622,7 @@ namespace DordaVel
             MWDensityEntryTextBox.Value = (Math.Round(app.HydraulicMudWeight, 3));
             PVEntryTextBox.Value = (Math.Round(app.HydraulicPV, 3));
             YPEntryTextBox.Value = (Math.Round(app.HydraulicYP, 3));
-            // Math.Round with no digit count rounds to a whole number, with midpoints going to the
-            // even value.
-            FlowEntryTextBox.Value = (Math.Round(app.HydraulicFlowRate));
+            FlowEntryTextBox.Value = (Math.Round(app.HydraulicFlowRate, 3));
             // Revalidating here makes the red marks and the result match the restored values.
             if (ValidateInputs() == true)
             { SolutionEvaluation(); }

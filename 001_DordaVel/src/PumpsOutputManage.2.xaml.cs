@@ -311,6 +311,11 @@ namespace DordaVel
             if (confirm == true)
             {
                 app.mudPumps.Remove((sender as BoxView).BindingContext as MudPumps);
+                // The pumps are numbered by their place in the list, as the pumping rate table numbers them.
+                for (int i = 0; i < app.mudPumps.Count; i++)
+                    app.mudPumps[i].PumpNumber = i + 1;
+                listViewPumps.ItemsSource = null;
+                listViewPumps.ItemsSource = app.mudPumps;
                 ComputeTotalOutput();
             }
         }

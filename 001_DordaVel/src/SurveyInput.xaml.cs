@@ -241,16 +241,21 @@ namespace DordaVel
 
             var surveys = app.SurveyCollection[_selectedIndexLocal].SurveyList;
 
-            // Station 0 is never written. Its TotalNorth, TotalEast and TVD are the starting
-            // point, and each pass adds onto the values the previous pass stored. This is why
-            // stations must be processed in list order.
+            // Every row starts from 0, so a row that is not computed below shows no old figures.
+            foreach (var station in surveys)
+            {
+                station.Build = station.Walk = station.DLS = station.TotalEast = station.TotalNorth = station.TVD = 0;
+            }
+
+            // Station 0 is the starting point (all 0), and each pass adds onto the values the
+            // previous pass stored. This is why stations must be processed in list order.
             for (int i = 0; i < surveys.Count() - 1; i++)
             {
                 var current = surveys[i];
                 var next = surveys[i + 1];
 
                 // Stops at the first station not deeper than the one before it. Stations beyond
-                // that point keep whatever results they already had.
+                // that point show 0.
                 if (current.Depth >= next.Depth)
                 {
                     return;

@@ -315,7 +315,11 @@ namespace DordaVel
 				};
 				Grid.SetColumn(label, column);
 				Grid.SetRow(label, row);
-				label.SetBinding(Label.TextProperty, new Binding(path, converter: FindConverter(converterKey)));
+				// A depth carries its own survey's unit, not the app-wide one that the input and plot pages set.
+				if (converterKey == "DepthUnitSurv")
+					label.SetBinding(Label.TextProperty, new MultiBinding { StringFormat = "{0} {1}", Bindings = { new Binding(path), new Binding("SurveyUnit") } });
+				else
+					label.SetBinding(Label.TextProperty, new Binding(path, converter: FindConverter(converterKey)));
 				return label;
 			}
 

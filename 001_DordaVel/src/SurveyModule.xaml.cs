@@ -3,6 +3,7 @@ using MarcTron.Plugin.Controls;
 using MarcTron.Plugin.Exceptions;
 // using Newtonsoft.Json.Linq; (no type of it is used)
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -29,8 +30,10 @@ namespace DordaVel
         {
             InitializeComponent();
 
-            // -1 means no record is marked for plotting. The plot pages receive this value as is.
-            SelectedPlotIndex = -1;
+            // The open card and the green icon are kept on the records, so the indices start from
+            // them. -1 means no record is open or marked for plotting; the plot pages receive it as is.
+            SelectedIndex = app.SurveyCollection.IndexOf(app.SurveyCollection.FirstOrDefault(s => s.Height != 0));
+            SelectedPlotIndex = app.SurveyCollection.IndexOf(app.SurveyCollection.FirstOrDefault(s => s.ChartIcon == "ChartGreen.png"));
 
             listView.ItemsSource = app.SurveyCollection;
 

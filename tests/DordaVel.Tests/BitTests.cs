@@ -140,19 +140,25 @@ namespace DordaVel.Tests
             Assert.Contains("7469.27", phone.Run("set TFAEntryTextBox 300"));
         }
 
-        [Fact]
-        public void ReverseTFAFindsTheNearestNozzlesOrNoSolution()
+        [Theory]
+        [InlineData("/32in", "13 | /32in", "14 | /32in", "20", "32")]
+        [InlineData("mm", "10.32 | mm", "11.11 | mm", "15.88", "25.4")]
+        public void ReverseTFAFindsTheNearestNozzlesOrNoSolution(string nozzleUnit, string size13, string size14, string size20, string size32)
         {
             using var phone = OpenBitMenu();
+            phone.OnUiThread(() => ((App)phone.App).drillingUnits.NozzleSizeUnit = nozzleUnit);
             phone.Run("tap Reverse TFA");
             phone.Run("set NozzleQuantityTextBox 3");
             var screen = phone.Run("set TargetTFATextBox 0.4");
             Assert.Contains("0.41", screen);
-            Assert.Contains("Size: | 13 | /32in | Quantity: | 2", screen);
-            Assert.Contains("Size: | 14 | /32in | Quantity: | 1", screen);
+            Assert.Contains("Size: | " + size13 + " | Quantity: | 2", screen);
+            Assert.Contains("Size: | " + size14 + " | Quantity: | 1", screen);
 
-            // Three nozzles of the largest size, 20/32 in, give 0.92 in^2.
+            // Three nozzles of the largest size, 20/32 in, give 0.92 in^2; the last size of the list, 32/32 in, reaches it.
             Assert.Contains("No Solution", phone.Run("set TargetTFATextBox 1"));
+            phone.Run("tap " + size20);
+            phone.Run("set TFAToPicker " + size32);
+            Assert.DoesNotContain("No Solution", phone.Run("tap OK"));
         }
     }
 }

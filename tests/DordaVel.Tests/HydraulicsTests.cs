@@ -71,7 +71,7 @@ namespace DordaVel.Tests
 
         [Theory]
         [InlineData(7, 600, 0, 13.763)]       // turbulent: Re 4457
-        [InlineData(215.9, 2, 1, 1252.836)]   // laminar, metric: mm, m^3/min, kg/m^3
+        [InlineData(215.9, 1.9, 1, 1252.132)] // laminar, metric: mm, m^3/min, kg/m^3; the flow keeps its decimals
         public void EmwFollowsTheFlowRegimeInEitherUnitSet(double holeID, double flow, int unitSet, double emw)
         {
             var inputs = unitSet == 0 ? (double[])Well.Clone() : new[] { 127, 108.61, 3048, 3048, 0, 0, 0, 1198.3, 20, 15, 0 };

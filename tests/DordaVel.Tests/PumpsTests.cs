@@ -44,6 +44,7 @@ namespace DordaVel.Tests
             Assert.Contains("Do you really want to delete?", phone.Run("tap DeleteCircle"));
             var deleted = phone.Run("tap Yes");
             Assert.DoesNotContain("Duplex", deleted);
+            Assert.Contains("*Pump:  | 1 | Triplex", deleted);
             Assert.Contains("0.094", deleted);
         }
 

@@ -82,19 +82,20 @@ namespace DordaVel.Tests
             phone.Run("set DepthEntry#4 1050");
             var rows = (ObservableCollection<Survey>)((ListView)phone.CurrentPage.FindByName("SurveyListView")).ItemsSource;
             Assert.Equal(Color.Red, rows[3].ColorCheck);
-            phone.Run("set DepthEntry#4 1090");
+            // The last course is 40 m, so the rates are scaled to 30 m: 9° - 6° over 40 m is 2.25°/30m.
+            phone.Run("set DepthEntry#4 1100");
             Assert.Equal(Color.Black, rows[3].ColorCheck);
             phone.Run("back");
 
             var survey = Surveys(phone).Single();
             Assert.Equal("meters", survey.SurveyUnit);
             var last = survey.SurveyList.Last();
-            Assert.Equal(89.631, last.TVD, 3);
-            Assert.Equal(4.837, last.TotalNorth, 3);
-            Assert.Equal(5.126, last.TotalEast, 3);
-            Assert.Equal(3.0674, last.DLS, 4);
-            Assert.Equal(3.0, last.Build, 6);
-            Assert.Equal(5.0, last.Walk, 6);
+            Assert.Equal(99.544, last.TVD, 3);
+            Assert.Equal(5.710, last.TotalNorth, 3);
+            Assert.Equal(6.095, last.TotalEast, 3);
+            Assert.Equal(2.3006, last.DLS, 4);
+            Assert.Equal(2.25, last.Build, 6);
+            Assert.Equal(3.75, last.Walk, 6);
             Assert.Equal(3.0001, survey.SurveyList[1].DLS, 4);
         }
 
@@ -102,13 +103,17 @@ namespace DordaVel.Tests
         public void CardShowsTheSurveyAndFeetRatesArePer100ft()
         {
             using var phone = StartAtSurveys();
+            Store(phone, "Well B", "meters", Stations);
             phone.Run("tap ADD SURVEY");
             phone.Run("set SurveyName Well A");
             phone.Run("set datePicker 2026-12-01");
             EnterStations(phone, 4);
 
-            Assert.Contains("*Well A | 01.12.26 |  # Surveys:  | 4 | Depth | Start: | 1000 feet | End: | 1090 feet | Inc | Start: | 0° | End: | 9° | Azi | Start: | 0° | End: | 50°", phone.Run("back"));
-            var list = Surveys(phone).Single().SurveyList;
+            // Each card shows its own survey's unit.
+            var screen = phone.Run("back");
+            Assert.Contains("*Well A | 01.12.26 |  # Surveys:  | 4 | Depth | Start: | 1000 feet | End: | 1090 feet | Inc | Start: | 0° | End: | 9° | Azi | Start: | 0° | End: | 50°", screen);
+            Assert.Contains("*Well B | 01.01.01 |  # Surveys:  | 0 | Depth | Start: | 0 meters | End: | 0 meters", screen);
+            var list = Surveys(phone).Last().SurveyList;
             Assert.Equal(10.0002, list[1].DLS, 4);
             Assert.Equal(10.0, list[1].Build, 6);
             Assert.Equal(150.0, list[1].Walk, 6);
@@ -132,6 +137,16 @@ namespace DordaVel.Tests
             Assert.Equal(89.631, list[3].TVD, 3);
             Assert.Equal(0, list[4].Build);
             Assert.Equal(5, Surveys(phone).Single().TotalSurveyStations);
+
+            // With the first station removed and a depth above the one before it, no row keeps old figures.
+            phone.Run("tap Edit");
+            phone.Run("tap Remove");
+            phone.Run("set DepthEntry#3 1050");
+            phone.Run("back");
+            Assert.Equal(29.904, list[1].TVD, 3);
+            Assert.Equal(3.0001, list[1].DLS, 4);
+            foreach (var row in new[] { list[0], list[2], list[3] })
+                Assert.Equal(new double[6], new[] { row.TVD, row.DLS, row.Build, row.Walk, row.TotalNorth, row.TotalEast });
         }
 
         [Fact]
@@ -142,6 +157,11 @@ namespace DordaVel.Tests
             Store(phone, "Well B", "meters", Stations);
             phone.Run("tap Well B");
             phone.Run("tap Plot");
+            // Coming back, the open card's Edit opens its own survey.
+            phone.Run("back");
+            phone.Run("tap Surveys");
+            Assert.Contains("[SurveyName] = Well B", phone.Run("tap Edit"));
+            phone.Run("back");
             phone.Run("tap Well A");
 
             Assert.Contains("Do you really want to delete?", phone.Run("tap Delete"));
