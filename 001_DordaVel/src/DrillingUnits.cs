@@ -5,7 +5,8 @@ namespace DordaVel
 {
     /// <summary>
     /// The unit of each quantity the pages show, its choices (index 0 the imperial unit) and its
-    /// factor table: a value in the user's unit times XToImperial[unit] is the imperial value.
+    /// factor table: a value in the user's unit times XToImperial[unit] is the imperial value,
+    /// except VolumeToImperial, what the pump pages multiply a bbl figure by to get the user's unit.
     /// </summary>
     public class DrillingUnits
     {
@@ -47,7 +48,7 @@ namespace DordaVel
         public Dictionary<string, double> ImpactToImperial = new Dictionary<string, double> { { "lbf", 1 }, { "N", 0.224809 } };
         public Dictionary<string, double> LengthToImperialInch = new Dictionary<string, double> { { "in", 1 }, { "mm", 0.039370078740157 } };
         public Dictionary<string, double> DepthToImperial = new Dictionary<string, double> { { "ft", 1 }, { "m", 3.28084 } };
-        public Dictionary<string, double> VolumeToImperial = new Dictionary<string, double> { { "bbl", 1 }, { "gal", 1 / 42.0 }, { "L", 1 / 158.987 }, { "m^3", 1 / 0.158987 } };
+        public Dictionary<string, double> VolumeToImperial = new Dictionary<string, double> { { "bbl", 1 }, { "gal", 42 }, { "L", 158.987 }, { "m^3", 0.158987 } };
 
         /// <summary>
         /// A metric nozzle size (mm, as the pages round it) to its size in 32nds of an inch.

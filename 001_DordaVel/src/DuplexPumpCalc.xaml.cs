@@ -116,7 +116,7 @@ namespace DordaVel
             double netArea = 0.000162;
             double pumpOutput = 0;
             double convertLength = units.LengthToImperialInch[units.LengthUnit];
-            double convertVolume = 1 / units.VolumeToImperial[units.VolumeUnit];
+            double convertVolume = units.VolumeToImperial[units.VolumeUnit];
                   
             // Input values 
             double linerDiameter = Convert.ToDouble(LinerDiameterTextBox.Value);
@@ -142,7 +142,7 @@ namespace DordaVel
             double netArea = 0.000162;
             double pumpOutput = 0;
             double convertLength = units.LengthToImperialInch[units.LengthUnit];
-            double convertVolume = 1 / units.VolumeToImperial[units.VolumeUnit];
+            double convertVolume = units.VolumeToImperial[units.VolumeUnit];
 
             // Input values 
             double linerDiameter = Convert.ToDouble(LinerDiameterTextBox.Value) * convertLength;

@@ -333,7 +333,7 @@ namespace DordaVel
                 else if (mp.PumpType == "Triplex" && liner != 0 && stroke != 0 && mp.Efficiency != 0)
                     total += (mp.Efficiency / 100) * 0.000243 * Math.Pow(liner, 2) * stroke;
             }
-            totalPumpLabel.Text = Math.Round(total / units.VolumeToImperial[units.VolumeUnit], 3).ToString();
+            totalPumpLabel.Text = Math.Round(total * units.VolumeToImperial[units.VolumeUnit], 3).ToString();
         }
 
         protected override void OnAppearing()

@@ -148,7 +148,7 @@ namespace DordaVel
             // These lookups throw KeyNotFoundException if the selected unit is missing from the
             // dictionary.
             double lengthConversionFactor;
-            double volumeConversionFactor = 1 / units.VolumeToImperial[units.VolumeUnit];
+            double volumeConversionFactor = units.VolumeToImperial[units.VolumeUnit];
 
             // Iterate SPM from 10 to 150
             for (int stroke = 10; stroke < 160; stroke += 10)

@@ -74,7 +74,7 @@ namespace DordaVel
             double q = 0;    // volume of fluid
 
             double dFactor = units.LengthToImperialInch[units.LengthUnit];
-            double volFactor = 1 / units.VolumeToImperial[units.VolumeUnit];
+            double volFactor = units.VolumeToImperial[units.VolumeUnit];
 
             double linerDia = Convert.ToDouble(LinerDiameterTextBox.Value);
             double strokeLength = Convert.ToDouble(StrokeLengthTextBox.Value);
@@ -98,7 +98,7 @@ namespace DordaVel
             double q = 0;    // output/Report Volume of fluid
 
             double dFactor = units.LengthToImperialInch[units.LengthUnit];
-            double volFactor = 1 / units.VolumeToImperial[units.VolumeUnit];
+            double volFactor = units.VolumeToImperial[units.VolumeUnit];
 
             // These values are already in inches, so each sweep below replaces one of them with a
             // raw inch value.
