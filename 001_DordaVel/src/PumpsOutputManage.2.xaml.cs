@@ -4,6 +4,7 @@ using Xamarin.Forms.Xaml;
 using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;
 using System.IO;
+using Newtonsoft.Json;
 using Plugin.MtAdmob;
 
 namespace DordaVel

@@ -1,7 +1,7 @@
 using MarcTron.Plugin;
 using MarcTron.Plugin.Controls;
 using MarcTron.Plugin.Exceptions;
-// using Newtonsoft.Json.Linq; (no type of it is used)
+using Newtonsoft.Json.Linq;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

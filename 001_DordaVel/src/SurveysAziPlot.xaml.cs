@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-// using DataModels; (no such namespace in the project)
+using DataModels;
 
 namespace DordaVel
 {
@@ -81,3 +81,6 @@ namespace DordaVel
         }
     }
 }
+
+// The namespace SurveysAziPlot imports; it holds no types.
+namespace DataModels { }

@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 using Application = Xamarin.Forms.Application;
 using Color = Xamarin.Forms.Color;
 
+using Newtonsoft.Json;
 using DordaVel.ViewModels;
 using DrillingCommon;
 
