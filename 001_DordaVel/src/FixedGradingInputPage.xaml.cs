@@ -234,7 +234,7 @@ namespace DordaVel
                 tempFixedGrading.Model = Model.Text;
             }
 
-            // The grading codes are read from the label texts, which show the pickers' SelectedItem.
+            // The grading codes are read from the label texts, not from the pickers' SelectedItem.
             tempFixedGrading.Date = datePicker.Date;
             tempFixedGrading.InnerRows = InnerRowsLabel.Text;
             tempFixedGrading.OuterRows = OuterRowsLabel.Text;
