@@ -8,7 +8,6 @@
 //   [mail] Subject: <subject>
 //   [mail] Text: <text line>               once per line of the text
 //   [mail] Attachment: <real file path>    the file behind the attached content Uri
-// Any other intent prints "[activity] <action>".
 using System;
 using System.Collections.Generic;
 
@@ -24,11 +23,6 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent)
         {
             Intent target = intent.Action == Intent.ActionChooser ? (Intent)intent.Extras[Intent.ExtraIntent] : intent;
-            if (target.Action != Intent.ActionSend)
-            {
-                Console.WriteLine("[activity] " + intent.Action);
-                return;
-            }
             if (target != intent)
                 Console.WriteLine("[mail] " + intent.Extras[Intent.ExtraTitle]);
             if (target.Extras.TryGetValue(Intent.ExtraEmail, out var to))

@@ -20,8 +20,6 @@ namespace Java.IO
         {
             if (System.IO.File.Exists(path))
                 System.IO.File.Delete(path);
-            else if (Directory.Exists(path) && Directory.GetFileSystemEntries(path).Length == 0)
-                Directory.Delete(path);
             else
                 return false;
             return true;

@@ -7,11 +7,10 @@
 // starts, and pages appear and disappear as they are pushed and popped, as on the device. The
 // app animates nothing and shows no modal page. A page shown is platform-enabled (so its alerts are
 // sent to Page.AlertSignalName for the phone to show) and each element in it whose type has an
-// [assembly: ExportRenderer] gets its renderer. Device.OpenUri prints "[browser] <uri>".
+// [assembly: ExportRenderer] gets its renderer.
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
@@ -197,14 +196,11 @@ namespace Xamarin.Forms.Platform.Android
         // The phone has no named system colours.
         public Color GetNamedColor(string name) => Color.Default;
 
-        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new HttpClient().GetStreamAsync(uri);
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException("The app loads nothing from the network.");
 
         public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("The phone has no isolated storage.");
 
-        public void OpenUriAction(Uri uri)
-        {
-            Console.WriteLine("[browser] " + uri);
-        }
+        public void OpenUriAction(Uri uri) => throw new NotSupportedException("The app opens no URI.");
 
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {

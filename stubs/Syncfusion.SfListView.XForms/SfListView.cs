@@ -1,8 +1,8 @@
 // Stand-in for Syncfusion's SfListView (assembly Syncfusion.SfListView.XForms, namespace
 // Syncfusion.ListView.XForms): one row per item of ItemsSource, built from ItemTemplate (a
-// DataTemplate or a DataTemplateSelector; a ViewCell gives its View) with the item as binding
-// context. It follows changes of the collection, raises ItemTapped / ItemDoubleTapped from each
-// row's tap gestures and, when a row is swiped (ShowSwipe), shows the swipe template beside it.
+// ViewCell gives its View) with the item as binding context. It follows changes of the
+// collection, raises ItemTapped / ItemDoubleTapped from each row's tap gestures and, when a row
+// is swiped (ShowSwipe), shows the swipe template beside it.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -154,8 +154,6 @@ namespace Syncfusion.ListView.XForms
 
         View CreateView(DataTemplate template, object item)
         {
-            if (template is DataTemplateSelector selector)
-                template = selector.SelectTemplate(item, this);
             object content = template.CreateContent();
             View view = content is ViewCell cell ? cell.View : (View)content;
             view.BindingContext = item;

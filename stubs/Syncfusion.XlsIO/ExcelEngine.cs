@@ -51,8 +51,8 @@ namespace Syncfusion.XlsIO
 
         IRange this[int row, int column] { get; }
 
-        // Set: every cell of the range; get: the first cell.
-        string Text { get; set; }
+        // Sets every cell of the range.
+        string Text { set; }
     }
 
     public class ExcelEngine : IDisposable
@@ -124,7 +124,6 @@ namespace Syncfusion.XlsIO
 
         public string Text
         {
-            get => range.FirstCell().GetFormattedString();
             set => range.Value = value;
         }
     }
