@@ -4,6 +4,7 @@ using Xamarin.Forms.Xaml;
 using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;
 using System.IO;
+using Newtonsoft.Json;
 using Plugin.MtAdmob;
 
 namespace DordaVel
@@ -338,7 +339,7 @@ namespace DordaVel
                 else if (mp.PumpType == "Triplex" && liner != 0 && stroke != 0 && mp.Efficiency != 0)
                     total += (mp.Efficiency / 100) * 0.000243 * Math.Pow(liner, 2) * stroke;
             }
-            totalPumpLabel.Text = Math.Round(total / units.VolumeToImperial[units.VolumeUnit], 3).ToString();
+            totalPumpLabel.Text = Math.Round(total * units.VolumeToImperial[units.VolumeUnit], 3).ToString();
         }
 
         protected override void OnAppearing()
