@@ -13,17 +13,13 @@ namespace DordaVel
         /// </summary>
 		public GasOutputManage ()
 		{
-			// Builds the page in code; this page adds no behaviour of its own.
+			// Builds the page from its XAML; this page adds no behaviour of its own.
 			InitializeComponent ();
 		}
 
-		/// <summary>
-		/// The title bar and its back arrow; the page has no other content.
-		/// </summary>
-		private void InitializeComponent ()
+		async void OnTapBackArrow (object sender, System.EventArgs args)
 		{
-			NavigationPage.SetHasNavigationBar (this, false);
-			Content = new StackLayout { Children = { PumpOutputPage.CreateTitleBar ("Gas Output", async (sender, e) => await Navigation.PopAsync ()) } };
+			await Navigation.PopAsync ();
 		}
 	}
 }
