@@ -48,16 +48,6 @@ namespace DordaVel
 
             NavigationPage.SetHasNavigationBar(this, false);
 
-            // Title bar
-            var rootGrid = TitleBarGrid("Power/Area", OnTapBackArrow);
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
-            var deleteBinButton = new ImageButton { Source = "Bin.png", HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center, BackgroundColor = Color.Transparent };
-            deleteBinButton.Clicked += OnTapDeleteBin;
-            rootGrid.Children.Add(deleteBinButton, 3, 0);
-
             MainTabView = new SfTabView
             {
                 VisibleHeaderCount = 2,
@@ -65,6 +55,7 @@ namespace DordaVel
                 DisplayMode = TabDisplayMode.Image,
                 BackgroundColor = Color.FromRgb(2, 173, 205),
                 TabHeight = 40,
+                VerticalOptions = LayoutOptions.FillAndExpand,
                 SelectionIndicatorSettings = new SelectionIndicatorSettings { Color = Color.White, Position = SelectionIndicatorPosition.Bottom, StrokeThickness = 5 }
             };
             MainTabView.SelectionChanged += Handle_SelectionChanged;
@@ -186,8 +177,8 @@ namespace DordaVel
             Chart = new SfTabItem { ImageSource = "Chart.png", Content = chartStack };
             MainTabView.Items.Add(Chart);
 
-            rootGrid.Children.Add(MainTabView, 0, 4, 1, 2);
-            Content = rootGrid;
+            // Title bar over the tabs
+            Content = new StackLayout { Spacing = 0, Children = { PumpOutputPage.CreateTitleBar("Power/Area", OnTapBackArrow, OnTapDeleteBin), MainTabView } };
         }
 
         protected override double Flow => app._flowRateBitPower;

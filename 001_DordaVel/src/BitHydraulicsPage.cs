@@ -236,25 +236,5 @@ namespace DordaVel
                 }
             }
         }
-
-        /// <summary>
-        /// The blue grid of a page built in code: row 0 is the title bar, with the back arrow in
-        /// column 0 and the title in column 1; the page goes in row 1.
-        /// </summary>
-        internal static Grid TitleBarGrid(string title, EventHandler backArrowTapped)
-        {
-            var rootGrid = new Grid { ColumnSpacing = 0, RowSpacing = 0, BackgroundColor = Color.FromRgb(2, 173, 205) };
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(45) });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
-
-            rootGrid.Children.Add(new Image { Source = "BackArrow24.png", HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center }, 0, 0);
-            var backArrowArea = new BoxView { BackgroundColor = Color.Transparent };
-            var backArrowTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            backArrowTap.Tapped += backArrowTapped;
-            backArrowArea.GestureRecognizers.Add(backArrowTap);
-            rootGrid.Children.Add(backArrowArea, 0, 0);
-            rootGrid.Children.Add(new Label { Text = title, TextColor = Color.WhiteSmoke, FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)), VerticalOptions = LayoutOptions.Center }, 1, 0);
-            return rootGrid;
-        }
     }
 }

@@ -39,10 +39,8 @@ namespace DordaVel
             Resources.Add("NozzleSizeUnits", new NozzleSizeUnitsConverter());
             NavigationPage.SetHasNavigationBar(this, false);
 
-            var rootGrid = BitHydraulicsPage.TitleBarGrid("Reverse TFA", OnTapBackArrow);
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            // The title bar, then the page in a scroll view; the blue shows below a short page.
+            var root = new StackLayout { Spacing = 0, BackgroundColor = Color.FromRgb(2, 173, 205), Children = { PumpOutputPage.CreateTitleBar("Reverse TFA", OnTapBackArrow) } };
 
             var inputGrid = new Grid { Margin = new Thickness(10, 20, 10, 10), BackgroundColor = Color.White };
             inputGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0.5, GridUnitType.Star) });
@@ -97,7 +95,7 @@ namespace DordaVel
             // The result cards come from the ca loader, as a compiled XAML template would load them.
             listView = new SfListView { Margin = new Thickness(10, 0, 10, 10), ItemSize = 90, BackgroundColor = Color.WhiteSmoke };
             var template = new DataTemplate();
-            ((IDataTemplate)template).LoadTemplate = new ca { parentValues = new object[] { template, listView, rootGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)template).LoadTemplate = new ca { parentValues = new object[] { template, listView, root, this }, root = this }.LoadDataTemplate;
             listView.ItemTemplate = template;
 
             var stack = new StackLayout { BackgroundColor = Color.WhiteSmoke };
@@ -106,9 +104,9 @@ namespace DordaVel
             stack.Children.Add(listView);
             stack.Children.Add(TFAFromPicker);
             stack.Children.Add(TFAToPicker);
-            rootGrid.Children.Add(new ScrollView { Content = stack }, 0, 3, 1, 2);
+            root.Children.Add(new ScrollView { Content = stack, VerticalOptions = LayoutOptions.FillAndExpand });
 
-            Content = rootGrid;
+            Content = root;
         }
 
         /// <summary>
