@@ -24,8 +24,6 @@ namespace DordaVel
 
 		private SfListView listView;
 
-		readonly App app = (App)Application.Current;
-
 		public BitCalculationMenu()
 		{
 			InitializeComponent();

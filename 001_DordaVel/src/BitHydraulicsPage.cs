@@ -17,6 +17,8 @@ namespace DordaVel
     /// </summary>
     public abstract class BitHydraulicsPage : ContentPage
     {
+        public bool IsBusy { get; set; }
+
         public DrillingUnits units { get; set; }
         public FlowPickerSettings flowPickerSettings { get; set; }
         public MWPickerSettings mwPickerSettings { get; set; }
