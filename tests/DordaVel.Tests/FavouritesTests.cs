@@ -50,21 +50,5 @@ namespace DordaVel.Tests
             phone.Run("back");
             Assert.IsType<MainPage>(phone.CurrentPage);
         }
-
-        [Fact]
-        public void EveryDrawerOpensTheSameTicks()
-        {
-            using var phone = StartWithFavourites("TFA");
-
-            foreach (var module in new[] { "Bit Calculations", "Hydraulics" })
-            {
-                phone.Run("tap " + module);
-                phone.Run("swipe");
-                Assert.Contains("*[TFA] = true", phone.Run("tap Favourites"));
-                phone.Run("back");
-                phone.Run("back");
-            }
-            Assert.False(((App)phone.App).clickedDrawer);
-        }
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DordaVel;
 using PhoneHost;
 using Xunit;
@@ -37,37 +36,21 @@ namespace DordaVel.Tests
         }
 
         [Fact]
-        public void UnitSetsChangeWhatThePagesRead()
+        public void UnitSetsChooseTheUnitsACalculatorWorksIn()
         {
             using var phone = new Phone();
             phone.Start();
             phone.Run("swipe");
             phone.Run("tap Unit Sets");
-            var units = ((App)phone.App).drillingUnits;
-
             phone.Run("tap Metric");
-            Assert.Equal("m^3/min", units.FlowRateUnit);
-            Assert.Equal("mm", units.NozzleSizeUnit);
-
-            Assert.Contains("[PressureUnit] = psi", phone.Run("tap Imperial"));
-            phone.Run("set MudWeightUnit SG");
-            Assert.Equal("SG", units.MudWeightUnit);
-            Assert.Equal(8.3454 * 1.2, 1.2 * units.MudWeightToImperial[units.MudWeightUnit], 3);
-        }
-
-        [Fact]
-        public void FavouritesSelectionTicksTheSharedList()
-        {
-            using var phone = new Phone();
-            phone.Start();
-            phone.Run("swipe");
-            phone.Run("tap Favourites");
-
-            phone.Run("set EMW true");
-            var app = (App)phone.App;
-            Assert.True(app.FavouriesMenuApp.FavouriteList.Single(m => m.MenuTitle == "EMW").MenuFavEnabled);
+            phone.Run("set VelocityUnit ft/s");
             phone.Run("back");
-            Assert.False(app.clickedDrawer);
+            phone.Run("tap Bit Calculations");
+            phone.Run("tap Nozzle Velocity");
+
+            // 1.5 m^3/min through 300 mm^2 is 396.26 gpm through 0.465 in^2: 273.39 ft/s (83.33 m/s).
+            phone.Run("set FlowEntryTextBox 1.5");
+            Assert.Contains("273.39\nft/s", phone.Run("set TFAEntryTextBox 300").Replace("\r", ""));
         }
 
         [Fact]

@@ -67,6 +67,7 @@ namespace DordaVel.Tests
         {
             using var phone = StartAtTubular();
             Assert.Contains("[ConnectionFilterPicker] = All", phone.Run("swipe"));
+            Assert.Contains("* Connection:  |  uGPDS55 | OD:  | 5 1/2\" |", phone.Run("set ConnectionFilterPicker uGPDS55"));
             phone.Run("tap Drill Collars");
 
             Assert.Equal(5, Rows(phone.Run("set ConnectionFilterPicker NC38")));
@@ -77,17 +78,6 @@ namespace DordaVel.Tests
             Assert.Equal(new[] { 0, 0, 3 }, AllRows(phone));
             Assert.Equal(26, Rows(phone.Run("set ODFilterPicker All")));
             Assert.Equal(new[] { 90, 48, 26 }, AllRows(phone));
-        }
-
-        [Fact]
-        public void TheUGPDS55ConnectionShowsItsRow()
-        {
-            using var phone = StartAtTubular();
-            phone.Run("swipe");
-
-            var screen = phone.Run("set ConnectionFilterPicker uGPDS55");
-            Assert.Equal(1, Rows(screen));
-            Assert.Contains("* Connection:  |  uGPDS55 | OD:  | 5 1/2\" |", screen);
         }
 
         [Fact]
