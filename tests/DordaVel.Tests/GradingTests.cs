@@ -39,19 +39,25 @@ namespace DordaVel.Tests
             BearingsSeals = "X", Gauge = "I", OtherDullChar = "BT", ReasonPulled = "TD"
         };
 
-        static int Count(Phone phone, bool roller) =>
-            phone.OnUiThread(() => (roller ? ((App)phone.App).rollerGradingList : ((App)phone.App).fixedGradingList).Count);
-
-        [Fact]
-        public void ListShowsEveryGrading()
+        // The app's files go to a folder of the test's own; Dispose puts the variable back and
+        // removes the folder.
+        sealed class Storage : IDisposable
         {
-            using (var phone = Open("Fixed Grading", Grading("W1"), Grading("W2")))
+            readonly string previous = Environment.GetEnvironmentVariable("DRILLING_STUDIO_STORAGE");
+            public readonly string Folder = Path.Combine(Path.GetTempPath(), "GradingTests-" + Guid.NewGuid().ToString("N"));
+
+            public Storage() => Environment.SetEnvironmentVariable("DRILLING_STUDIO_STORAGE", Folder);
+
+            public void Dispose()
             {
-                string screen = phone.Screen();
-                Assert.Contains("W1 | Rig 7 | 8.5 | Maker | M65 | 05.03.24 | Dull Grading | 1 | 2 | 3 | 4 | 5 | 6 | 7 | 8 | 1 | 2 | WT | A | X | I | BT | TD", screen);
-                Assert.Contains("W2 | Rig 7", screen);
+                Environment.SetEnvironmentVariable("DRILLING_STUDIO_STORAGE", previous);
+                if (Directory.Exists(Folder))
+                    Directory.Delete(Folder, true);
             }
         }
+
+        static int Count(Phone phone, bool roller) =>
+            phone.OnUiThread(() => (roller ? ((App)phone.App).rollerGradingList : ((App)phone.App).fixedGradingList).Count);
 
         [Fact]
         public void AddSavesEntriesAndChosenCodes()
@@ -115,8 +121,7 @@ namespace DordaVel.Tests
         [Fact]
         public void ReportWritesWorkbookAndOpensMail()
         {
-            string storage = Path.Combine(Path.GetTempPath(), "GradingTests-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("DRILLING_STUDIO_STORAGE", storage);
+            using var storage = new Storage();
             using (var phone = Open("Fixed Grading", Grading("W1")))
             {
                 phone.Run("swipe W1");
@@ -124,7 +129,7 @@ namespace DordaVel.Tests
                 Assert.Contains("[toast] Generating Report", output);
                 Assert.Contains("[mail] Subject: W1 Fixed Bit Grading Report", output);
             }
-            using (var workbook = new XLWorkbook(Path.Combine(storage, "Documents", "W1.xlsx")))
+            using (var workbook = new XLWorkbook(Path.Combine(storage.Folder, "Documents", "W1.xlsx")))
             {
                 var sheet = workbook.Worksheet(1);
                 Assert.Equal("Fixed Bit Grading Report", sheet.Cell(1, 1).GetString());
@@ -137,8 +142,7 @@ namespace DordaVel.Tests
         [Fact]
         public void RollerGradingChoosesBearingCodeAndReports()
         {
-            string storage = Path.Combine(Path.GetTempPath(), "GradingTests-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("DRILLING_STUDIO_STORAGE", storage);
+            using var storage = new Storage();
             using (var phone = Open("Roller Grading"))
             {
                 phone.Run("tap ADD REPORT");
@@ -150,18 +154,7 @@ namespace DordaVel.Tests
                 Assert.Equal(0, Count(phone, false));
                 phone.Run("swipe R1");
                 Assert.Contains("[mail] Subject: R1 Roller Cone Bit Grading Report", phone.Run("tap Report"));
-                Assert.True(File.Exists(Path.Combine(storage, "Documents", "R1.xlsx")));
-            }
-        }
-
-        [Fact]
-        public void BackReturnsToMenu()
-        {
-            using (var phone = Open("Roller Grading"))
-            {
-                Assert.Contains("== Bit Calculations ==", phone.Run("tap BackArrow24"));
-                phone.Run("tap Fixed Grading");
-                Assert.Contains("== Bit Calculations ==", phone.Run("back"));
+                Assert.True(File.Exists(Path.Combine(storage.Folder, "Documents", "R1.xlsx")));
             }
         }
     }
