@@ -39,7 +39,6 @@ namespace DordaVel
             Resources.Add("NozzleSizeUnits", new NozzleSizeUnitsConverter());
             NavigationPage.SetHasNavigationBar(this, false);
 
-            // The title bar, then the page in a scroll view; the blue shows below a short page.
             var root = new StackLayout { Spacing = 0, BackgroundColor = Color.FromRgb(2, 173, 205), Children = { PumpOutputPage.CreateTitleBar("Reverse TFA", OnTapBackArrow) } };
 
             var inputGrid = new Grid { Margin = new Thickness(10, 20, 10, 10), BackgroundColor = Color.White };

@@ -93,8 +93,7 @@ namespace DordaVel
         }
 
         /// <summary>
-        /// The 45-unit title bar of the pump and bit pages built in code: back arrow, title and, on
-        /// a page that has one, the bin.
+        /// The 45-unit title bar: back arrow, title and, on a page that has one, the bin.
         /// </summary>
         internal static Grid CreateTitleBar(string title, EventHandler back, EventHandler bin = null)
         {
