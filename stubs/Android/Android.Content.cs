@@ -22,9 +22,9 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent)
         {
-            Intent target = intent.Action == Intent.ActionChooser ? (Intent)intent.Extras[Intent.ExtraIntent] : intent;
-            if (target != intent)
-                Console.WriteLine("[mail] " + intent.Extras[Intent.ExtraTitle]);
+            // The app starts only a chooser around its send intent.
+            Intent target = (Intent)intent.Extras[Intent.ExtraIntent];
+            Console.WriteLine("[mail] " + intent.Extras[Intent.ExtraTitle]);
             if (target.Extras.TryGetValue(Intent.ExtraEmail, out var to))
                 Console.WriteLine("[mail] To: " + string.Join(", ", (string[])to));
             if (target.Extras.TryGetValue(Intent.ExtraSubject, out var subject))

@@ -14,7 +14,7 @@ namespace Java.IO
 
         public string AbsolutePath => Path.GetFullPath(path);
 
-        public bool Exists() => System.IO.File.Exists(path) || Directory.Exists(path);
+        public bool Exists() => System.IO.File.Exists(path);
 
         public bool Delete()
         {
