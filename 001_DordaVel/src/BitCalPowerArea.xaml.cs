@@ -38,10 +38,6 @@ namespace DordaVel
         private void InitializeComponent()
         {
             Resources = new ResourceDictionary();
-            Resources.Add("FloatToStringHoleSize", new FloatToStringConverterHoleSizePower());
-            Resources.Add("FloatToStringFlow", new FloatToStringConverterFlowPower());
-            Resources.Add("FloatToStringMW", new FloatToStringConverterMWPower());
-            Resources.Add("FloatToStringTFA", new FloatToStringConverterTFAPower());
             Resources.Add("PowerPlotUnits", new PowerUnitPlotConverter());
             Resources.Add("TFAPlotUnits", new TFAUnitPlotConverter());
             Resources.Add("FlowPlotUnits", new FlowUnitPlotConverter());

@@ -26,7 +26,6 @@ namespace DordaVel
         private sealed partial class ca
         {
             internal object[] parentValues;
-            internal BitTFAToNozzle root;
         }
 
         /// <summary>
@@ -94,7 +93,7 @@ namespace DordaVel
             // The result cards come from the ca loader, as a compiled XAML template would load them.
             listView = new SfListView { Margin = new Thickness(10, 0, 10, 10), ItemSize = 90, BackgroundColor = Color.WhiteSmoke };
             var template = new DataTemplate();
-            ((IDataTemplate)template).LoadTemplate = new ca { parentValues = new object[] { template, listView, root, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)template).LoadTemplate = new ca { parentValues = new object[] { template, listView, root, this } }.LoadDataTemplate;
             listView.ItemTemplate = template;
 
             var stack = new StackLayout { BackgroundColor = Color.WhiteSmoke };
@@ -137,7 +136,7 @@ namespace DordaVel
             while (true)
             {
                 testTFA = sizes.Sum(size => CalculateTFA(1, size));
-                var solution = new PossibleSolutions { solutionTFA = testTFA, solutionType = sizes.Distinct().Count() == 1 ? "Same Size" : "Mixed Sizes" };
+                var solution = new PossibleSolutions { solutionTFA = testTFA };
                 foreach (var sameSize in sizes.OrderBy(size => size).GroupBy(size => size))
                 {
                     solution.SolutionSequences.Add(new Nozzle { NozzleSize = sameSize.Key, NozzleQuantity = sameSize.Count() });

@@ -347,7 +347,7 @@ namespace DordaVel
         /// <returns>Annular Reynolds Number</returns>
         double AnnularReynoldsNumber(double holeID, double drillPipeOD, double pipeVelocity, double fluidDensity, double fluidViscosity)
         {
-            // Example: gap 2, velocity 1, density 10, viscosity 20 gives 757*2*1*10/20 = 757, which falls
+            // Example: gap 2, velocity 1, density 10, PV 20 gives 757*2*1*10/20 = 757, which falls
             // in the laminar range.
             return 757 * (holeID - drillPipeOD) * pipeVelocity * fluidDensity / fluidViscosity;
         }

@@ -421,7 +421,7 @@ namespace DordaVel
 
         object LoadAboutPopupTemplate()
         {
-            return new AboutPopupTemplate { root = this }.LoadDataTemplate();
+            return new AboutPopupTemplate().LoadDataTemplate();
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Threading.Tasks;
 using Syncfusion.ListView.XForms;
 using Syncfusion.SfNavigationDrawer.XForms;
@@ -63,21 +62,9 @@ namespace DordaVel
     /// </summary>
     public class FavouritesList
     {
-        public class MenuItem : DordaVel.MenuItem, INotifyPropertyChanged
+        public class MenuItem : DordaVel.MenuItem
         {
-            bool menuFavEnabled;
-
-            public bool MenuFavEnabled
-            {
-                get { return menuFavEnabled; }
-                set
-                {
-                    menuFavEnabled = value;
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MenuFavEnabled)));
-                }
-            }
-
-            public event PropertyChangedEventHandler PropertyChanged;
+            public bool MenuFavEnabled { get; set; }
         }
 
         public List<MenuItem> FavouriteList = new List<MenuItem>

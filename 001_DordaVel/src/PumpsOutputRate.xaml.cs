@@ -247,7 +247,7 @@ namespace DordaVel
                         break;
                 }
             }
-            chartSettings.intervalTicksImpact = Math.Max(1, Math.Ceiling(mudPumpPPMList.Last()[1] / 10));
+            chartSettings.intervalTicksImpact = Math.Ceiling(mudPumpPPMList.Last()[1] / 10);
         }
 
         protected override void OnAppearing()

@@ -62,7 +62,7 @@ namespace DordaVel
             NavigationPage.SetHasNavigationBar(this, false);
             Resources.Add(resourceDictionary);
             Resources.Add("AngleSign", new AngleUnitAddConverter());
-            Resources.Add("DepthUnitSurv", new DepthUnitConverter());
+            Resources.Add("DepthUnitSurv", new DepthUnit2Converter());
 
             var pageGrid = new Grid
             {

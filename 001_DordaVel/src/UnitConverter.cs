@@ -46,8 +46,8 @@ namespace DordaVel
 
 
     /// <summary>
-    /// Appends the current survey length unit after a single space. For example, 1500 becomes "1500 "
-    /// followed by the text of LengthSurveyUnit.
+    /// Appends the current length unit after a single space. For example, 1500 becomes "1500 "
+    /// followed by the text of LengthUnit.
     /// </summary>
     public class DepthUnitConverter : IValueConverter
     {
@@ -61,10 +61,10 @@ namespace DordaVel
         /// <param name="culture">The culture that's used in the conversion.</param>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // LengthSurveyUnit is read at every conversion, but changing the unit alone does not re-run
+            // LengthUnit is read at every conversion, but changing the unit alone does not re-run
             // the converter. The suffix only updates when the bound value changes or the binding
             // is reapplied. A null value gives a leading space and then the unit.
-            return value + " " + app.drillingUnits.LengthSurveyUnit;
+            return value + " " + app.drillingUnits.LengthUnit;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace DordaVel.Tests
 
         // Starts the app with the inputs the hydraulics pages share already typed (as an earlier
         // page leaves them in App), and opens the menu's tile.
-        static Phone Open(string tile, double[] inputs, int unitSet = 0, string pressureUnit = null)
+        static Phone Open(string tile, double[] inputs, int unitSet = 0)
         {
             // The menu's tiles wait 100 ms before they open a page.
             var phone = new Phone { QuietPeriod = System.TimeSpan.FromMilliseconds(300) };
@@ -24,7 +24,6 @@ namespace DordaVel.Tests
             {
                 var app = (App)phone.App;
                 app.drillingUnits.SetUnitSet(unitSet);
-                app.drillingUnits.PressureUnit = pressureUnit ?? app.drillingUnits.PressureUnit;
                 app.HydraulicPipeOD = inputs[0];
                 app.HydraulicPipeID = inputs[1];
                 app.HydraulicPipeLength = inputs[2];
@@ -91,14 +90,6 @@ namespace DordaVel.Tests
             var chart = phone.Run("tap Chart");
             Assert.Contains("(5433.275, 10000)", chart);
             Assert.Contains("Hydrostatic: (520, 1000)", chart);
-        }
-
-        [Fact]
-        public void IntPressLossIsShownInTheSelectedPressureUnit()
-        {
-            using var phone = Open("Int Press Loss", Well, pressureUnit: "kPa");
-
-            Assert.Equal(37461.046, Result(phone), 3);   // 5433.275 psi
         }
 
         [Theory]

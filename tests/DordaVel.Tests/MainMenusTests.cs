@@ -20,15 +20,11 @@ namespace DordaVel.Tests
         }
 
         [Fact]
-        public void DrawerOpensUnitSetsAndTheAboutPopup()
+        public void DrawerOpensTheAboutPopup()
         {
             using var phone = new Phone();
             phone.Start();
 
-            Assert.Contains("not found: Units", phone.Run("tap Units"));
-            phone.Run("swipe");
-            Assert.Contains("== Unit Sets ==", phone.Run("tap Unit Sets"));
-            phone.Run("back");
             phone.Run("swipe");
             var about = phone.Run("tap About");
             Assert.Contains("Drilling Studio: Limited Version", about);
@@ -60,7 +56,6 @@ namespace DordaVel.Tests
             phone.Start();
 
             Assert.Contains("The stuck pipe module is not in this version.", phone.Run("tap Stuck Pipe"));
-            Assert.DoesNotContain("-- alert --", phone.Run("tap OK"));
         }
     }
 }

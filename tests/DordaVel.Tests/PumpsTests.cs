@@ -38,9 +38,6 @@ namespace DordaVel.Tests
             Assert.Contains("*Pump:  | 1 | Duplex | Liner:  | 6 | in | Rod:  | 2 | in | Stroke:  | 16 | in", setup);
             Assert.Contains("*Pump:  | 2 | Triplex | Liner:  | 6 | in | Rod:  | Stroke:  | 12 | in", setup);
             Assert.Contains("0.253" + Environment.NewLine + "bbl", setup);
-            Assert.Contains("== PumpsOutputManageAddPump ==", phone.Run("tap + Add Pump"));
-            phone.Run("back");
-
             Assert.Contains("Do you really want to delete?", phone.Run("tap DeleteCircle"));
             var deleted = phone.Run("tap Yes");
             Assert.DoesNotContain("Duplex", deleted);

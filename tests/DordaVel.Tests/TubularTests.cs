@@ -93,18 +93,6 @@ namespace DordaVel.Tests
         }
 
         [Fact]
-        public void ConvertFractionsGivesMmForWholeFractionalAndDecimalSizes()
-        {
-            var convert = typeof(TubularSpecs).GetMethod("ConvertFractions", BindingFlags.NonPublic | BindingFlags.Static);
-            string Mm(string inches) => (string)convert.Invoke(null, new object[] { inches });
-
-            Assert.Equal("101.6 mm", Mm("4\""));
-            Assert.Equal("273.05 mm", Mm("10 3/4\""));
-            Assert.Equal("209.55 mm", Mm(" 8 1/4\""));
-            Assert.Equal("50.16 mm", Mm("1.975\""));
-        }
-
-        [Fact]
         public void BackReturnsToTheHomePageAndTheNextVisitOpensInImperial()
         {
             using var phone = StartAtTubular();

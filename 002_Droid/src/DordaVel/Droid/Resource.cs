@@ -16,15 +16,6 @@ namespace DordaVel.Droid
 			
 			// aapt resource value: 0x7f040001
 			public const int Toolbar = 2130968577;
-			
-			static Layout()
-			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
-			}
-			
-			private Layout()
-			{
-			}
 		}
 		
 		public partial class Style
