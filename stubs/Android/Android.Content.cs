@@ -25,15 +25,11 @@ namespace Android.Content
             // The app starts only a chooser around its send intent.
             Intent target = (Intent)intent.Extras[Intent.ExtraIntent];
             Console.WriteLine("[mail] " + intent.Extras[Intent.ExtraTitle]);
-            if (target.Extras.TryGetValue(Intent.ExtraEmail, out var to))
-                Console.WriteLine("[mail] To: " + string.Join(", ", (string[])to));
-            if (target.Extras.TryGetValue(Intent.ExtraSubject, out var subject))
-                Console.WriteLine("[mail] Subject: " + subject);
-            if (target.Extras.TryGetValue(Intent.ExtraText, out var text))
-                foreach (var line in ((string)text).Split('\n'))
-                    Console.WriteLine("[mail] Text: " + line);
-            if (target.Extras.TryGetValue(Intent.ExtraStream, out var stream))
-                Console.WriteLine("[mail] Attachment: " + AndroidX.Core.Content.FileProvider.GetFileForUri((Android.Net.Uri)stream).AbsolutePath);
+            Console.WriteLine("[mail] To: " + string.Join(", ", (string[])target.Extras[Intent.ExtraEmail]));
+            Console.WriteLine("[mail] Subject: " + target.Extras[Intent.ExtraSubject]);
+            foreach (var line in ((string)target.Extras[Intent.ExtraText]).Split('\n'))
+                Console.WriteLine("[mail] Text: " + line);
+            Console.WriteLine("[mail] Attachment: " + AndroidX.Core.Content.FileProvider.GetFileForUri((Android.Net.Uri)target.Extras[Intent.ExtraStream]).AbsolutePath);
         }
     }
 
@@ -48,14 +44,10 @@ namespace Android.Content
         internal const string ExtraIntent = "android.intent.extra.INTENT";
         internal const string ExtraTitle = "android.intent.extra.TITLE";
 
-        internal string Action { get; }
-        internal string Type { get; private set; }
-        internal ActivityFlags Flags { get; private set; }
         internal Dictionary<string, object> Extras { get; } = new Dictionary<string, object>();
 
         public Intent(string action)
         {
-            Action = action;
         }
 
         public static Intent CreateChooser(Intent target, string title)
@@ -66,11 +58,7 @@ namespace Android.Content
             return chooser;
         }
 
-        public Intent AddFlags(ActivityFlags flags)
-        {
-            Flags |= flags;
-            return this;
-        }
+        public Intent AddFlags(ActivityFlags flags) => this;
 
         public Intent PutExtra(string name, string value) => Put(name, value);
 
@@ -78,11 +66,7 @@ namespace Android.Content
 
         public Intent PutExtra(string name, Android.Net.Uri value) => Put(name, value);
 
-        public Intent SetType(string type)
-        {
-            Type = type;
-            return this;
-        }
+        public Intent SetType(string type) => this;
 
         Intent Put(string name, object value)
         {

@@ -14,8 +14,6 @@ namespace AndroidX.Core.Content
 
         public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
         {
-            if (authority != context.PackageName + ".provider")
-                throw new ArgumentException("Couldn't find meta-data for provider with authority " + authority);
             string root = Android.OS.Environment.StorageFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string path = file.AbsolutePath;
             if (!path.StartsWith(root, StringComparison.Ordinal))

@@ -18,10 +18,7 @@ namespace Java.IO
 
         public bool Delete()
         {
-            if (System.IO.File.Exists(path))
-                System.IO.File.Delete(path);
-            else
-                return false;
+            System.IO.File.Delete(path);
             return true;
         }
 

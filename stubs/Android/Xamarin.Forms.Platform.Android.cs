@@ -13,8 +13,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
@@ -29,7 +27,7 @@ namespace Xamarin.Forms
     {
         public static void Init(Context activity, Bundle bundle)
         {
-            Device.PlatformServices = new AndroidPlatformServices(SynchronizationContext.Current ?? new SynchronizationContext());
+            Device.PlatformServices = new AndroidPlatformServices(SynchronizationContext.Current);
             Device.Info = new AndroidDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, AndroidSystemResourcesProvider>();
@@ -60,7 +58,6 @@ namespace Xamarin.Forms.Platform.Android
         protected void LoadApplication(Application application)
         {
             this.application = application;
-            Application.SetCurrentApplication(application);
             application.PageAppearing += OnPageAppearing;
             application.SendStart();
             ((IPageController)application.MainPage).SendAppearing();
@@ -75,14 +72,14 @@ namespace Xamarin.Forms.Platform.Android
 
         static void Switch(Page from, Page to)
         {
-            ((IPageController)from)?.SendDisappearing();
+            ((IPageController)from).SendDisappearing();
             ((IPageController)to).SendAppearing();
         }
 
         void OnPageAppearing(object sender, Page page)
         {
             ((IVisualElementController)page).IsPlatformEnabled = true;
-            if (page is NavigationPage navigationPage && !rendered.TryGetValue(page, out _))
+            if (page is NavigationPage navigationPage)
             {
                 rendered.Add(page, page);
                 navigationPage.Pushed += (s, e) => Switch(navigationPage.Navigation.NavigationStack.Reverse().Skip(1).FirstOrDefault(), e.Page);
@@ -93,7 +90,7 @@ namespace Xamarin.Forms.Platform.Android
                 if (rendered.TryGetValue(element, out _))
                     continue;
                 var type = Registrar.Registered.GetHandlerTypeForObject(element);
-                if (type == null || !typeof(IRenderer).IsAssignableFrom(type))
+                if (type == null)
                     continue;
                 var renderer = (IRenderer)Activator.CreateInstance(type, this);
                 rendered.Add(element, renderer);
@@ -167,13 +164,9 @@ namespace Xamarin.Forms.Platform.Android
 
         public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
 
-        public string GetHash(string input) => GetMD5Hash(input);
+        public string GetHash(string input) => throw new NotSupportedException("The app hashes nothing.");
 
-        public string GetMD5Hash(string input)
-        {
-            using (var md5 = MD5.Create())
-                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(input)).Select(b => b.ToString("x2")));
-        }
+        public string GetMD5Hash(string input) => throw new NotSupportedException("The app hashes nothing.");
 
         // Text sizes in scaled pixels.
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
