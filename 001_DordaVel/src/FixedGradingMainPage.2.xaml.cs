@@ -124,7 +124,6 @@ namespace DordaVel
 			using (ExcelEngine excelEngine = new ExcelEngine())
 			{
 				IApplication application = excelEngine.Excel;
-				application.DefaultVersion = ExcelVersion.Excel2013;
 				IWorkbook workbook = application.Workbooks.Create(1);
 				IWorksheet worksheet = workbook.Worksheets[0];
 

@@ -7,16 +7,8 @@ using ClosedXML.Excel;
 
 namespace Syncfusion.XlsIO
 {
-    public enum ExcelVersion
-    {
-        Excel2013
-    }
-
     public interface IApplication
     {
-        // Every version is saved as .xlsx.
-        ExcelVersion DefaultVersion { get; set; }
-
         IWorkbooks Workbooks { get; }
     }
 
@@ -66,8 +58,6 @@ namespace Syncfusion.XlsIO
 
     class ExcelApplication : IApplication, IWorkbooks
     {
-        public ExcelVersion DefaultVersion { get; set; }
-
         public IWorkbooks Workbooks => this;
 
         public IWorkbook Create(int worksheetCount)
