@@ -27,13 +27,6 @@ namespace MarcTron.Plugin.Controls
 }
 
 // The app imports these namespaces and uses none of their types.
-namespace MarcTron.Plugin
-{
-    internal static class NamespaceHolder
-    {
-    }
-}
-
 namespace MarcTron.Plugin.Exceptions
 {
     internal static class NamespaceHolder

@@ -1,7 +1,6 @@
 // Stand-in for Syncfusion's check box and radio button (assembly Syncfusion.Buttons.XForms,
 // namespace Syncfusion.XForms.Buttons): views that hold a bindable IsChecked and raise
-// StateChanged when it changes. Checking a radio button unchecks the others of its group: the
-// radio buttons sharing its GroupKey or, without a key, its radio button siblings.
+// StateChanged when it changes. Checking a radio button unchecks the others sharing its GroupKey.
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -15,14 +14,14 @@ namespace Syncfusion.XForms.Buttons
     public class ToggleButton : View
     {
         public static readonly BindableProperty IsCheckedProperty =
-            BindableProperty.Create(nameof(IsChecked), typeof(bool?), typeof(ToggleButton), false, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(IsChecked), typeof(bool?), typeof(ToggleButton), false,
                 propertyChanged: (b, o, n) => ((ToggleButton)b).OnIsCheckedChanged((bool?)n));
 
         public static readonly BindableProperty TextColorProperty =
-            BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(ToggleButton), Color.Default);
+            BindableProperty.Create("TextColor", typeof(Color), typeof(ToggleButton), Color.Default);
 
         public static readonly BindableProperty PaddingProperty =
-            BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(ToggleButton), default(Thickness));
+            BindableProperty.Create("Padding", typeof(Thickness), typeof(ToggleButton), default(Thickness));
 
         public bool? IsChecked
         {
@@ -31,18 +30,6 @@ namespace Syncfusion.XForms.Buttons
         }
 
         public string Text { get; set; }
-
-        public Color TextColor
-        {
-            get => (Color)GetValue(TextColorProperty);
-            set => SetValue(TextColorProperty, value);
-        }
-
-        public Thickness Padding
-        {
-            get => (Thickness)GetValue(PaddingProperty);
-            set => SetValue(PaddingProperty, value);
-        }
 
         public event EventHandler<StateChangedEventArgs> StateChanged;
 
@@ -70,7 +57,6 @@ namespace Syncfusion.XForms.Buttons
 
         public SfRadioGroupKey GroupKey
         {
-            get => groupKey;
             set
             {
                 groupKey?.Buttons.Remove(this);
@@ -81,13 +67,12 @@ namespace Syncfusion.XForms.Buttons
 
         protected override void OnIsCheckedChanged(bool? isChecked)
         {
-            if (isChecked == true)
+            if (isChecked == true && groupKey != null)
             {
-                IEnumerable<object> group = groupKey != null ? groupKey.Buttons : (IEnumerable<object>)(Parent as Layout<View>)?.Children;
-                foreach (object other in group ?? new object[0])
+                foreach (SfRadioButton other in groupKey.Buttons)
                 {
-                    if (other != this && other is SfRadioButton radio && radio.groupKey == groupKey)
-                        radio.IsChecked = false;
+                    if (other != this)
+                        other.IsChecked = false;
                 }
             }
             base.OnIsCheckedChanged(isChecked);

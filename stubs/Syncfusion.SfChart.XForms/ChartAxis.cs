@@ -8,24 +8,19 @@ namespace Syncfusion.SfChart.XForms
     public abstract class ChartAxis : BindableObject
     {
         Label title;
-        ChartLineStyle majorGridLineStyle;
 
-        // A Label: the code gives it a ChartAxisTitle, the pump XAML a plain Label.
+        // A Label: the code and the XAML give it a ChartAxisTitle.
         public Label Title
         {
             get => title;
             set => title = SfChart.Inherit(value, BindingContext);
         }
 
-        public ChartLineStyle MajorGridLineStyle
-        {
-            get => majorGridLineStyle;
-            set => majorGridLineStyle = SfChart.Inherit(value, BindingContext);
-        }
+        public ChartLineStyle MajorGridLineStyle { get; set; }
 
-        public bool ShowMajorGridLines { get; set; } = true;
+        public bool ShowMajorGridLines { get; set; }
 
-        public bool ShowMinorGridLines { get; set; } = true;
+        public bool ShowMinorGridLines { get; set; }
 
         public bool OpposedPosition { get; set; }
 
@@ -35,7 +30,6 @@ namespace Syncfusion.SfChart.XForms
         {
             base.OnBindingContextChanged();
             SfChart.Inherit(title, BindingContext);
-            SfChart.Inherit(majorGridLineStyle, BindingContext);
         }
     }
 
@@ -49,7 +43,7 @@ namespace Syncfusion.SfChart.XForms
             BindableProperty.Create(nameof(Maximum), typeof(double), typeof(NumericalAxis), double.NaN);
 
         public static readonly BindableProperty IntervalProperty =
-            BindableProperty.Create(nameof(Interval), typeof(double), typeof(NumericalAxis), double.NaN);
+            BindableProperty.Create("Interval", typeof(double), typeof(NumericalAxis), double.NaN);
 
         public double Minimum
         {
@@ -61,12 +55,6 @@ namespace Syncfusion.SfChart.XForms
         {
             get => (double)GetValue(MaximumProperty);
             set => SetValue(MaximumProperty, value);
-        }
-
-        public double Interval
-        {
-            get => (double)GetValue(IntervalProperty);
-            set => SetValue(IntervalProperty, value);
         }
 
         public NumericalPadding RangePadding { get; set; }

@@ -6,7 +6,7 @@ namespace Syncfusion.SfChart.XForms
 {
     public class ChartLegend : BindableObject
     {
-        public bool IsVisible { get; set; } = true;
+        public bool IsVisible { get; set; }
     }
 
     public abstract class ChartBehavior : BindableObject

@@ -8,7 +8,6 @@ namespace Syncfusion.SfChart.XForms
     public abstract class ChartSeries : BindableObject
     {
         ChartAxis yAxis;
-        ChartDataMarker dataMarker;
 
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(ChartSeries));
@@ -33,7 +32,7 @@ namespace Syncfusion.SfChart.XForms
 
         public bool ListenPropertyChange { get; set; }
 
-        public bool IsVisibleOnLegend { get; set; } = true;
+        public bool IsVisibleOnLegend { get; set; }
 
         // An axis of the series' own, in place of the chart's secondary axis.
         public ChartAxis YAxis
@@ -42,17 +41,12 @@ namespace Syncfusion.SfChart.XForms
             set => yAxis = SfChart.Inherit(value, BindingContext);
         }
 
-        public ChartDataMarker DataMarker
-        {
-            get => dataMarker;
-            set => dataMarker = SfChart.Inherit(value, BindingContext);
-        }
+        public ChartDataMarker DataMarker { get; set; }
 
         protected override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();
             SfChart.Inherit(yAxis, BindingContext);
-            SfChart.Inherit(dataMarker, BindingContext);
         }
     }
 

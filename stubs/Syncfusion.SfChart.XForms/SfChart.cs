@@ -1,22 +1,19 @@
 // Stand-in for Syncfusion.SfChart.XForms.SfChart, the chart control. It draws nothing; it keeps
-// its series, axes, title, legend and behaviours, and passes its BindingContext on to them.
+// its series, axes, title, legend and behaviours, and passes its BindingContext on to its series
+// and axes.
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using Xamarin.Forms;
 
 namespace Syncfusion.SfChart.XForms
 {
-    [ContentProperty(nameof(Series))]
     public class SfChart : View
     {
         ChartAxis primaryAxis, secondaryAxis;
-        ChartLegend legend;
-        Label title;
 
         public SfChart()
         {
             Series.CollectionChanged += OnItemsAdded;
-            ChartBehaviors.CollectionChanged += OnItemsAdded;
         }
 
         public ObservableCollection<ChartSeries> Series { get; } = new ObservableCollection<ChartSeries>();
@@ -35,18 +32,10 @@ namespace Syncfusion.SfChart.XForms
             set => secondaryAxis = Inherit(value, BindingContext);
         }
 
-        public ChartLegend Legend
-        {
-            get => legend;
-            set => legend = Inherit(value, BindingContext);
-        }
+        public ChartLegend Legend { get; set; }
 
-        // A Label: the code gives it a ChartTitle, the XAML a plain Label.
-        public Label Title
-        {
-            get => title;
-            set => title = Inherit(value, BindingContext);
-        }
+        // A Label: the code gives it a ChartTitle.
+        public Label Title { get; set; }
 
         public Color AreaBackgroundColor { get; set; }
 
@@ -59,12 +48,8 @@ namespace Syncfusion.SfChart.XForms
             base.OnBindingContextChanged();
             foreach (var series in Series)
                 Inherit(series, BindingContext);
-            foreach (var behavior in ChartBehaviors)
-                Inherit(behavior, BindingContext);
             Inherit(primaryAxis, BindingContext);
             Inherit(secondaryAxis, BindingContext);
-            Inherit(legend, BindingContext);
-            Inherit(title, BindingContext);
         }
 
         void OnItemsAdded(object sender, NotifyCollectionChangedEventArgs e)

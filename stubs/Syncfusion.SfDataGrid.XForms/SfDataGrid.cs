@@ -8,7 +8,6 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfDataGrid.XForms
 {
-    [ContentProperty(nameof(Columns))]
     public class SfDataGrid : ContentView
     {
         public SfDataGrid()

@@ -1,8 +1,8 @@
 // Stand-in for Syncfusion's SfListView (assembly Syncfusion.SfListView.XForms, namespace
 // Syncfusion.ListView.XForms): one row per item of ItemsSource, built from ItemTemplate (a
 // ViewCell gives its View) with the item as binding context. It follows changes of the
-// collection, raises ItemTapped / ItemDoubleTapped from each row's tap gestures and, when a row
-// is swiped (ShowSwipe), shows the swipe template beside it.
+// collection, raises ItemTapped from each row's tap gesture and, when a row is swiped
+// (ShowSwipe), shows the swipe template beside it.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -77,16 +77,16 @@ namespace Syncfusion.ListView.XForms
         public Color SelectionBackgroundColor { get; set; }
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
-        public event EventHandler<ItemDoubleTappedEventArgs> ItemDoubleTapped;
+        // The phone taps once: a double tap never comes.
+        public event EventHandler<ItemDoubleTappedEventArgs> ItemDoubleTapped { add { } remove { } }
 
         /// <summary>
         /// Swipes the row of the given item: LeftSwipeTemplate is shown beside it, and any other
-        /// swiped row is reset. False when swiping is off, no swipe template is set or no row
-        /// holds the item.
+        /// swiped row is reset. False when swiping is off or no row holds the item.
         /// </summary>
         public bool ShowSwipe(object itemData)
         {
-            if (!AllowSwiping || LeftSwipeTemplate == null)
+            if (!AllowSwiping)
                 return false;
             foreach (View row in rows.Children)
             {
@@ -146,9 +146,6 @@ namespace Syncfusion.ListView.XForms
             var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
             tap.Tapped += (s, e) => ItemTapped?.Invoke(this, new ItemTappedEventArgs(item));
             row.GestureRecognizers.Add(tap);
-            var doubleTap = new TapGestureRecognizer { NumberOfTapsRequired = 2 };
-            doubleTap.Tapped += (s, e) => ItemDoubleTapped?.Invoke(this, new ItemDoubleTappedEventArgs());
-            row.GestureRecognizers.Add(doubleTap);
             return row;
         }
 

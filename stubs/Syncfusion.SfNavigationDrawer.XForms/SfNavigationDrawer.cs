@@ -19,7 +19,7 @@ namespace Syncfusion.SfNavigationDrawer.XForms
     public class SfNavigationDrawer : Xamarin.Forms.ContentView
     {
         public static readonly BindableProperty IsOpenProperty =
-            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfNavigationDrawer), false, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfNavigationDrawer), false,
                 propertyChanged: (b, o, n) => ((SfNavigationDrawer)b).drawer.IsVisible = (bool)n);
 
         public static readonly BindableProperty TransitionProperty =

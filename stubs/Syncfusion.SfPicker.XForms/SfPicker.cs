@@ -25,15 +25,15 @@ namespace Syncfusion.SfPicker.XForms
                 propertyChanged: (b, o, n) => ((SfPicker)b).OnItemsSourceChanged());
 
         public static readonly BindableProperty SelectedItemProperty =
-            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfPicker), null, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfPicker), null,
                 propertyChanged: (b, o, n) => ((SfPicker)b).OnSelectedItemChanged());
 
         public static readonly BindableProperty SelectedIndexProperty =
-            BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(SfPicker), -1, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(SfPicker), -1,
                 propertyChanged: (b, o, n) => ((SfPicker)b).OnSelectedIndexChanged());
 
         public static readonly BindableProperty IsOpenProperty =
-            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPicker), false, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPicker), false,
                 propertyChanged: (b, o, n) => ((SfPicker)b).OnIsOpenChanged());
 
         // Looks, set through styles: kept, not drawn.
@@ -123,8 +123,6 @@ namespace Syncfusion.SfPicker.XForms
             IList<IList<object>> columns = Columns;
             if (columns.Count > 1 && SelectedItem == null)
                 SelectedItem = new ObservableCollection<object>(columns.Select(c => c.FirstOrDefault()));
-            else if (columns.Count == 1 && SelectedIndex >= 0)
-                OnSelectedIndexChanged();
         }
 
         void OnSelectedItemChanged()
@@ -151,8 +149,7 @@ namespace Syncfusion.SfPicker.XForms
             var dialog = new StackLayout();
             dialog.Children.Add(new Label { Text = HeaderText });
             IList<IList<object>> columns = Columns;
-            List<object> headers = ColumnHeaderText is string one ? new List<object> { one }
-                : (ColumnHeaderText as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            List<object> headers = (ColumnHeaderText as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
             for (int i = 0; i < columns.Count; i++)
             {
                 string header = i < headers.Count ? headers[i] + ": " : "";

@@ -1,7 +1,6 @@
 // Stand-in for Syncfusion's SfPopupLayout (assembly Syncfusion.SfPopupLayout.XForms, namespace
 // Syncfusion.XForms.PopupLayout): while open (IsOpen, Show) it holds the view made from
-// PopupView.ContentTemplate, under a header with PopupView.HeaderTitle when ShowHeader is set;
-// while closed (Dismiss) it is invisible and holds nothing.
+// PopupView.ContentTemplate; while closed (Dismiss) it is invisible and holds nothing.
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.PopupLayout
@@ -29,7 +28,7 @@ namespace Syncfusion.XForms.PopupLayout
     public class SfPopupLayout : Xamarin.Forms.ContentView
     {
         public static readonly BindableProperty IsOpenProperty =
-            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPopupLayout), false, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfPopupLayout), false,
                 propertyChanged: (b, o, n) => ((SfPopupLayout)b).OnIsOpenChanged((bool)n));
 
         public SfPopupLayout()
@@ -67,12 +66,7 @@ namespace Syncfusion.XForms.PopupLayout
                 IsVisible = false;
                 return;
             }
-            var stack = new StackLayout();
-            if (PopupView != null && PopupView.ShowHeader)
-                stack.Children.Add(new Label { Text = PopupView.HeaderTitle });
-            if (PopupView?.ContentTemplate != null)
-                stack.Children.Add((View)PopupView.ContentTemplate.CreateContent());
-            Content = stack;
+            Content = (View)PopupView.ContentTemplate.CreateContent();
             IsVisible = true;
         }
     }

@@ -62,7 +62,7 @@ namespace Syncfusion.XForms.TabView
     public class SfTabView : Xamarin.Forms.ContentView
     {
         public static readonly BindableProperty SelectedIndexProperty =
-            BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(SfTabView), 0, BindingMode.TwoWay,
+            BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(SfTabView), 0,
                 propertyChanged: (b, o, n) => ((SfTabView)b).OnSelectedIndexChanged((int)n));
 
         readonly StackLayout headers = new StackLayout { Orientation = StackOrientation.Horizontal };
