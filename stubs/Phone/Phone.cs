@@ -19,8 +19,7 @@ namespace PhoneHost
 {
     /// <summary>
     /// One phone running the app. Only one phone may run at a time in a process: Forms keeps the
-    /// app, its platform services and its messages in statics. Start may be called again (also
-    /// on a new Phone, after Dispose of the old one): each start launches a fresh App.
+    /// app, its platform services and its messages in statics.
     /// </summary>
     public sealed class Phone : IDisposable
     {
@@ -64,7 +63,6 @@ namespace PhoneHost
         /// </summary>
         public string Start()
         {
-            Stop();
             output.Begin();
             ui = new UiThread(Report);
             ui.Invoke(() =>
@@ -213,31 +211,27 @@ namespace PhoneHost
                 nth = n;
                 text = text.Substring(0, hash);
             }
-            text = text.Trim().TrimStart('<').TrimEnd('>');
-            var screen = Read();
-            foreach (var comparison in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+            text = text.Trim();
+            var found = new List<ScreenNode>();
+            foreach (var layer in Read().TappableLayers())
+                foreach (var node in layer.Nodes)
+                    CollectTaps(node, text, found);
+            if (found.Count >= nth)
             {
-                var found = new List<ScreenNode>();
-                foreach (var layer in screen.TappableLayers())
-                    foreach (var node in layer.Nodes)
-                        CollectTaps(node, text, comparison, found);
-                if (found.Count >= nth)
-                {
-                    found[nth - 1].Tap();
-                    return null;
-                }
+                found[nth - 1].Tap();
+                return null;
             }
             return "not found: " + text;
         }
 
-        static bool CollectTaps(ScreenNode node, string text, StringComparison comparison, List<ScreenNode> found)
+        static bool CollectTaps(ScreenNode node, string text, List<ScreenNode> found)
         {
             bool inner = false;
             foreach (var child in node.Children)
-                inner |= CollectTaps(child, text, comparison, found);
+                inner |= CollectTaps(child, text, found);
             if (inner)
                 return true;
-            if (node.Tap != null && new[] { node }.Concat(node.Descendants()).Any(d => d.Text != null && string.Equals(d.Text.Trim(), text, comparison)))
+            if (node.Tap != null && new[] { node }.Concat(node.Descendants()).Any(d => d.Text != null && string.Equals(d.Text.Trim(), text, StringComparison.Ordinal)))
             {
                 found.Add(node);
                 return true;
@@ -248,21 +242,15 @@ namespace PhoneHost
         // NAME is the longest name on the screen that the line starts with; the rest is the value.
         string Set(string rest)
         {
-            var fields = Read().AllNodes().Where(n => n.IsField).ToList();
-            foreach (var comparison in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
-            {
-                var field = fields
-                    .Where(f => rest.StartsWith(f.Name + " ", comparison) || string.Equals(rest, f.Name, comparison))
-                    .OrderByDescending(f => f.Name.Length)
-                    .FirstOrDefault();
-                if (field != null)
-                {
-                    if (!field.Element.IsEnabledOrNotVisual())
-                        return "disabled: " + field.Name;
-                    return field.Set(rest.Length > field.Name.Length ? rest.Substring(field.Name.Length + 1).Trim() : "");
-                }
-            }
-            return "not found: " + rest;
+            var field = Read().AllNodes().Where(n => n.IsField)
+                .Where(f => rest.StartsWith(f.Name + " ", StringComparison.Ordinal) || string.Equals(rest, f.Name, StringComparison.Ordinal))
+                .OrderByDescending(f => f.Name.Length)
+                .FirstOrDefault();
+            if (field == null)
+                return "not found: " + rest;
+            if (!field.Element.IsEnabledOrNotVisual())
+                return "disabled: " + field.Name;
+            return field.Set(rest.Length > field.Name.Length ? rest.Substring(field.Name.Length + 1).Trim() : "");
         }
 
         string SwipeDrawer()
@@ -278,7 +266,7 @@ namespace PhoneHost
         {
             foreach (var node in Read().AllNodes().Where(n => n.Text != null && n.Element != null))
             {
-                if (!string.Equals(node.Text.Trim(), text, StringComparison.OrdinalIgnoreCase))
+                if (!string.Equals(node.Text.Trim(), text, StringComparison.Ordinal))
                     continue;
                 for (Element e = node.Element; e != null; e = e.Parent)
                 {
@@ -299,8 +287,7 @@ namespace PhoneHost
                 return null;
             }
             var screen = Read();
-            var popup = screen.AllNodes().Select(n => n.Element).OfType<SfPopupLayout>().FirstOrDefault(p => p.IsOpen)
-                ?? FindOpenPopup(screen.Page);
+            var popup = FindOpenPopup(screen.Page);
             if (popup != null)
             {
                 popup.Dismiss();
@@ -403,12 +390,6 @@ namespace PhoneHost
                     kept.Append(value);
                     echo.Write(value);
                 }
-            }
-
-            public override void Flush()
-            {
-                lock (gate)
-                    echo.Flush();
             }
         }
     }

@@ -1,6 +1,6 @@
 // The phone's console: starts the app, then reads one command a line from standard input and
 // prints the screen after each. "quit" or the end of input ends it.
-//   dotnet run --project stubs/Phone [-- --quiet=MILLISECONDS]
+//   dotnet run --project stubs/Phone
 using System;
 
 namespace PhoneHost
@@ -11,9 +11,6 @@ namespace PhoneHost
         {
             using (var phone = new Phone(Console.Out))
             {
-                foreach (string arg in args)
-                    if (arg.StartsWith("--quiet=", StringComparison.Ordinal) && int.TryParse(arg.Substring(8), out int ms))
-                        phone.QuietPeriod = TimeSpan.FromMilliseconds(ms);
                 phone.Start();
                 string line;
                 while ((line = Console.ReadLine()) != null && line.Trim() != "quit")

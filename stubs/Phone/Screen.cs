@@ -10,7 +10,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using MarcTron.Plugin.Controls;
 using Syncfusion.SfChart.XForms;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfNumericTextBox.XForms;
@@ -65,7 +64,7 @@ namespace PhoneHost
         static readonly MethodInfo SendTapped =
             typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 
-        readonly Dictionary<object, string> fieldNames = new Dictionary<object, string>(ReferenceComparer.Instance);
+        readonly Dictionary<object, string> fieldNames = new Dictionary<object, string>();
         readonly List<SfPopupLayout> popups = new List<SfPopupLayout>();
 
         public readonly List<ScreenLayer> Layers = new List<ScreenLayer>();
@@ -224,8 +223,6 @@ namespace PhoneHost
                     if (popup.IsOpen)
                         popups.Add(popup);
                     return null;
-                case MTAdView _:
-                    return null;
                 case Label label:
                     node.Text = LabelText(label);
                     node.Display = string.IsNullOrWhiteSpace(node.Text) ? null : node.Text;
@@ -270,7 +267,7 @@ namespace PhoneHost
                     });
                     break;
                 case SfNumericTextBox numeric:
-                    Field(node, Format(numeric.Value), v => SetNumber(v, numeric.Minimum, numeric.Maximum, d => numeric.Value = d));
+                    Field(node, Format(numeric.Value), v => SetNumber(v, d => numeric.Value = d));
                     break;
                 case SfPicker sfPicker:
                     Field(node, PickerValue(sfPicker), v => SetPicker(sfPicker, v));
@@ -450,20 +447,15 @@ namespace PhoneHost
             return null;
         }
 
-        // The item whose text is the given text (a person does not see leading or trailing spaces),
-        // else the one whose number is the given number.
+        // The item whose text is the given text (a person does not see leading or trailing spaces).
         static int IndexOf(IList<object> items, string text)
         {
             for (int i = 0; i < items.Count; i++)
                 if (string.Equals(Format(items[i]), text, StringComparison.Ordinal))
                     return i;
             for (int i = 0; i < items.Count; i++)
-                if (string.Equals(Format(items[i]).Trim(), text, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(Format(items[i]).Trim(), text, StringComparison.Ordinal))
                     return i;
-            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double number))
-                for (int i = 0; i < items.Count; i++)
-                    if (double.TryParse(Format(items[i]), NumberStyles.Float, CultureInfo.InvariantCulture, out double item) && item == number)
-                        return i;
             return -1;
         }
 
@@ -475,36 +467,12 @@ namespace PhoneHost
             return null;
         }
 
-        // A number typed in is kept within the box's minimum and maximum, where they are set.
-        static string SetNumber(string text, object minimum, object maximum, Action<double> set)
+        static string SetNumber(string text, Action<double> set)
         {
             if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
                 return "not a number: " + text;
-            if (ToDouble(minimum) is double min && value < min)
-                value = min;
-            if (ToDouble(maximum) is double max && value > max)
-                value = max;
             set(value);
             return null;
-        }
-
-        static double? ToDouble(object value)
-        {
-            try
-            {
-                return value == null ? (double?)null : Convert.ToDouble(value, CultureInfo.InvariantCulture);
-            }
-            catch (Exception e) when (e is FormatException || e is InvalidCastException)
-            {
-                return null;
-            }
-        }
-
-        sealed class ReferenceComparer : IEqualityComparer<object>
-        {
-            public static readonly ReferenceComparer Instance = new ReferenceComparer();
-            public new bool Equals(object x, object y) => ReferenceEquals(x, y);
-            public int GetHashCode(object obj) => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion's SfNumericTextBox (assembly Syncfusion.SfNumericTextBox.XForms): a
 // numeric entry that holds a bindable Value (two-way by default; the app sets numbers and
 // numeric strings, and reads it with Convert.ToDouble) and raises ValueChanged when it changes.
-// Minimum and Maximum are kept for whoever enters a value to keep within.
+// Minimum and Maximum are kept, not enforced.
 using System;
 using Xamarin.Forms;
 
