@@ -204,7 +204,7 @@ namespace DordaVel
                 ValueChangeMode = ValueChangeMode.OnLostFocus,
                 ParserMode = Parsers.Numeric
             };
-            FlowEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, "0");
+            FlowEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, 0d);
             FlowEntryTextBox.SetValue(SfNumericTextBox.ValueProperty, "0");
             FlowEntryTextBox.SetBinding(SfNumericTextBox.MaximumProperty, "flowPickerSettings.maximumSlide");
             FlowEntryTextBox.ValueChanged += OnFlowEntryChanged;
@@ -243,7 +243,7 @@ namespace DordaVel
                 ValueChangeMode = ValueChangeMode.OnLostFocus,
                 ParserMode = Parsers.Numeric
             };
-            MWEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, "0");
+            MWEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, 0d);
             MWEntryTextBox.SetValue(SfNumericTextBox.ValueProperty, "0");
             MWEntryTextBox.SetBinding(SfNumericTextBox.MaximumProperty, "mwPickerSettings.maximumSlide");
             MWEntryTextBox.ValueChanged += OnMWEntryChanged;
@@ -293,7 +293,7 @@ namespace DordaVel
                 ValueChangeMode = ValueChangeMode.OnLostFocus,
                 ParserMode = Parsers.Numeric
             };
-            TFAEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, "0");
+            TFAEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, 0d);
             TFAEntryTextBox.SetValue(SfNumericTextBox.ValueProperty, "0");
             TFAEntryTextBox.SetBinding(SfNumericTextBox.MaximumProperty, "tfaPickerSettings.maximumSlide");
             TFAEntryTextBox.ValueChanged += OnTFAEntryChanged;

@@ -452,7 +452,7 @@ namespace DordaVel
 			flowAxis.SetBinding(NumericalAxis.IntervalProperty, "chartSettings.intervalTicksFlow");
 			flowAxis.SetBinding(NumericalAxis.MinimumProperty, "chartSettings.minimumTicksFlow");
 			var flowAxisTitle = new ChartAxisTitle();
-			flowAxisTitle.SetBinding(ChartAxisTitle.TextProperty, new Binding("units.VelocityUnit", BindingMode.OneWay, flowPlotUnits));
+			flowAxisTitle.SetBinding(ChartAxisTitle.TextProperty, new Binding("units.FlowRateUnit", BindingMode.OneWay, flowPlotUnits));
 			flowAxis.Title = flowAxisTitle;
 			chart.PrimaryAxis = flowAxis;
 

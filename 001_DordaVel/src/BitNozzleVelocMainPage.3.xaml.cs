@@ -155,7 +155,7 @@ namespace DordaVel
                 // ends are marked.
                 tickFrequency = 6.7;
                 stepFrequency = 0.1;
-                toolTipPrecision = 0.1;
+                toolTipPrecision = 1;
             }
             else if (app.drillingUnits.MudWeightUnit == app.drillingUnits.MudWeightUnitsArray[1])
             {
@@ -170,7 +170,7 @@ namespace DordaVel
                 minimumSlide = 1;
                 maximumSlide = 2.4;
                 tickFrequency = 0.5;
-                toolTipPrecision = 0.01;
+                toolTipPrecision = 2;
                 stepFrequency = 0.01;
             }
             else if (app.drillingUnits.MudWeightUnit == app.drillingUnits.MudWeightUnitsArray[3])

@@ -215,7 +215,7 @@ namespace DordaVel
 			inputGrid.Children.Add(flowTitleLabel);
 
 			FlowEntryTextBox = new SfNumericTextBox();
-			FlowEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, "0");
+			FlowEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, 0d);
 			Grid.SetColumn(FlowEntryTextBox, 1);
 			Grid.SetRow(FlowEntryTextBox, 0);
 			Grid.SetRowSpan(FlowEntryTextBox, 2);
@@ -262,7 +262,7 @@ namespace DordaVel
 			inputGrid.Children.Add(mwTitleLabel);
 
 			MWEntryTextBox = new SfNumericTextBox();
-			MWEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, "0");
+			MWEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, 0d);
 			Grid.SetColumn(MWEntryTextBox, 1);
 			Grid.SetRow(MWEntryTextBox, 3);
 			Grid.SetRowSpan(MWEntryTextBox, 2);
@@ -309,7 +309,7 @@ namespace DordaVel
 			inputGrid.Children.Add(tfaTitleLabel);
 
 			TFAEntryTextBox = new SfNumericTextBox();
-			TFAEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, "0");
+			TFAEntryTextBox.SetValue(SfNumericTextBox.MinimumProperty, 0d);
 			Grid.SetColumn(TFAEntryTextBox, 1);
 			Grid.SetRow(TFAEntryTextBox, 6);
 			Grid.SetRowSpan(TFAEntryTextBox, 2);
@@ -500,7 +500,7 @@ namespace DordaVel
 			flowAxis.ShowMinorGridLines = false;
 			flowAxis.MajorGridLineStyle = new ChartLineStyle { StrokeColor = Color.Black };
 			var flowAxisTitle = new ChartAxisTitle();
-			flowAxisTitle.SetBinding(ChartAxisTitle.TextProperty, new Binding("units.PressureUnit", BindingMode.OneWay, flowPlotUnits));
+			flowAxisTitle.SetBinding(ChartAxisTitle.TextProperty, new Binding("units.FlowRateUnit", BindingMode.OneWay, flowPlotUnits));
 			flowAxis.Title = flowAxisTitle;
 			chart.PrimaryAxis = flowAxis;
 

@@ -150,8 +150,8 @@ namespace DordaVel
 			}
 			else
 			{
-				// The mm^2 limit matches the in^2 one: 7.854 × 645.16 ≈ 5067.
-				TFALimit = 5068;
+				// The mm^2 limit is the in^2 one converted: 7.854 × 645.16 ≈ 5067.09.
+				TFALimit = 7.854 * 645.16;
 			}
 
 			try
