@@ -104,7 +104,8 @@ namespace DordaVel
                 StrokeLengthText.TextColor = Color.DarkGray;
             }
 
-            // This runs even when fields are red. ComputePumpOutput only skips zero inputs.
+            // This runs even when fields are red. ComputePumpOutput shows 0 for a zero input or a
+            // rod not smaller than the liner.
             ComputePumpOutput();
 				
 		}
@@ -124,14 +125,18 @@ namespace DordaVel
             double strokeLength = Convert.ToDouble(StrokeLengthTextBox.Value);
             double pumpEfficiency = Convert.ToDouble(PumpEfficiencyTextBox.Value);
 
-            // If any input is zero, the previous result stays shown.
-            if ((linerDiameter != 0) & (rodDiameter != 0) & (strokeLength != 0) & (pumpEfficiency != 0))
+            // A zero input, or a rod not smaller than the liner, gives no output and shows 0.
+            if ((linerDiameter != 0) & (rodDiameter != 0) & (strokeLength != 0) & (pumpEfficiency != 0) & (linerDiameter > rodDiameter))
             {
                 // Output = eff/100 * 0.000162 * (2*D² - d²) * L, with lengths in inches. For
                 // example, D=6, d=2, L=12 and 100% gives 0.000162 * 68 * 12 = 0.132 before volume
                 // conversion.
                 pumpOutput = ((pumpEfficiency/100) * netArea * ((2 * Math.Pow((linerDiameter * convertLength), 2)) - (Math.Pow((rodDiameter * convertLength), 2)))) * (strokeLength * convertLength);
                 PumpOutputTextBox.Text = Math.Round(pumpOutput*convertVolume, 3).ToString();
+            }
+            else
+            {
+                PumpOutputTextBox.Text = "0";
             }
         }
 

@@ -80,7 +80,7 @@ namespace DordaVel
             double strokeLength = Convert.ToDouble(StrokeLengthTextBox.Value);
             double Eff = Convert.ToDouble(PumpEfficiencyTextBox.Value);
 
-            // If any input is zero, the previous output text is left as it is.
+            // If any input is zero, the output shows 0.
             if ((linerDia != 0) & (strokeLength != 0) & (Eff != 0))
             {
                 // Both lengths are converted to inches, and the diameter is squared. Example with
@@ -89,6 +89,8 @@ namespace DordaVel
                 q = (Eff / 100.0) * C * Math.Pow(linerDia * dFactor, 2) * strokeLength * dFactor;
                 PumpOutputTextBox.Text = Math.Round((q * volFactor), 3).ToString();
             }
+            else
+                PumpOutputTextBox.Text = "0";
         }
 
         private void ComputePlotResults()
