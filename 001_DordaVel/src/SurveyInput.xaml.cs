@@ -271,8 +271,9 @@ namespace DordaVel
 
                 // The 0.000001 rad offset keeps chk above zero, so the ratio factor below never
                 // divides by zero when two stations share inclination and azimuth. At chk =
-                // 0.000001, (2/chk)·tan(chk/2) ≈ 1.0, which is the straight-line limit.
-                chk = 0.000001 + Math.Acos(chk);
+                // 0.000001, (2/chk)·tan(chk/2) ≈ 1.0, which is the straight-line limit. Rounding
+                // can put the cosine just above 1 for such stations, so it is held at 1.
+                chk = 0.000001 + Math.Acos(Math.Min(chk, 1));
 
                 //Ratio factor
                 rf = (2 / chk) * Math.Tan(chk / 2);

@@ -36,6 +36,8 @@ namespace DordaVel
                     MinXAxis = MinXAxis > j.Build ? j.Build : MinXAxis;
                     MaxXAxis = MaxXAxis < j.Build ? j.Build : MaxXAxis;
                 }
+                // A survey with no stations leaves the minimum at 360; it then starts at 0 too.
+                MinXAxis = Math.Min(MinXAxis, MaxXAxis);
                 // Pads 10 on each side and rounds, e.g. builds 2.3 to 7.8 give an axis from -8 to
                 // 18.
                 MinXAxis = Math.Round(MinXAxis - 10, 0);

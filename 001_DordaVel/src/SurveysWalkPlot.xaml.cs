@@ -28,7 +28,7 @@ namespace DordaVel
                 surveyName = app.SurveyCollection[SelectedPlotIndex].SurveyName;
                 minimumDepth = app.SurveyCollection[SelectedPlotIndex].StartDepth;
                 // Seeded inverted so the first walk replaces both bounds. Max starting at 0 keeps
-                // 0 in range when all walks are negative; an empty list leaves 350 to 10.
+                // 0 in range when all walks are negative; an empty list gives -10 to 10.
                 MinXAxis = 360;
                 MaxXAxis = 0;
                 MainLabel.Text = surveyName;
@@ -37,6 +37,7 @@ namespace DordaVel
                     MinXAxis = MinXAxis > item.Walk ? item.Walk : MinXAxis;
                     MaxXAxis = MaxXAxis < item.Walk ? item.Walk : MaxXAxis;
                 }
+                MinXAxis = Math.Min(MinXAxis, MaxXAxis);
                 // Pad 10 each side and round, e.g. walks 3.4 to 27.8 give an axis of -7 to 38.
                 MinXAxis = Math.Round(MinXAxis - 10, 0);
                 MaxXAxis = Math.Round(MaxXAxis + 10, 0);

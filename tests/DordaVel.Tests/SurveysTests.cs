@@ -150,6 +150,22 @@ namespace DordaVel.Tests
         }
 
         [Fact]
+        public void StationsOnOneLineGiveAStraightCourse()
+        {
+            using var phone = StartAtSurveys();
+            // At 8° and the same azimuth the dogleg's cosine comes out just above 1.
+            Store(phone, "Well C", "feet", new[] { 1000.0, 8, 45 }, new[] { 1100.0, 8, 45 });
+            phone.Run("tap Well C");
+            phone.Run("tap Edit");
+            phone.Run("back");
+
+            var last = Surveys(phone).Single().SurveyList.Last();
+            Assert.Equal(99.027, last.TVD, 3);
+            Assert.Equal(9.841, last.TotalNorth, 3);
+            Assert.Equal(0, last.DLS, 3);
+        }
+
+        [Fact]
         public void DeleteAsksFirstAndThePlotKeepsItsSurvey()
         {
             using var phone = StartAtSurveys();
