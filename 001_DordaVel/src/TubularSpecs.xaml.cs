@@ -109,7 +109,7 @@ namespace DordaVel
             DrillPipeConnectionSelectionPicker.Add("TT550");
             DrillPipeConnectionSelectionPicker.Add("TT585");
             DrillPipeConnectionSelectionPicker.Add("TT-M485");
-            DrillPipeConnectionSelectionPicker.Add(" uGPDS55");
+            DrillPipeConnectionSelectionPicker.Add("uGPDS55");
             DrillPipeConnectionSelectionPicker.Add("uXT40");
             DrillPipeConnectionSelectionPicker.Add("VX40");
             DrillPipeConnectionSelectionPicker.Add("VX57");
@@ -164,7 +164,6 @@ namespace DordaVel
             HWDPConnectionSelectionPicker.Add("NC50");
             HWDPConnectionSelectionPicker.Add("XT54");
             HWDPConnectionSelectionPicker.Add("TT550");
-            HWDPConnectionSelectionPicker.Add("HT55");
             HWDPConnectionSelectionPicker.Add("HT55");
             HWDPConnectionSelectionPicker.Add("XT57");
             HWDPConnectionSelectionPicker.Add("5 1/2\" FH");
@@ -457,7 +456,7 @@ namespace DordaVel
                 MaxMUT = "9800",
                 ApproxLength = "31.00",
                 ConnectionName = "WT26",
-                FluidCapacity = "0.00001",
+                FluidCapacity = "0.17",
                 FluidDisplacement = "0.16",
             }
             );
@@ -666,7 +665,7 @@ namespace DordaVel
                 Grade = "S-135",
                 WallThickness = "0.449",
                 NomialWT = "15.5",
-                AdjustedWT = "7.66",
+                AdjustedWT = "17.66",
                 TJID = "2 1/2\"",
                 TJOD = "4 13/16\"",
                 TJYield = "43100",
@@ -783,7 +782,7 @@ namespace DordaVel
                 MaxMUT = "19300",
                 ApproxLength = "32.00",
                 ConnectionName = "DS38 12\"",
-                FluidCapacity = "0.0001",
+                FluidCapacity = "0.42",
                 FluidDisplacement = "0.30",
             }
             );
@@ -804,7 +803,7 @@ namespace DordaVel
                 MaxMUT = "19300",
                 ApproxLength = "32.00",
                 ConnectionName = "DS38 18\"",
-                FluidCapacity = "0.0001",
+                FluidCapacity = "0.42",
                 FluidDisplacement = "0.30",
             }
             );
@@ -962,7 +961,7 @@ namespace DordaVel
             drillPipeCollection.Add(new TubularDrillPipeSpecs
             {
                 PipeOD = "4\"",
-                PipeID = "0.330",
+                PipeID = "3.340",
                 Range = "II",
                 Grade = "VM-150",
                 WallThickness = "0.330",
@@ -975,7 +974,7 @@ namespace DordaVel
                 MaxMUT = "30500",
                 ApproxLength = "31.00",
                 ConnectionName = "VX40",
-                FluidCapacity = "0.0001",
+                FluidCapacity = "0.43",
                 FluidDisplacement = "0.25",
             }
             );
@@ -983,7 +982,7 @@ namespace DordaVel
             drillPipeCollection.Add(new TubularDrillPipeSpecs
             {
                 PipeOD = "4 1/2\"",
-                PipeID = "3.286",
+                PipeID = "3.826",
                 Range = "II",
                 Grade = "S-135",
                 WallThickness = "0.337",
@@ -1385,7 +1384,7 @@ namespace DordaVel
                 NomialWT = "19.5",
                 AdjustedWT = "22.39",
                 TJID = "2 3/4\"",
-                TJOD = "6 5/6\"",
+                TJOD = "6 5/8\"",
                 TJYield = "63400",
                 MinMUT = "31700",
                 MaxMUT = "38000",
@@ -1605,7 +1604,7 @@ namespace DordaVel
                 MinMUT = "39600",
                 MaxMUT = "55300",
                 ApproxLength = "32.1",
-                ConnectionName = " uGPDS55",
+                ConnectionName = "uGPDS55",
                 FluidCapacity = "0.88",
                 FluidDisplacement = "0.41",
             }
@@ -2042,7 +2041,7 @@ namespace DordaVel
             drillPipeCollection.Add(new TubularDrillPipeSpecs
             {
                 PipeOD = "6 5/8\"",
-                PipeID = "5.091",
+                PipeID = "5.901",
                 Range = "II",
                 Grade = "S-135",
                 WallThickness = "0.362",
@@ -2838,7 +2837,7 @@ namespace DordaVel
                 AdjustedWT = "43.31",
                 TJOD = "6 1/4\"",
                 TJID = "2 3/4\"",
-                TJYield = "10800",
+                TJYield = "108000",
                 MinMUT = "49800",
                 MaxMUT = "64786",
                 ConnectionName = "TT-485",
@@ -2945,7 +2944,7 @@ namespace DordaVel
                 ApproxLength = "31",
                 WallThickness = "1",
                 FluidDisplacement = "0.76",
-                FluidCapacity = "367",
+                FluidCapacity = "0.367",
             }
            );
 
@@ -3085,7 +3084,7 @@ namespace DordaVel
                 AdjustedWT = "57.57",
                 TJOD = "6 5/8\"",
                 TJID = "3 1/4\"",
-                TJYield = "850400",
+                TJYield = "85400",
                 MinMUT = "56800",
                 MaxMUT = "68200",
                 ConnectionName = "TT550",
@@ -3365,7 +3364,7 @@ namespace DordaVel
                 ConnectionName = "6 5/8\" FH",
                 ApproxLength = "31",
                 WallThickness = "1.063",
-                FluidDisplacement = "0.124",
+                FluidDisplacement = "1.125",
                 FluidCapacity = "0.826",
             }
            );
@@ -3389,7 +3388,7 @@ namespace DordaVel
                 ConnectionName = "6 5/8\" FH",
                 ApproxLength = "31",
                 WallThickness = "1.063",
-                FluidDisplacement = "0.124",
+                FluidDisplacement = "1.125",
                 FluidCapacity = "0.826",
             }
            );

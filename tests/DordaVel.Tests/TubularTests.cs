@@ -1,8 +1,11 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using DordaVel;
+using DordaVel.ViewModels;
+using DrillingCommon;
 using PhoneHost;
 using Xamarin.Forms;
 using Xunit;
@@ -67,7 +70,7 @@ namespace DordaVel.Tests
         {
             using var phone = StartAtTubular();
             Assert.Contains("[ConnectionFilterPicker] = All", phone.Run("swipe"));
-            Assert.Contains("* Connection:  |  uGPDS55 | OD:  | 5 1/2\" |", phone.Run("set ConnectionFilterPicker uGPDS55"));
+            Assert.Contains("* Connection:  | uGPDS55 | OD:  | 5 1/2\" |", phone.Run("set ConnectionFilterPicker uGPDS55"));
             phone.Run("tap Drill Collars");
 
             Assert.Equal(5, Rows(phone.Run("set ConnectionFilterPicker NC38")));
@@ -78,6 +81,42 @@ namespace DordaVel.Tests
             Assert.Equal(new[] { 0, 0, 3 }, AllRows(phone));
             Assert.Equal(26, Rows(phone.Run("set ODFilterPicker All")));
             Assert.Equal(new[] { 90, 48, 26 }, AllRows(phone));
+        }
+
+        // Inches of a size such as 4 1/2" or 3.340; a fraction's denominator is a power of two.
+        static double Inches(string size) => size.Trim('"').Split(' ').Sum(part =>
+        {
+            var fraction = part.Split('/');
+            if (fraction.Length == 1)
+                return double.Parse(part, CultureInfo.InvariantCulture);
+            Assert.Contains(int.Parse(fraction[1]), new[] { 2, 4, 8, 16, 32, 64 });
+            return double.Parse(fraction[0]) / int.Parse(fraction[1]);
+        });
+
+        static double Number(string text) => double.Parse(text, CultureInfo.InvariantCulture);
+
+        [Fact]
+        public void EachPipeRowsFiguresAgreeWithItsTubeAndTorques()
+        {
+            using var phone = StartAtTubular();
+            var page = phone.CurrentPage;
+            var rows = phone.OnUiThread(() => new[] { "DrillPipeListView", "HWDPListView" }
+                .SelectMany(name => ((IEnumerable)((ListView)typeof(TubularSpecs).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(page)).ItemsSource).Cast<TubularDrillPipeSpecs>()).ToList());
+
+            Assert.Equal(138, rows.Count);
+            foreach (var row in rows)
+            {
+                double bore = row is HWDPSpecs hwdp ? Inches(hwdp.TubeID) : Number(row.PipeID);
+                Inches(row.TJOD);
+                Inches(row.TJID);
+                // Bore = OD - 2 x wall; capacity ~ bore^2 / 24.51 and displacement ~ weight / 65.4, as far
+                // as the tables' own spread; the tool joint yields at no less than the maximum make-up torque.
+                Assert.InRange(Inches(row.PipeOD) - 2 * Number(row.WallThickness) - bore, -0.01, 0.01);
+                Assert.InRange(Number(row.FluidCapacity) / (bore * bore / 24.51), 0.85, 1.15);
+                Assert.InRange(Number(row.FluidDisplacement) / (Number(row.AdjustedWT) / 65.4), 0.7, 1.3);
+                Assert.InRange(Number(row.TJYield), Number(row.MaxMUT), 2.5 * Number(row.MaxMUT));
+            }
         }
 
         [Fact]
