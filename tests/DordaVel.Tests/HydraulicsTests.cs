@@ -90,6 +90,12 @@ namespace DordaVel.Tests
             var chart = phone.Run("tap Chart");
             Assert.Contains("(5433.275, 10000)", chart);
             Assert.Contains("Hydrostatic: (520, 1000)", chart);
+
+            // In kPa the page shows the same pressure in that unit: 5433.275 psi / 0.145038.
+            phone.Run("back");
+            phone.OnUiThread(() => ((App)phone.App).drillingUnits.PressureUnit = "kPa");
+            phone.Run("tap Int Press Loss");
+            Assert.Equal(37461.046, Result(phone), 3);
         }
 
         [Theory]
