@@ -56,17 +56,22 @@ class SaveAndroid : ISave
         // An earlier report with the same file name is replaced.
         if (file.Exists()) file.Delete();
 
+        FileOutputStream outs = null;
         try
         {
-            FileOutputStream outs = new FileOutputStream(file);
+            outs = new FileOutputStream(file);
             outs.Write(stream.ToArray());
 
             outs.Flush();
-            outs.Close();
         }
         catch (Exception ex)
         {
             Android.Widget.Toast.MakeText(Android.App.Application.Context, "Error: " + ex.Message, ToastLength.Long).Show();
+        }
+        finally
+        {
+            // The stream is closed whether the write succeeded or failed.
+            outs?.Close();
         }
         // If the write failed, there may be no file, and then no share is offered.
         if (file.Exists())
