@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion's SfNumericTextBox (assembly Syncfusion.SfNumericTextBox.XForms): a
 // numeric entry that holds a bindable Value (two-way by default; the app sets numbers and
 // numeric strings, and reads it with Convert.ToDouble) and raises ValueChanged when it changes.
-// Minimum and Maximum are numbers, kept, not enforced.
+// Minimum and Maximum are kept for whoever enters a value to keep within.
 using System;
 using Xamarin.Forms;
 
@@ -25,10 +25,10 @@ namespace Syncfusion.SfNumericTextBox.XForms
                 propertyChanged: (b, o, n) => ((SfNumericTextBox)b).ValueChanged?.Invoke(b, EventArgs.Empty));
 
         public static readonly BindableProperty MinimumProperty =
-            BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SfNumericTextBox), 0d);
+            BindableProperty.Create(nameof(Minimum), typeof(object), typeof(SfNumericTextBox), null);
 
         public static readonly BindableProperty MaximumProperty =
-            BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SfNumericTextBox), 0d);
+            BindableProperty.Create(nameof(Maximum), typeof(object), typeof(SfNumericTextBox), null);
 
         public static readonly BindableProperty FontSizeProperty =
             BindableProperty.Create(nameof(FontSize), typeof(double), typeof(SfNumericTextBox), 0d);
@@ -42,15 +42,15 @@ namespace Syncfusion.SfNumericTextBox.XForms
             set => SetValue(ValueProperty, value);
         }
 
-        public double Minimum
+        public object Minimum
         {
-            get => (double)GetValue(MinimumProperty);
+            get => GetValue(MinimumProperty);
             set => SetValue(MinimumProperty, value);
         }
 
-        public double Maximum
+        public object Maximum
         {
-            get => (double)GetValue(MaximumProperty);
+            get => GetValue(MaximumProperty);
             set => SetValue(MaximumProperty, value);
         }
 

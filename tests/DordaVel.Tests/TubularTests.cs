@@ -108,6 +108,7 @@ namespace DordaVel.Tests
             foreach (var row in rows)
             {
                 double bore = row is HWDPSpecs hwdp ? Inches(hwdp.TubeID) : Number(row.PipeID);
+                // The tool joint's sizes are read for their fractions' check alone.
                 Inches(row.TJOD);
                 Inches(row.TJID);
                 // Bore = OD - 2 x wall; capacity ~ bore^2 / 24.51 and displacement ~ weight / 65.4, as far
