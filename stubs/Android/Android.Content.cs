@@ -15,7 +15,7 @@ namespace Android.Content
 {
     public abstract class Context
     {
-        // The package name of 002_Droid/Properties/AndroidManifest.xml.
+        // The package name of DordaVel.Droid/Properties/AndroidManifest.xml.
         public virtual string PackageName => "com.dordavel.drillingstudio";
 
         public virtual Context ApplicationContext => Android.App.Application.Context;

@@ -60,7 +60,7 @@ namespace DordaVel
             if (drillPipeTemplate == null)
             {
                 var markup = new ContentPage();
-                using (var reader = new StreamReader(typeof(TubularSpecs).Assembly.GetManifestResourceStream("DordaVel.src.TubularSpecs.xaml")))
+                using (var reader = new StreamReader(typeof(TubularSpecs).Assembly.GetManifestResourceStream("DordaVel.TubularSpecs.xaml")))
                 {
                     markup.LoadFromXaml(reader.ReadToEnd());
                 }
