@@ -23,7 +23,7 @@ namespace DordaVel
         private int[] nozzleListDisplayRangeImp = Enumerable.Range(1, 32).ToArray();
         private double[] nozzleListDisplayRangeMet = new double[32];
 
-        private sealed partial class ca
+        private sealed partial class SolutionTemplate
         {
             internal object[] parentValues;
         }
@@ -90,10 +90,10 @@ namespace DordaVel
             resultGrid.Children.Add(FinalTFALabel, 1, 0);
             resultGrid.Children.Add(UnitLabel("units.AreaUnit"), 2, 0);
 
-            // The result cards come from the ca loader, as a compiled XAML template would load them.
+            // The result cards come from the SolutionTemplate loader, as a compiled XAML template would load them.
             listView = new SfListView { Margin = new Thickness(10, 0, 10, 10), ItemSize = 90, BackgroundColor = Color.WhiteSmoke };
             var template = new DataTemplate();
-            ((IDataTemplate)template).LoadTemplate = new ca { parentValues = new object[] { template, listView, root, this } }.LoadDataTemplate;
+            ((IDataTemplate)template).LoadTemplate = new SolutionTemplate { parentValues = new object[] { template, listView, root, this } }.LoadDataTemplate;
             listView.ItemTemplate = template;
 
             var stack = new StackLayout { BackgroundColor = Color.WhiteSmoke };

@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using Xamarin.Forms.Xaml;
 
 namespace DordaVel
 {
     public partial class BitTFAToNozzle : ContentPage
     {
-		private sealed partial class ca
+		private sealed partial class SolutionTemplate
 		{
 			/// <summary>
 			/// Builds one result card: a 7x7 grid whose 1-unit outer rows and columns hold grey
@@ -48,7 +47,7 @@ namespace DordaVel
 				columnDefinition6.Width = new GridLength(0.4, GridUnitType.Star);
 				ColumnDefinition columnDefinition7 = new ColumnDefinition();
 				columnDefinition7.Width = new GridLength(1);
-				Label item = new Label
+				Label nozzleLabel = new Label
 				{
 					Text = " Nozzle",
 					FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Small"),
@@ -59,9 +58,9 @@ namespace DordaVel
 				};
 				// Spanning columns 1 to 3 lets the heading run over the thin column 3 as well as
 				// the size label column.
-				Grid.SetColumn(item, 1);
-				Grid.SetRow(item, 1);
-				Grid.SetColumnSpan(item, 3);
+				Grid.SetColumn(nozzleLabel, 1);
+				Grid.SetRow(nozzleLabel, 1);
+				Grid.SetColumnSpan(nozzleLabel, 3);
 				Label sizeLabel = new Label
 				{
 					Text = "Size:",
@@ -73,17 +72,15 @@ namespace DordaVel
 				};
 				Grid.SetColumn(sizeLabel, 2);
 				Grid.SetRow(sizeLabel, 3);
-				Label item3 = new Label
+				Label nozzleSizeLabel = new Label
 				{
 					FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Small"),
 					TextColor = Color.Black
 				};
-				BindingExtension bindingExtension = new BindingExtension();
-				bindingExtension.Path = "NozzleSize";
-				item3.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)bindingExtension).ProvideValue(null));
-				Grid.SetColumn(item3, 4);
-				Grid.SetRow(item3, 3);
-				Label item4 = new Label
+				nozzleSizeLabel.SetBinding(Label.TextProperty, new Binding("NozzleSize"));
+				Grid.SetColumn(nozzleSizeLabel, 4);
+				Grid.SetRow(nozzleSizeLabel, 3);
+				Label displayTFAUnits = new Label
 				{
 					StyleId = "DisplayTFAUnits",
 					FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Small"),
@@ -110,17 +107,13 @@ namespace DordaVel
 				{
 					Application.Current.Resources.TryGetValue("NozzleSizeUnits", out converter);
 				}
-				BindingExtension bindingExtension2 = new BindingExtension();
 				// The cast fails at bind time if the resource under this key is not an
 				// IValueConverter.
-				bindingExtension2.Converter = (IValueConverter)converter;
-				bindingExtension2.Mode = BindingMode.OneWay;
 				// Units text is derived from the same NozzleSize value, so a change in size also
 				// changes the displayed unit.
-				bindingExtension2.Path = "NozzleSize";
-				item4.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)bindingExtension2).ProvideValue(null));
-				Grid.SetColumn(item4, 5);
-				Grid.SetRow(item4, 3);
+				displayTFAUnits.SetBinding(Label.TextProperty, new Binding("NozzleSize", BindingMode.OneWay, (IValueConverter)converter));
+				Grid.SetColumn(displayTFAUnits, 5);
+				Grid.SetRow(displayTFAUnits, 3);
 				Label quantityLabel = new Label
 				{
 					Text = "Quantity:",
@@ -132,16 +125,14 @@ namespace DordaVel
 				};
 				Grid.SetColumn(quantityLabel, 2);
 				Grid.SetRow(quantityLabel, 5);
-				Label item6 = new Label
+				Label nozzleQuantityLabel = new Label
 				{
 					FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Small"),
 					TextColor = Color.Black
 				};
-				BindingExtension bindingExtension3 = new BindingExtension();
-				bindingExtension3.Path = "NozzleQuantity";
-				item6.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)bindingExtension3).ProvideValue(null));
-				Grid.SetColumn(item6, 4);
-				Grid.SetRow(item6, 5);
+				nozzleQuantityLabel.SetBinding(Label.TextProperty, new Binding("NozzleQuantity"));
+				Grid.SetColumn(nozzleQuantityLabel, 4);
+				Grid.SetRow(nozzleQuantityLabel, 5);
 				BoxView topBorder = new BoxView
 				{
 					BackgroundColor = Color.DarkGray
@@ -172,14 +163,14 @@ namespace DordaVel
 				Grid.SetColumn(rightBorder, 6);
 				Grid.SetRow(rightBorder, 0);
 				Grid.SetRowSpan(rightBorder, 6);
-				List<View> item2 = new List<View>
+				List<View> cellViews = new List<View>
 				{
-					item,
+					nozzleLabel,
 					sizeLabel,
-					item3,
-					item4,
+					nozzleSizeLabel,
+					displayTFAUnits,
 					quantityLabel,
-					item6,
+					nozzleQuantityLabel,
 					topBorder,
 					bottomBorder,
 					leftBorder,
@@ -214,14 +205,14 @@ namespace DordaVel
 						columnDefinition7
 					}
 				};
-				foreach (View view in item2)
+				foreach (View view in cellViews)
 				{
 					grid.Children.Add(view);
 				}
 				ViewCell viewCell = new ViewCell();
 				NameScope nameScope = new NameScope();
 				NameScope.SetNameScope(viewCell, nameScope);
-				((INameScope)nameScope).RegisterName("DisplayTFAUnits", item4);
+				((INameScope)nameScope).RegisterName("DisplayTFAUnits", displayTFAUnits);
 				viewCell.View = grid;
 				return viewCell;
 			}
