@@ -44,7 +44,7 @@ namespace DordaVel
                     {
                         // /32 in to inches, then divide by inches per mm to get mm, rounded to 3
                         // places; e.g. 16/32 in = 0.5 in = 12.7 mm.
-                        dummy = (double)Math.Round(((float)nozzle.NozzleSize / 32) / 0.039370078740157, 3); // convert 32th to mm
+                        dummy = Math.Round(((float)nozzle.NozzleSize / 32) / 0.039370078740157, 3); // convert 32th to mm
                         dummystring = "mm";
                     }
                     else
