@@ -575,7 +575,7 @@ namespace DordaVel
         }
 
 
-        void OnTappedDecreasTFAPick(System.Object sender, System.EventArgs e)
+        void OnTappedDecreaseTFAPick(System.Object sender, System.EventArgs e)
         {
             double valueTemp = 0;
             var sfRangeSliderTemp = (Syncfusion.SfRangeSlider.XForms.SfRangeSlider)((Grid)((ImageButton)sender).Parent).Children[4];

@@ -76,8 +76,8 @@ namespace DordaVel
             return BitPressureLoss(mudWeight, flowRate, area) / units.PressureToImperial[units.PressureUnit];
         }
 
-        void OnFowEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
-        void OnFowMWEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
+        void OnFlowEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
+        void OnMWEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
         void OnTFAEntryChanged(object sender, EventArgs e) => OnEntryChanged(sender, e);
     }
 }

@@ -227,7 +227,7 @@ namespace DordaVel
 			FlowEntryTextBox.WidthRequest = 200;
 			FlowEntryTextBox.SetBinding(SfNumericTextBox.MaximumProperty, "flowPickerSettings.maximumSlide");
 			FlowEntryTextBox.AllowNull = false;
-			FlowEntryTextBox.ValueChanged += OnFowEntryChanged;
+			FlowEntryTextBox.ValueChanged += OnFlowEntryChanged;
 			FlowEntryTextBox.ValueChangeMode = ValueChangeMode.OnLostFocus;
 			FlowEntryTextBox.ParserMode = Parsers.Double;
 			inputGrid.Children.Add(FlowEntryTextBox);
@@ -274,7 +274,7 @@ namespace DordaVel
 			MWEntryTextBox.WidthRequest = 200;
 			MWEntryTextBox.SetBinding(SfNumericTextBox.MaximumProperty, "mwPickerSettings.maximumSlide");
 			MWEntryTextBox.AllowNull = false;
-			MWEntryTextBox.ValueChanged += OnFowMWEntryChanged;
+			MWEntryTextBox.ValueChanged += OnMWEntryChanged;
 			MWEntryTextBox.ValueChangeMode = ValueChangeMode.OnLostFocus;
 			MWEntryTextBox.ParserMode = Parsers.Double;
 			inputGrid.Children.Add(MWEntryTextBox);
