@@ -14,7 +14,7 @@ namespace DordaVel
 			/// </summary>
 			internal object LoadDataTemplate()
 			{
-				// Odd-numbered rows (0, 2, 4, 6) are 1 unit high and act as separators; rows 1, 3
+				// Even-numbered rows (0, 2, 4, 6) are 1 unit high and act as separators; rows 1, 3
 				// and 5 share the remaining height equally as star rows.
 				RowDefinition rowDefinition = new RowDefinition();
 				rowDefinition.Height = new GridLength(1);
