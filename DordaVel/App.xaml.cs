@@ -12,7 +12,7 @@ namespace DordaVel
         public DrillingUnits drillingUnits { get; set; } = new DrillingUnits();
 
         #region Menus and favourites
-        public FavouritesList FavouriesMenuApp { get; set; } = new FavouritesList();
+        public FavouritesList FavouritesMenuApp { get; set; } = new FavouritesList();
         public bool favouritesChangedBool { get; set; }
         public bool clickedDrawer { get; set; }
         #endregion

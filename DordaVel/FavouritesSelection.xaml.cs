@@ -24,7 +24,7 @@ namespace DordaVel
 
             FavouritesList favouritesList = new FavouritesList();
 
-            favouriteListApp = app.FavouriesMenuApp.FavouriteList;
+            favouriteListApp = app.FavouritesMenuApp.FavouriteList;
 
             // The checkboxes bind two-way to items of the app's own favourites list, so ticks
             // change that shared list directly and need no save step.

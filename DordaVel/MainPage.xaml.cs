@@ -20,7 +20,7 @@ namespace DordaVel
         Grid MainGrid;
         SfPopupLayout popupAbout;
         MTAdView myAds;
-        SfTabItem MainFaouritesTab;
+        SfTabItem MainFavouritesTab;
         Grid MainGridFavourites;
         MTAdView myAdsFav;
         SfListView listView;
@@ -230,9 +230,9 @@ namespace DordaVel
             MainTabView.Items.Add(MainCalculationsTab);
 
             // Favourites tab
-            MainFaouritesTab = new SfTabItem
+            MainFavouritesTab = new SfTabItem
             {
-                StyleId = "MainFaouritesTab",
+                StyleId = "MainFavouritesTab",
                 ImageSource = "favouritesstarnotselected.png"
             };
 
@@ -273,8 +273,8 @@ namespace DordaVel
             favouritesStack.Children.Add(myAdsFav);
 
             favouritesScroll.Content = favouritesStack;
-            MainFaouritesTab.Content = favouritesScroll;
-            MainTabView.Items.Add(MainFaouritesTab);
+            MainFavouritesTab.Content = favouritesScroll;
+            MainTabView.Items.Add(MainFavouritesTab);
 
             navigationDrawer.ContentView = MainTabView;
 
@@ -440,14 +440,14 @@ namespace DordaVel
         void Manage_Main_Tab_View_Selection_Change(int index)
         {
             MainCalculationsTab.ImageSource = index == 0 ? "CubesCalculatorSelected.png" : "CubesCalculatorNotSelected.png";
-            MainFaouritesTab.ImageSource = index == 1 ? "favouritesstarselected.png" : "favouritesstarnotselected.png";
+            MainFavouritesTab.ImageSource = index == 1 ? "favouritesstarselected.png" : "favouritesstarnotselected.png";
             if (index != 1 || !app.favouritesChangedBool) return;
             app.favouritesChangedBool = false;
 
             MainGridFavourites.Children.Clear();
             MainGridFavourites.RowDefinitions.Clear();
             int tile = 0;
-            foreach (var favourite in app.FavouriesMenuApp.FavouriteList)
+            foreach (var favourite in app.FavouritesMenuApp.FavouriteList)
             {
                 if (!favourite.MenuFavEnabled) continue;
                 if (tile % 3 == 0)
