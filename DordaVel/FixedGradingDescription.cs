@@ -41,16 +41,16 @@ namespace DordaVel
             }
         }
 
-        string _manufactuer { get; set; }
-        public string Manufactuer {
+        string _manufacturer { get; set; }
+        public string Manufacturer {
             get
             {
-                return _manufactuer;
+                return _manufacturer;
             }
             set
             {
-                _manufactuer = value;
-                OnPropertyChanged("Manufactuer");
+                _manufacturer = value;
+                OnPropertyChanged("Manufacturer");
             }
         }
 

@@ -29,7 +29,7 @@ namespace DordaVel
 
             List<string> rowsSelectionList = new List<string>() { "0", "1", "2", "3", "4", "5", "6", "7", "8"};
             // Both row pickers share the same list of choices.
-            InerRowsPicker.ItemsSource = fixedGradingData.RowsSelectionArray;
+            InnerRowsPicker.ItemsSource = fixedGradingData.RowsSelectionArray;
             OuterRowsPicker.ItemsSource = fixedGradingData.RowsSelectionArray;
             DullLabelPicker.ItemsSource = fixedGradingData.DullCharSelectionArray;
             LocationPicker.ItemsSource = fixedGradingData.LocationSelectionArray;
@@ -41,10 +41,10 @@ namespace DordaVel
             // pickers never receive null.
             WellName.Text = app.CurrentFixGradingItem.WellName ?? "";
             RigName.Text = app.CurrentFixGradingItem.RigName ?? "";
-            Manufactuer.Text = app.CurrentFixGradingItem.Manufactuer ?? "";
+            Manufacturer.Text = app.CurrentFixGradingItem.Manufacturer ?? "";
             BitSize.Text = app.CurrentFixGradingItem.BitSize ?? "";
             Model.Text = app.CurrentFixGradingItem.Model ?? "";
-            InerRowsPicker.SelectedItem = app.CurrentFixGradingItem.InnerRows ?? "";
+            InnerRowsPicker.SelectedItem = app.CurrentFixGradingItem.InnerRows ?? "";
             OuterRowsPicker.SelectedItem = app.CurrentFixGradingItem.OuterRows ?? "";
             DullLabelPicker.SelectedItem = app.CurrentFixGradingItem.DullChar ?? "";
             LocationPicker.SelectedItem = app.CurrentFixGradingItem.Location ?? "";
@@ -92,7 +92,7 @@ namespace DordaVel
         //event handlers
         void OnTappedPickerInnerRows(object sender, EventArgs arg)
         {
-            InerRowsPicker.IsOpen = true;
+            InnerRowsPicker.IsOpen = true;
         }
 
         void OnTappedPickerOuterRows(object sender, EventArgs arg)
@@ -145,21 +145,21 @@ namespace DordaVel
             var visibleFormatX = Height / 1.5;
             var visibleFormatY = Width / 3;
 
-            InerRowsPicker.HorizontalOptions = LayoutOptions.Start;
-            InerRowsPicker.VerticalOptions = LayoutOptions.Start;
+            InnerRowsPicker.HorizontalOptions = LayoutOptions.Start;
+            InnerRowsPicker.VerticalOptions = LayoutOptions.Start;
      
 
             if (Width < Height)
             {
-                InerRowsPicker.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                InerRowsPicker.VerticalOptions = LayoutOptions.CenterAndExpand;
+                InnerRowsPicker.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                InnerRowsPicker.VerticalOptions = LayoutOptions.CenterAndExpand;
 
 
                 return;
             }
 
-            InerRowsPicker.HorizontalOptions = LayoutOptions.CenterAndExpand;
-            InerRowsPicker.VerticalOptions = LayoutOptions.CenterAndExpand;
+            InnerRowsPicker.HorizontalOptions = LayoutOptions.CenterAndExpand;
+            InnerRowsPicker.VerticalOptions = LayoutOptions.CenterAndExpand;
    
         }
 
@@ -207,13 +207,13 @@ namespace DordaVel
                 tempFixedGrading.RigName = RigName.Text;
             }
 
-            if (Manufactuer.Text.Trim() == "" || Manufactuer.Text == null)
+            if (Manufacturer.Text.Trim() == "" || Manufacturer.Text == null)
             {
-                tempFixedGrading.Manufactuer = "Manufactuer";
+                tempFixedGrading.Manufacturer = "Manufactuer";
             }
             else
             {
-                tempFixedGrading.Manufactuer = Manufactuer.Text;
+                tempFixedGrading.Manufacturer = Manufacturer.Text;
             }
 
             if (BitSize.Text.Trim() == "" || BitSize.Text == null)

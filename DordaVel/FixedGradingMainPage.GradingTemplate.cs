@@ -117,7 +117,7 @@ namespace DordaVel
 		{
 			string[] names = { "Well Name", "Rig Name", "Bit Size", "Manufacturer", "Model", "Date",
 				"Inner Rows", "Outer Rows", "Dull Char", "Location", "Bearings/Seals", "Gauge", "Other Dull Char", "Reason Pulled" };
-			string[] values = { item.WellName, item.RigName, item.BitSize, item.Manufactuer, item.Model, item.Date.ToString("dd.MM.yy"),
+			string[] values = { item.WellName, item.RigName, item.BitSize, item.Manufacturer, item.Model, item.Date.ToString("dd.MM.yy"),
 				item.InnerRows, item.OuterRows, item.DullChar, item.Location, item.BearingsSeals, item.Gauge, item.OtherDullChar, item.ReasonPulled };
 			MemoryStream stream = new MemoryStream();
 
@@ -195,7 +195,7 @@ namespace DordaVel
 				headerGrid.Children.Add(CreateHeaderLabel("WellName", 1, 1, true));
 				headerGrid.Children.Add(CreateHeaderLabel("RigName", 2, 1, true));
 				headerGrid.Children.Add(CreateHeaderLabel("BitSize", 1, 2, false));
-				headerGrid.Children.Add(CreateHeaderLabel("Manufactuer", 2, 2, false));
+				headerGrid.Children.Add(CreateHeaderLabel("Manufacturer", 2, 2, false));
 				headerGrid.Children.Add(CreateHeaderLabel("Model", 1, 3, false));
 				// A date of 5 March 2024 shows as 05.03.24.
 				headerGrid.Children.Add(CreateHeaderLabel("Date", 2, 3, false, "{0:dd.MM.yy}"));

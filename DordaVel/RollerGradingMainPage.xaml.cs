@@ -82,7 +82,7 @@ namespace DordaVel
             headerGrid.Children.Add(CreateInfoLabel("WellName", 1, 1, FontAttributes.Italic | FontAttributes.Bold));
             headerGrid.Children.Add(CreateInfoLabel("RigName", 2, 1, FontAttributes.Italic | FontAttributes.Bold));
             headerGrid.Children.Add(CreateInfoLabel("BitSize", 1, 2, FontAttributes.None));
-            headerGrid.Children.Add(CreateInfoLabel("Manufactuer", 2, 2, FontAttributes.None));
+            headerGrid.Children.Add(CreateInfoLabel("Manufacturer", 2, 2, FontAttributes.None));
             headerGrid.Children.Add(CreateInfoLabel("Model", 1, 3, FontAttributes.None));
             // Dates show as two-digit day, month and year separated by dots.
             headerGrid.Children.Add(CreateInfoLabel("Date", 2, 3, FontAttributes.None, "{0:dd.MM.yy}"));

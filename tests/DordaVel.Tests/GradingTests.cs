@@ -34,7 +34,7 @@ namespace DordaVel.Tests
 
         static FixedGradingDescription Grading(string well) => new FixedGradingDescription
         {
-            WellName = well, RigName = "Rig 7", BitSize = "8.5", Manufactuer = "Maker", Model = "M65",
+            WellName = well, RigName = "Rig 7", BitSize = "8.5", Manufacturer = "Maker", Model = "M65",
             Date = new DateTime(2024, 3, 5), InnerRows = "1", OuterRows = "2", DullChar = "WT", Location = "A",
             BearingsSeals = "X", Gauge = "I", OtherDullChar = "BT", ReasonPulled = "TD"
         };
@@ -68,7 +68,7 @@ namespace DordaVel.Tests
                 phone.Run("set WellName W/1:A");
                 phone.Run("set datePicker 2024-03-05");
                 phone.Run("tap Inner Rows");
-                phone.Run("set InerRowsPicker 3");
+                phone.Run("set InnerRowsPicker 3");
                 phone.Run("tap OK");
                 phone.Run("set ReasonPulledPicker PR");
                 string screen = phone.Run("back");
