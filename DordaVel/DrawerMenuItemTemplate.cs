@@ -3,7 +3,7 @@ namespace DordaVel
     public partial class BitCalculationMenu
     {
         /// <summary>
-        /// The drawer menu's row: the cell BitCalculationMenu.2 builds.
+        /// The drawer menu's row: the cell BitCalculationMenu's CreateMenuItemCell builds.
         /// </summary>
         private sealed class DrawerMenuItemTemplate
         {

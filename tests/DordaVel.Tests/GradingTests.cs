@@ -9,7 +9,7 @@ using Xunit;
 namespace DordaVel.Tests
 {
     /// <summary>
-    /// Bit dull grading (issue 4): the fixed cutter and roller cone grading pages, opened from the
+    /// Bit dull grading: the fixed cutter and roller cone grading pages, opened from the
     /// Bit Calculations menu's tiles.
     /// </summary>
     public class GradingTests
