@@ -48,17 +48,17 @@ namespace DordaVel
 
         void Handle_ValueCompleted(object sender, System.EventArgs args)
         {
-            double valSal = Convert.ToDouble(LinerDiameterTextBox.Value);
-            double valSainity = Convert.ToDouble(StrokeLengthTextBox.Value);
+            double linerDiameter = Convert.ToDouble(LinerDiameterTextBox.Value);
+            double strokeLength = Convert.ToDouble(StrokeLengthTextBox.Value);
 
             // Red marks a required input that is still zero. Efficiency is not checked.
-            if (valSal == 0)
+            if (linerDiameter == 0)
             {
                 LinerDiameterText.TextColor = Color.Red;
             }
             else
                 LinerDiameterText.TextColor = Color.DarkGray;
-            if (valSainity == 0)
+            if (strokeLength == 0)
             {
                 StrokeLengthText.TextColor = Color.Red;
             }
@@ -78,15 +78,15 @@ namespace DordaVel
 
             double linerDia = Convert.ToDouble(LinerDiameterTextBox.Value);
             double strokeLength = Convert.ToDouble(StrokeLengthTextBox.Value);
-            double Eff = Convert.ToDouble(PumpEfficiencyTextBox.Value);
+            double efficiency = Convert.ToDouble(PumpEfficiencyTextBox.Value);
 
             // If any input is zero, the output shows 0.
-            if ((linerDia != 0) & (strokeLength != 0) & (Eff != 0))
+            if ((linerDia != 0) & (strokeLength != 0) & (efficiency != 0))
             {
                 // Both lengths are converted to inches, and the diameter is squared. Example with
                 // both factors at 1: 6 in liner, 12 in stroke, 100% gives 243e-6 × 36 × 12 ≈
                 // 0.105.
-                q = (Eff / 100.0) * C * Math.Pow(linerDia * dFactor, 2) * strokeLength * dFactor;
+                q = (efficiency / 100.0) * C * Math.Pow(linerDia * dFactor, 2) * strokeLength * dFactor;
                 PumpOutputTextBox.Text = Math.Round((q * volFactor), 3).ToString();
             }
             else
@@ -106,53 +106,53 @@ namespace DordaVel
             // raw inch value.
             double linerDia = Convert.ToDouble(LinerDiameterTextBox.Value) * dFactor;
             double strokeLength = Convert.ToDouble(StrokeLengthTextBox.Value) * dFactor;
-            double effl = Convert.ToDouble(PumpEfficiencyTextBox.Value);
+            double efficiency = Convert.ToDouble(PumpEfficiencyTextBox.Value);
 
             // Get radial button selection
             string sel = SelectedRadialButton();
 
             // The cast requires the first tab child to be the SfChart.
-            SfChart mchart = (SfChart)stackTabView.Children[0];
+            SfChart chart = (SfChart)stackTabView.Children[0];
 
             switch (sel)
             {
                 case "LinerDiameterRadial":
                     // If another input is zero, no points are added and the chart stays empty.
-                    if ((strokeLength == 0) || (effl == 0)) break;
+                    if ((strokeLength == 0) || (efficiency == 0)) break;
                     for (int i = 0; i < 15; i++)
                     {
                         // Sweeps 0 to 14 inches whatever the length unit is. Dividing by dFactor
                         // turns the plotted value back into the user's unit.
                         linerDia = i;
-                        q = (effl / 100.0) * C * Math.Pow(linerDia, 2) * strokeLength;
+                        q = (efficiency / 100.0) * C * Math.Pow(linerDia, 2) * strokeLength;
                         // Output goes first and the swept parameter second, which is why the
                         // secondary axis carries the parameter title.
                         chartData.DuplexPumpResults.Add(new DataPoint(q * volFactor, linerDia / dFactor, 0));
                     }
                     ChartSeries.Label = "Liner Dia";
-                    mchart.SecondaryAxis.Title.Text = "Liner Diameter (" + units.LengthUnit + ")";
+                    chart.SecondaryAxis.Title.Text = "Liner Diameter (" + units.LengthUnit + ")";
                     break;
                 case "StrokeLengthRadial":
-                    if ((linerDia == 0) || (effl == 0)) break;
+                    if ((linerDia == 0) || (efficiency == 0)) break;
                     for (int i = 0; i < 15; i++)
                     {
                         strokeLength = i;
-                        q = (effl / 100.0) * C * Math.Pow(linerDia, 2) * strokeLength;
+                        q = (efficiency / 100.0) * C * Math.Pow(linerDia, 2) * strokeLength;
                         chartData.DuplexPumpResults.Add(new DataPoint(q * volFactor, strokeLength / dFactor, 0));
                     }
                     ChartSeries.Label = "Stroke Length";
-                    mchart.SecondaryAxis.Title.Text = "Stroke Length (" + units.LengthUnit + ")";
+                    chart.SecondaryAxis.Title.Text = "Stroke Length (" + units.LengthUnit + ")";
                     break;
                 case "PumpEfficiencyRadial":
                     if ((linerDia == 0) || (strokeLength == 0)) break;
                     // Steps through 0, 10, … 100%, giving 11 points.
                     for (int i = 0; i < 110; i = i + 10)
                     {
-                        effl = i;
-                        q = (effl / 100.0) * C * Math.Pow(linerDia, 2) * strokeLength;
-                        chartData.DuplexPumpResults.Add(new DataPoint(q * volFactor, effl, 0));
+                        efficiency = i;
+                        q = (efficiency / 100.0) * C * Math.Pow(linerDia, 2) * strokeLength;
+                        chartData.DuplexPumpResults.Add(new DataPoint(q * volFactor, efficiency, 0));
                         ChartSeries.Label = "Efficiency";
-                        mchart.SecondaryAxis.Title.Text = "Pump Efficiency %";
+                        chart.SecondaryAxis.Title.Text = "Pump Efficiency %";
                     }
                     break;
                 // Output is not a parameter that can be swept, so nothing is plotted.
