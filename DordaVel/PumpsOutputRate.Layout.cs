@@ -182,9 +182,9 @@ namespace DordaVel
                 Padding = new Thickness(0),
                 BorderColor = Color.DarkGray
             };
-            var addPumpTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            addPumpTap.Tapped += OnTappedAddPump;
-            pumpSetupFrame.GestureRecognizers.Add(addPumpTap);
+            var pumpSetupTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+            pumpSetupTap.Tapped += OnTappedPumpSetup;
+            pumpSetupFrame.GestureRecognizers.Add(pumpSetupTap);
             pumpSetupFrame.Content = new Label
             {
                 Text = "Pump Setup",
@@ -348,7 +348,7 @@ namespace DordaVel
                 EnableTooltip = true,
                 ListenPropertyChange = true
             };
-            ChartSeries1.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsColleciton"));
+            ChartSeries1.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsCollection"));
             var totalTooltipLoader = new TotalTooltipTemplate();
             var totalTooltip = new DataTemplate(totalTooltipLoader.LoadDataTemplate);
             totalTooltipLoader.parentValues = new object[] { totalTooltip, ChartSeries1, pumpChart, stackTabView, Chart, MainTabView, grid, this };
@@ -364,7 +364,7 @@ namespace DordaVel
                 EnableTooltip = true,
                 ListenPropertyChange = true
             };
-            ChartSeries2.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsColleciton"));
+            ChartSeries2.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsCollection"));
             var pumpOneTooltipLoader = new PumpOneTooltipTemplate();
             var pumpOneTooltip = new DataTemplate(pumpOneTooltipLoader.LoadDataTemplate);
             pumpOneTooltipLoader.parentValues = new object[] { pumpOneTooltip, ChartSeries2, pumpChart, stackTabView, Chart, MainTabView, grid, this };
@@ -380,7 +380,7 @@ namespace DordaVel
                 EnableTooltip = true,
                 ListenPropertyChange = true
             };
-            ChartSeries3.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsColleciton"));
+            ChartSeries3.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsCollection"));
             var pumpTwoTooltipLoader = new PumpTwoTooltipTemplate();
             var pumpTwoTooltip = new DataTemplate(pumpTwoTooltipLoader.LoadDataTemplate);
             pumpTwoTooltipLoader.parentValues = new object[] { pumpTwoTooltip, ChartSeries3, pumpChart, stackTabView, Chart, MainTabView, grid, this };
@@ -396,7 +396,7 @@ namespace DordaVel
                 EnableTooltip = true,
                 ListenPropertyChange = true
             };
-            ChartSeries4.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsColleciton"));
+            ChartSeries4.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsCollection"));
             var pumpThreeTooltipLoader = new PumpThreeTooltipTemplate();
             var pumpThreeTooltip = new DataTemplate(pumpThreeTooltipLoader.LoadDataTemplate);
             pumpThreeTooltipLoader.parentValues = new object[] { pumpThreeTooltip, ChartSeries4, pumpChart, stackTabView, Chart, MainTabView, grid, this };
@@ -412,7 +412,7 @@ namespace DordaVel
                 EnableTooltip = true,
                 ListenPropertyChange = true
             };
-            ChartSeries5.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsColleciton"));
+            ChartSeries5.SetBinding(ChartSeries.ItemsSourceProperty, new Binding("pumpSPMResultsCollection"));
             var pumpFourTooltipLoader = new PumpFourTooltipTemplate();
             var pumpFourTooltip = new DataTemplate(pumpFourTooltipLoader.LoadDataTemplate);
             pumpFourTooltipLoader.parentValues = new object[] { pumpFourTooltip, ChartSeries5, pumpChart, stackTabView, Chart, MainTabView, grid, this };

@@ -19,7 +19,7 @@ namespace DordaVel
         public bool IsBusy
         { get; set; }
 
-        public ObservableCollection<PumpSPMResults> pumpSPMResultsColleciton
+        public ObservableCollection<PumpSPMResults> pumpSPMResultsCollection
         {
             get => pumpSPMResults;
             set
@@ -49,7 +49,7 @@ namespace DordaVel
             pumpSPMResults = new ObservableCollection<PumpSPMResults>();
             // The grid holds this same collection instance, so Clear and Add update it. Assigning
             // a new collection through the property would not rebind the grid.
-            dataGrid.ItemsSource = this.pumpSPMResultsColleciton;
+            dataGrid.ItemsSource = this.pumpSPMResultsCollection;
             // The bit pages' chart settings, whose ticks are set for this chart: the SPM axis
             // steps as the table does, the output axis in tenths of the total at 150 SPM.
             chartSettings = new ChartSettings();
@@ -106,7 +106,7 @@ namespace DordaVel
             int selectedIndex = e.Index;
         }
 
-        private async void OnTappedAddPump(object sender, EventArgs e)
+        private async void OnTappedPumpSetup(object sender, EventArgs e)
         {
             await RunIsBusyTaskAsync(_ManagePump);
         }
@@ -125,7 +125,7 @@ namespace DordaVel
             // Clears the shared pump list as well, so the pumps stay gone when the page appears
             // again.
             app.mudPumps.Clear();
-            pumpSPMResultsColleciton.Clear();
+            pumpSPMResultsCollection.Clear();
         }
 
         void ComputeStrokes()
@@ -143,7 +143,7 @@ namespace DordaVel
 
             // This runs on every appearance, so the old rows are cleared first to keep them from
             // being appended again.
-            pumpSPMResultsColleciton.Clear();
+            pumpSPMResultsCollection.Clear();
 
             // These lookups throw KeyNotFoundException if the selected unit is missing from the
             // dictionary.
