@@ -59,7 +59,7 @@ namespace DordaVel
             await Navigation.PopAsync();
         }
 
-        void listView_ItemSelectedDoubleTab(object sender, ItemDoubleTappedEventArgs e)
+        void listView_ItemSelectedDoubleTap(object sender, ItemDoubleTappedEventArgs e)
         {
             System.Threading.Tasks.Task.Delay(100);
         }
