@@ -98,7 +98,7 @@ namespace DordaVel
             {
                 double depthMz = pipeLength * i / 10;
                 double hydrostaticMz = 0.052 * mudWeight * depthMz;
-                double pressureMz = ComputeAnnualPressureDrop("DepthCalculation", depthMz, holeID, casingDepth, casingID, pipeOD);
+                double pressureMz = ComputeAnnularPressureDrop("DepthCalculation", depthMz, holeID, casingDepth, casingID, pipeOD);
                 if (!annularLossOnly)
                     pressureMz += hydrostaticMz;
                 chartData.AnnPressuePipeBPResults.Add(new DataPoint(pressureMz / pressureFromUser, depthMz / depthFromUser, hydrostaticMz / pressureFromUser));

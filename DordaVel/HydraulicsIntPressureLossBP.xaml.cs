@@ -1,4 +1,4 @@
-using Syncfusion.XForms.ListView;
+using Syncfusion.ListView.XForms;
 using Xamarin.Forms;
 using System;
 using Xamarin.Forms.Xaml;
@@ -389,10 +389,10 @@ namespace DordaVel
             double yp = Convert.ToDouble(YPEntryTextBox.Value);
 
             // Save values in App for carrying them to different pages
-            app.HydraulicPipeOD = Convert.ToDouble(PipeODEntryTextBox.Value); ;
-            app.HydraulicPipeID = Convert.ToDouble(PipeIDEntryTextBox.Value); ;
+            app.HydraulicPipeOD = Convert.ToDouble(PipeODEntryTextBox.Value);
+            app.HydraulicPipeID = Convert.ToDouble(PipeIDEntryTextBox.Value);
             app.HydraulicPipeLength = Convert.ToDouble(PipeLengthEntryTextBox.Value);
-            app.HydraulicHoleDepth = Convert.ToDouble(HoleDepthEntryTextBox.Value); ;
+            app.HydraulicHoleDepth = Convert.ToDouble(HoleDepthEntryTextBox.Value);
             app.HydraulicHoleID = Convert.ToDouble(HoleIDEntryTextBox.Value);
             app.HydraulicCasingDepth = Convert.ToDouble(CsgDepthEntryTextBox.Value);
             app.HydraulicCasingID = Convert.ToDouble(CasingIDEntryTextBox.Value);
@@ -403,10 +403,10 @@ namespace DordaVel
 
             // 0.052 × mud weight × length, the standard factor for hydrostatic pressure. Example
             // with 10 and 10,000: 5,200.
-            double equivalentCirculatingDensity = 0.052 * mudWeight * pipeLength;
+            double hydrostaticPressure = 0.052 * mudWeight * pipeLength;
 
             string funcType = "NormalCalculation";
-            double pressureDropAnn = ComputeAnnualPressureDrop(funcType, 0, 0, 0, 0, 0);
+            double pressureDropAnn = ComputeAnnularPressureDrop(funcType, 0, 0, 0, 0, 0);
 
             // Gradient times pipe length gives a total drop. Example: 0.1007 × 10,000 ≈ 1,007.
             double pressureIntMz = pipeLength * calculateInternalPressureDrop(flowRate, pipeID, mudWeight, pv, yp, pipeLength);
@@ -414,7 +414,7 @@ namespace DordaVel
 
             if (annularLossOnly)
                 return pressureDropAnn / pressureFromUser;
-            return (equivalentCirculatingDensity - pressureIntMz + pressureAnnMz) / pressureFromUser;
+            return (hydrostaticPressure - pressureIntMz + pressureAnnMz) / pressureFromUser;
         }
 
         /// <summary>
@@ -423,7 +423,7 @@ namespace DordaVel
         /// "NormalCalculation" takes the depth (the pipe length) and the geometry from the input
         /// boxes; any other funcType takes them from the arguments, in ft and in.
         /// </summary>
-        private double ComputeAnnualPressureDrop(string funcType, double depthMz, double holeID, double casingDepth, double casingID, double pipeOD)
+        private double ComputeAnnularPressureDrop(string funcType, double depthMz, double holeID, double casingDepth, double casingID, double pipeOD)
         {
             double depthFromUser = units.DepthToImperial[units.DepthUnit];
             double flowRateFromUser = units.FlowRateToImperial[units.FlowRateUnit];
