@@ -175,8 +175,3 @@ namespace DordaVel
 
     }
 }
-
-// The app's resource namespace, which HydraulicsECDBP imports; nothing of it is used.
-namespace DordaVel.Resx
-{
-}

@@ -1,4 +1,3 @@
-using DordaVel.Resx;
 using Syncfusion.SfChart.XForms;
 using System;
 using System.Threading.Tasks;
@@ -403,7 +402,7 @@ namespace DordaVel
             // This stays 0 only if no branch matches. Callers reach here only after ValidateInputs
             // passes, which rejects zero pipe length, so the divisions by drillPipeLength are
             // safe.
-            double pressureDropPSID = 0;
+            double equivalentMudWeight = 0;
             // The averaged friction gradient is divided by this factor and added to the mud
             // weight, so the result comes out as a density. Example: 0.05 / 0.051975 ≈ 0.962, and
             // with mud weight 10 that gives about 10.962.
@@ -413,13 +412,13 @@ namespace DordaVel
                 // With no casing depth, the whole string sits in open hole. Multiplying and then
                 // dividing by drillPipeLength cancels out, leaving gradient / 0.051975 + mud
                 // weight.
-                pressureDropPSID = drillPipeLength * calculateAnnularPressureDrop(flowRateGPMT, holeIDinch, pipeODinch,
+                equivalentMudWeight = drillPipeLength * calculateAnnularPressureDrop(flowRateGPMT, holeIDinch, pipeODinch,
                     mdGrPCFT, pvCPAT, ypCPAT, drillPipeLength) / conversionFactor / drillPipeLength + mdGrPCFT;
             }
             else if (drillPipeLength <= csgDepthFT && csgDepthFT != 0)
             {
                 // The pipe ends inside the casing, so the whole annulus is sized by the casing ID.
-                pressureDropPSID = drillPipeLength * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT,
+                equivalentMudWeight = drillPipeLength * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT,
                     pvCPAT, ypCPAT, drillPipeLength) / conversionFactor / drillPipeLength + mdGrPCFT;
             }
             else if (drillPipeLength > csgDepthFT && csgDepthFT != 0)
@@ -427,13 +426,13 @@ namespace DordaVel
                 // The pipe extends below the shoe, so the result is a length-weighted average. The
                 // cased section uses csgIDinch and the rest uses holeIDinch. Example: pipe 10000,
                 // casing 6000 gives (6000*g1 + 4000*g2) / 10000.
-                pressureDropPSID = (csgDepthFT * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT,
+                equivalentMudWeight = (csgDepthFT * calculateAnnularPressureDrop(flowRateGPMT, csgIDinch, pipeODinch, mdGrPCFT,
                      pvCPAT, ypCPAT, csgDepthFT) + (drillPipeLength - csgDepthFT) * calculateAnnularPressureDrop(flowRateGPMT,
                      holeIDinch, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, drillPipeLength - csgDepthFT)) / conversionFactor / drillPipeLength + mdGrPCFT;
             }
             // Dividing by the mud-weight factor undoes the conversion applied to mdGrPCFT, so the
             // displayed density is in the user's chosen mud-weight unit.
-            return pressureDropPSID / mudWeightToImperial;
+            return equivalentMudWeight / mudWeightToImperial;
         }
         /// <summary>
         /// Returns a loss gradient per unit length, not a total. Callers multiply it by the section
