@@ -210,20 +210,20 @@ namespace DordaVel
 
             bool surgeFlag = true;
 
-            double tripSpeed = 90;
+            double standLength = 90;
             // Every entry becomes one x point on the chart, with 145 added between 140 and 150.
-            List<double> pipeVelocity = new List<double>() {10, 20,30,40,50,60,
+            List<double> timePerStand = new List<double>() {10, 20,30,40,50,60,
                     70, 80, 90, 100, 110, 120, 130, 140, 145, 150, 160, 170, 180, 190, 200};
 
-            for (int i = 0; i < pipeVelocity.Count; i++)
+            for (int i = 0; i < timePerStand.Count; i++)
             {
                 // Divides the fixed 90 by each list entry, e.g. 10 gives 9 and 200 gives 0.45, and
                 // this quotient is what goes into the pressure-drop model as its last argument.
-                double timeToTrip = tripSpeed / pipeVelocity[i];
+                double pipeVelocity = standLength / timePerStand[i];
 
                 // The model returns a loss per unit length, so it is multiplied by the converted
                 // pipe length to give the total annular loss.
-                var pressureLoss = pipeLength * calculateAnnularPressureDrop(holeID, pipeOD, mWDensity, pV, yP, timeToTrip);
+                var pressureLoss = pipeLength * calculateAnnularPressureDrop(holeID, pipeOD, mWDensity, pV, yP, pipeVelocity);
                 // The two calls differ only in the flag: false returns mud weight minus the loss
                 // term, true returns mud weight plus it.
                 var surgeEMW = CalculateEMW(pressureLoss, pipeLength, mWDensity, surgeFlag);
@@ -231,7 +231,7 @@ namespace DordaVel
 
                 // The chart's x value is the raw list entry, and both EMWs are divided back into
                 // the user's mud weight unit.
-                chartData.AnnPressuePipeBPResults.Add(new DataPoint(pipeVelocity[i],
+                chartData.AnnPressuePipeBPResults.Add(new DataPoint(timePerStand[i],
                                                                     surgeEMW/mudWeightFactor,
                                                                     swabEMW/mudWeightFactor));
             }
