@@ -114,7 +114,7 @@ namespace DordaVel
         {
            // Discharge Capacity: volume output for each stroke of the pump section (gpm/1 spm)
             // parms 
-            double netArea = 0.000162;
+            double duplexConstant = 0.000162;
             double pumpOutput = 0;
             double convertLength = units.LengthToImperialInch[units.LengthUnit];
             double convertVolume = units.VolumeToImperial[units.VolumeUnit];
@@ -131,7 +131,7 @@ namespace DordaVel
                 // Output = eff/100 * 0.000162 * (2*D² - d²) * L, with lengths in inches. For
                 // example, D=6, d=2, L=12 and 100% gives 0.000162 * 68 * 12 = 0.132 before volume
                 // conversion.
-                pumpOutput = ((pumpEfficiency/100) * netArea * ((2 * Math.Pow((linerDiameter * convertLength), 2)) - (Math.Pow((rodDiameter * convertLength), 2)))) * (strokeLength * convertLength);
+                pumpOutput = ((pumpEfficiency/100) * duplexConstant * ((2 * Math.Pow((linerDiameter * convertLength), 2)) - (Math.Pow((rodDiameter * convertLength), 2)))) * (strokeLength * convertLength);
                 PumpOutputTextBox.Text = Math.Round(pumpOutput*convertVolume, 3).ToString();
             }
             else
@@ -144,7 +144,7 @@ namespace DordaVel
         {
             // Discharge Capacity: volume output for each stroke of the pump section (gpm/1 spm)
             // parms 
-            double netArea = 0.000162;
+            double duplexConstant = 0.000162;
             double pumpOutput = 0;
             double convertLength = units.LengthToImperialInch[units.LengthUnit];
             double convertVolume = units.VolumeToImperial[units.VolumeUnit];
@@ -171,7 +171,7 @@ namespace DordaVel
                             linerDiameter = i;
                             if (linerDiameter > rodDiameter) // test for digenerate condition
                             {
-                                pumpOutput = ((pumpEfficiency / 100) * netArea * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
+                                pumpOutput = ((pumpEfficiency / 100) * duplexConstant * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
                                 // Points are appended. The list is cleared only when tab 0 is
                                 // selected, so each plot relies on the user having come from that
                                 // tab.
@@ -194,7 +194,7 @@ namespace DordaVel
                             rodDiameter = i;
                             if (linerDiameter > rodDiameter) // test for digenerate condition
                             {
-                                pumpOutput = ((pumpEfficiency / 100) * netArea * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
+                                pumpOutput = ((pumpEfficiency / 100) * duplexConstant * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
                                 chartData.DuplexPumpResults.Add(new DataPoint(pumpOutput * convertVolume, rodDiameter / convertLength, 0));
                             }
                         }
@@ -214,7 +214,7 @@ namespace DordaVel
                             strokeLength = i;
                             if (linerDiameter > rodDiameter) // test for digenerate condition
                             {
-                                pumpOutput = ((pumpEfficiency / 100) * netArea * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
+                                pumpOutput = ((pumpEfficiency / 100) * duplexConstant * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
                                 chartData.DuplexPumpResults.Add(new DataPoint(pumpOutput * convertVolume, strokeLength / convertLength, 0));
                             }
                         }
@@ -232,7 +232,7 @@ namespace DordaVel
                             pumpEfficiency = i;
                             if (linerDiameter > rodDiameter) // test for digenerate condition
                             {
-                                pumpOutput = ((pumpEfficiency / 100) * netArea * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
+                                pumpOutput = ((pumpEfficiency / 100) * duplexConstant * ((2 * Math.Pow(linerDiameter, 2)) - (Math.Pow(rodDiameter, 2)))) * strokeLength;
                                 chartData.DuplexPumpResults.Add(new DataPoint(pumpOutput * convertVolume, pumpEfficiency, 0));
                                 // The label and axis title are set only if at least one point is
                                 // added.
