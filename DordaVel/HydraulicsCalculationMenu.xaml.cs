@@ -23,9 +23,7 @@ namespace DordaVel
             InitializeComponent();
 
             // The drawer list is filled once per page instance.
-            var hamburgerMenuInfo = new HamburgerMenuInfo();
-            var hamburgerMenu = hamburgerMenuInfo.hamburgerMenuList;
-            listView.ItemsSource = hamburgerMenu;
+            listView.ItemsSource = new HamburgerMenuInfo().hamburgerMenuList;
 
             clickedDrawer = false;
             clickedButtons = false;

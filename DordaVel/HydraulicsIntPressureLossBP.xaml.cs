@@ -405,8 +405,7 @@ namespace DordaVel
             // with 10 and 10,000: 5,200.
             double hydrostaticPressure = 0.052 * mudWeight * pipeLength;
 
-            string funcType = "NormalCalculation";
-            double pressureDropAnn = ComputeAnnularPressureDrop(funcType, 0, 0, 0, 0, 0);
+            double pressureDropAnn = ComputeAnnularPressureDrop("NormalCalculation", 0, 0, 0, 0, 0);
 
             // Gradient times pipe length gives a total drop. Example: 0.1007 × 10,000 ≈ 1,007.
             double pressureIntMz = pipeLength * calculateInternalPressureDrop(flowRate, pipeID, mudWeight, pv, yp, pipeLength);
