@@ -23,9 +23,7 @@ namespace DordaVel
             InitializeComponent();
 
             // The drawer list is filled once per page instance.
-            var hamburgerMenuInfo = new HamburgerMenuInfo();
-            var hamburgerMenu = hamburgerMenuInfo.hamburgerMenuList;
-            listView.ItemsSource = hamburgerMenu;
+            listView.ItemsSource = new HamburgerMenuInfo().hamburgerMenuList;
 
             clickedDrawer = false;
             clickedButtons = false;
@@ -59,7 +57,7 @@ namespace DordaVel
             await Navigation.PopAsync();
         }
 
-        void listView_ItemSelectedDoubleTab(object sender, ItemDoubleTappedEventArgs e)
+        void listView_ItemSelectedDoubleTap(object sender, ItemDoubleTappedEventArgs e)
         {
             System.Threading.Tasks.Task.Delay(100);
         }
