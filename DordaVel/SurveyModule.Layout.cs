@@ -180,10 +180,8 @@ namespace DordaVel
             Grid.SetRow(listView, 1);
             Grid.SetColumnSpan(listView, 4);
             listView.ItemSelected += HandleListSelected;
-            var cellLoader = new kt { root = this };
-            var itemTemplate = new DataTemplate(cellLoader.LoadDataTemplate);
-            cellLoader.parentValues = new object[] { itemTemplate, listView, pageGrid, this };
-            listView.ItemTemplate = itemTemplate;
+            var cellLoader = new SurveyCardTemplate { root = this };
+            listView.ItemTemplate = new DataTemplate(cellLoader.LoadDataTemplate);
             pageGrid.Children.Add(listView);
 
             var scrollView = new ScrollView

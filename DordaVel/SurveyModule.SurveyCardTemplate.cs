@@ -5,10 +5,9 @@ namespace DordaVel
 {
 	public partial class SurveyModule : ContentPage
 	{
-		private sealed partial class kt
+		private sealed partial class SurveyCardTemplate
 		{
 			internal SurveyModule root;
-			internal object[] parentValues;
 
 			/// <summary>
 			/// Builds one list card: a ViewCell wrapping a Frame, whose grid holds an icon column,
