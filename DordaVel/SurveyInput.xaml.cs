@@ -132,8 +132,6 @@ namespace DordaVel
 
         void Handle_ValueCompleted(object sender, EventArgs args)
         {
-            var numeric = sender as SfNumericTextBox;
-            var item = numeric.BindingContext as Survey;
             // Recolours the depths after every depth change so that ordering problems show while
             // the user types.
             SetColorDepths();
@@ -221,25 +219,25 @@ namespace DordaVel
             }
         }
 
-        void CalculateDogLeg(int _selectedIndexLocal)
+        void CalculateDogLeg(int surveyIndex)
         {
 
 
             double Deg2Rad = 0.017453292519943295; //Conversion Factor
 
-            double ddls, rws, rf, dm, dv, td;
-            double chk;
-            double m1 = 1;
+            double buildRate, walkRate, rf, east, north, tvd;
+            double dogleg;
+            double depthScale = 1;
 
             if (app.drillingUnits.LengthSurveyUnit == "meters")
             {
                 // Depth is scaled so that the rates per 100 below come out in degrees per 30 m.
                 // Example: 3° over 30 m is 3 / 100 × 100 = 3°/30 m. North, east and TVD stay in
                 // the entered unit.
-                m1 = 100.0 / 30.0;
+                depthScale = 100.0 / 30.0;
             }
 
-            var surveys = app.SurveyCollection[_selectedIndexLocal].SurveyList;
+            var surveys = app.SurveyCollection[surveyIndex].SurveyList;
 
             // Every row starts from 0, so a row that is not computed below shows no old figures.
             foreach (var station in surveys)
@@ -262,59 +260,59 @@ namespace DordaVel
                 }
 
                 //Calculating dogleg angle
-                chk = Math.Sin(Deg2Rad * current.Inc) * Math.Sin(Deg2Rad * next.Inc) *
+                dogleg = Math.Sin(Deg2Rad * current.Inc) * Math.Sin(Deg2Rad * next.Inc) *
                     Math.Cos(Deg2Rad * (next.Azi - current.Azi));
 
                 // Adding the cosine term completes the cosine of the dogleg angle between the two
                 // stations.
-                chk = chk + Math.Cos(Deg2Rad * current.Inc) * Math.Cos(Deg2Rad * next.Inc);
+                dogleg = dogleg + Math.Cos(Deg2Rad * current.Inc) * Math.Cos(Deg2Rad * next.Inc);
 
-                // The 0.000001 rad offset keeps chk above zero, so the ratio factor below never
-                // divides by zero when two stations share inclination and azimuth. At chk =
-                // 0.000001, (2/chk)·tan(chk/2) ≈ 1.0, which is the straight-line limit. Rounding
+                // The 0.000001 rad offset keeps dogleg above zero, so the ratio factor below never
+                // divides by zero when two stations share inclination and azimuth. At dogleg =
+                // 0.000001, (2/dogleg)·tan(dogleg/2) ≈ 1.0, which is the straight-line limit. Rounding
                 // can put the cosine just above 1 for such stations, so it is held at 1.
-                chk = 0.000001 + Math.Acos(Math.Min(chk, 1));
+                dogleg = 0.000001 + Math.Acos(Math.Min(dogleg, 1));
 
                 //Ratio factor
-                rf = (2 / chk) * Math.Tan(chk / 2);
+                rf = (2 / dogleg) * Math.Tan(dogleg / 2);
 
                 //Northing
-                dv = (next.Depth - current.Depth) *
+                north = (next.Depth - current.Depth) *
                     ((Math.Sin(next.Inc * Deg2Rad) * Math.Cos(next.Azi * Deg2Rad) +
                     Math.Sin(current.Inc * Deg2Rad) * Math.Cos(current.Azi * Deg2Rad)) / 2.0 * rf) + current.TotalNorth;
 
                 //Easting
-                dm = (next.Depth - current.Depth) *
+                east = (next.Depth - current.Depth) *
                     ((Math.Sin(next.Inc * Deg2Rad) * Math.Sin(next.Azi * Deg2Rad) +
                     Math.Sin(current.Inc * Deg2Rad) * Math.Sin(current.Azi * Deg2Rad)) / 2.0 * rf) + current.TotalEast;
 
                 //Calculate Build Rate
-                ddls = (next.Inc - current.Inc) / (next.Depth * m1 - current.Depth * m1);
+                buildRate = (next.Inc - current.Inc) / (next.Depth * depthScale - current.Depth * depthScale);
 
                 // Scales the rate per foot to a rate per 100 ft (per 30 m in meters).
-                ddls = ddls * 100;
+                buildRate = buildRate * 100;
 
                 //Calculate Walk Rate
 
-                rws = (next.Azi - current.Azi) / (next.Depth * m1 - current.Depth * m1);
+                walkRate = (next.Azi - current.Azi) / (next.Depth * depthScale - current.Depth * depthScale);
 
-                rws = rws * 100;
+                walkRate = walkRate * 100;
 
                 //Dogleg in degrees
-                chk = chk / Deg2Rad;
+                dogleg = dogleg / Deg2Rad;
 
                 //True vertical depth
-                td = (next.Depth - current.Depth) *
+                tvd = (next.Depth - current.Depth) *
                     (Math.Cos(next.Inc * Deg2Rad) + Math.Cos(current.Inc * Deg2Rad)) / 2.0 * rf + current.TVD;
 
-                next.Build = ddls;
-                next.Walk = rws;
+                next.Build = buildRate;
+                next.Walk = walkRate;
                 // DLS is the interval's dogleg angle, including the small offset added above, per
                 // 100 ft (per 30 m in meters).
-                next.DLS = chk / (next.Depth * m1 - current.Depth * m1) * 100;
-                next.TotalEast = dm;
-                next.TotalNorth = dv;
-                next.TVD = td;
+                next.DLS = dogleg / (next.Depth * depthScale - current.Depth * depthScale) * 100;
+                next.TotalEast = east;
+                next.TotalNorth = north;
+                next.TVD = tvd;
 
             }
 
