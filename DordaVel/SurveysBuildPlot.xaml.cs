@@ -29,12 +29,12 @@ namespace DordaVel
                 MinXAxis = 360;
                 MaxXAxis = 0;
                 MainLabel.Text = surveyName;
-                foreach (var j in app.SurveyCollection[SelectedPlotIndex].SurveyList)
+                foreach (var station in app.SurveyCollection[SelectedPlotIndex].SurveyList)
                 {
                     // Starting from 360 and 0, the minimum never goes above 360 and the maximum
                     // never goes below 0.
-                    MinXAxis = MinXAxis > j.Build ? j.Build : MinXAxis;
-                    MaxXAxis = MaxXAxis < j.Build ? j.Build : MaxXAxis;
+                    MinXAxis = MinXAxis > station.Build ? station.Build : MinXAxis;
+                    MaxXAxis = MaxXAxis < station.Build ? station.Build : MaxXAxis;
                 }
                 // A survey with no stations leaves the minimum at 360; it then starts at 0 too.
                 MinXAxis = Math.Min(MinXAxis, MaxXAxis);

@@ -34,9 +34,9 @@ namespace DordaVel
                 MainLabel.Text = surveyName;
 
                 MaxXAxis = 0;
-                foreach (Survey SL in app.SurveyCollection[SelectedPlotIndex].SurveyList)
+                foreach (Survey station in app.SurveyCollection[SelectedPlotIndex].SurveyList)
                 {
-                    MaxXAxis = MaxXAxis < SL.Inc ? SL.Inc : MaxXAxis;
+                    MaxXAxis = MaxXAxis < station.Inc ? station.Inc : MaxXAxis;
                 }
 
                 // The axis ends 10 degrees past the largest inclination, rounded to a whole
