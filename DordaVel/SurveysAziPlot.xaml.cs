@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DataModels;
 
 namespace DordaVel
 {
@@ -81,6 +80,3 @@ namespace DordaVel
         }
     }
 }
-
-// The namespace SurveysAziPlot imports; it holds no types.
-namespace DataModels { }
