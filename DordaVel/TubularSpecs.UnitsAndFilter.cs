@@ -60,7 +60,7 @@ namespace DordaVel
             HWDPButton.BackgroundColor = Color.DarkGreen; HWDPButton.TextColor = Color.White;
 
             ConnectionFilterPicker.ItemsSource = HWDPConnectionSelectionPicker;
-            ODFilterPicker.ItemsSource = WHDPODSelectionPickerImp;
+            ODFilterPicker.ItemsSource = HWDPODSelectionPickerImp;
 
             // Setting a picker's ItemsSource can leave it with no selection (-1), which would make
             // FilterData do nothing, so the first entry is selected.
@@ -127,8 +127,7 @@ namespace DordaVel
                 {
 
 
-                    String result = Convert.ToString(Math.Round(OD * 25.4, 2)) + " mm";
-                    return result;
+                    return Convert.ToString(Math.Round(OD * 25.4, 2)) + " mm";
                 }
                 else
                 {
@@ -149,8 +148,7 @@ namespace DordaVel
             if (!Double.TryParse(sampleToConvert.Substring(SpaceLocation + 1, SecondSlashLocation - SpaceLocation - 1), out DividendOD)) { return sampleToConvert; }
             if (!Double.TryParse(sampleToConvert.Substring(SecondSlashLocation + 1, Dlength - SecondSlashLocation - 1), out DivisorOD)) { return sampleToConvert; }
 
-            String final = Convert.ToString(Math.Round((WholeOD + (DividendOD / DivisorOD)) * 25.4, 2)) + " mm";
-            return final;
+            return Convert.ToString(Math.Round((WholeOD + (DividendOD / DivisorOD)) * 25.4, 2)) + " mm";
         }
 
         void Handle_Filters(object sender, EventArgs e)
@@ -205,7 +203,7 @@ namespace DordaVel
             {
                 DrillPipeListView.ItemsSource = drillPipeCollection.Where(x => x.PipeOD == selectedItemOD);
                 HWDPListView.ItemsSource = hwdpCollection.Where(x => x.PipeOD == selectedItemOD);
-                DCListView.ItemsSource = dcCollection.Where(x => x.PipeOD == selectedItemOD); ;
+                DCListView.ItemsSource = dcCollection.Where(x => x.PipeOD == selectedItemOD);
             }
 
         }

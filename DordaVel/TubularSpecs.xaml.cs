@@ -25,7 +25,7 @@ namespace DordaVel
         public List<string> DrillPipeConnectionSelectionPicker { get; set; }
         public List<string> DrillPipeODSelectionPickerImp { get; set; }
         public List<string> HWDPConnectionSelectionPicker { get; set; }
-        public List<string> WHDPODSelectionPickerImp { get; set; }
+        public List<string> HWDPODSelectionPickerImp { get; set; }
         public List<string> DCConnectionSelectionPicker { get; set; }
         public List<string> DCODSelectionPickerImp { get; set; }
         /// <summary>
@@ -174,15 +174,15 @@ namespace DordaVel
             // These entries match PipeOD in the heavy-weight rows, which is the tube size and not
             // the larger tool-joint size in TJOD. For example, a "3 1/2\"" row carries a "4 3/4\""
             // TJOD.
-            WHDPODSelectionPickerImp = new List<string>();
-            WHDPODSelectionPickerImp.Add("All");
-            WHDPODSelectionPickerImp.Add("3 1/2\"");
-            WHDPODSelectionPickerImp.Add("4\"");
-            WHDPODSelectionPickerImp.Add("4 1/2\"");
-            WHDPODSelectionPickerImp.Add("5\"");
-            WHDPODSelectionPickerImp.Add("5 1/2\"");
-            WHDPODSelectionPickerImp.Add("5 7/8\"");
-            WHDPODSelectionPickerImp.Add("6 5/8\"");
+            HWDPODSelectionPickerImp = new List<string>();
+            HWDPODSelectionPickerImp.Add("All");
+            HWDPODSelectionPickerImp.Add("3 1/2\"");
+            HWDPODSelectionPickerImp.Add("4\"");
+            HWDPODSelectionPickerImp.Add("4 1/2\"");
+            HWDPODSelectionPickerImp.Add("5\"");
+            HWDPODSelectionPickerImp.Add("5 1/2\"");
+            HWDPODSelectionPickerImp.Add("5 7/8\"");
+            HWDPODSelectionPickerImp.Add("6 5/8\"");
 
             // The drill collar connections appear in the order the drill collar rows first use
             // them, from "MW20" on the 2 1/2 in. collar up to "7 5/8\" REG" on the 9 1/2 in.
