@@ -318,7 +318,7 @@ namespace DordaVel
 				SelectionGesture = TouchGesture.Tap,
 				SelectionBackgroundColor = Color.FromHex("#E4E4E4")
 			};
-			listView.ItemDoubleTapped += listView_ItemSelectedDoubleTab;
+			listView.ItemDoubleTapped += listView_ItemSelectedDoubleTap;
 			listView.ItemTapped += listView_ItemSelected;
 			var menuItemTemplate = new DataTemplate();
 			var menuItemTemplateLoader = new DrawerMenuItemTemplate
@@ -346,7 +346,7 @@ namespace DordaVel
             _ = Navigation.PopAsync();
         }
 
-        void listView_ItemSelectedDoubleTab(object sender, ItemDoubleTappedEventArgs e)
+        void listView_ItemSelectedDoubleTap(object sender, ItemDoubleTappedEventArgs e)
         {
         }
 

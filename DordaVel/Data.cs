@@ -86,7 +86,7 @@ namespace DordaVel
         public ObservableCollection<DataPoint> ImpactForceResults { get; set; }
         public ObservableCollection<DataPoint> PowerResults { get; set; }
         public ObservableCollection<DataPoint> DuplexPumpResults { get; set; }
-        public ObservableCollection<DataPoint> AnnPressuePipeBPResults { get; set; }
+        public ObservableCollection<DataPoint> AnnPressurePipeBPResults { get; set; }
         public ObservableCollection<DataPoint> CasingLineHydraulics { get; set; }
 
         public ChartData()
@@ -96,7 +96,7 @@ namespace DordaVel
             ImpactForceResults = new ObservableCollection<DataPoint>();
             PowerResults = new ObservableCollection<DataPoint>();
             DuplexPumpResults = new ObservableCollection<DataPoint>();
-            AnnPressuePipeBPResults = new ObservableCollection<DataPoint>();
+            AnnPressurePipeBPResults = new ObservableCollection<DataPoint>();
             CasingLineHydraulics = new ObservableCollection<DataPoint>();
         }
     }

@@ -118,7 +118,7 @@ namespace DordaVel
                 }
                 else
                 {
-                    chartData.AnnPressuePipeBPResults.Clear();
+                    chartData.AnnPressurePipeBPResults.Clear();
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace DordaVel
         /// </summary>
         private void ChartCalculation()
         {
-            chartData.AnnPressuePipeBPResults.Clear();
+            chartData.AnnPressurePipeBPResults.Clear();
 
             double depthToImperial = units.DepthToImperial[units.DepthUnit];
             double flowRateToImperial = units.FlowRateToImperial[units.FlowRateUnit];
@@ -153,7 +153,7 @@ namespace DordaVel
                 double pressureDropMz = AnnularLossToDepth(depthMz, holeIDinch, csgDepthFT, csgIDinch,
                     (annulusID, length) => calculateAnnularPressureDrop(flowRateGPMT, annulusID, pipeODinch, mdGrPCFT, pvCPAT, ypCPAT, length));
                 double emwMz = pressureDropMz / 0.051975 / depthMz + mdGrPCFT;
-                chartData.AnnPressuePipeBPResults.Add(new DataPoint(emwMz / mudWeightToImperial, depthMz / depthToImperial, 0));
+                chartData.AnnPressurePipeBPResults.Add(new DataPoint(emwMz / mudWeightToImperial, depthMz / depthToImperial, 0));
             }
         }
 

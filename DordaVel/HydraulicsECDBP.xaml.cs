@@ -510,7 +510,7 @@ namespace DordaVel
             PVEntryTextBox.Value = 0;
             YPEntryTextBox.Value = 0;
             PressureDropTextBox.Text = "0";
-            this.chartData.AnnPressuePipeBPResults.Clear();
+            this.chartData.AnnPressurePipeBPResults.Clear();
         }
 
         protected override void OnAppearing()

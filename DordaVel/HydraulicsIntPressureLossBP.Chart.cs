@@ -68,7 +68,7 @@ namespace DordaVel
                 }
                 else
                 {
-                    chartData.AnnPressuePipeBPResults.Clear();
+                    chartData.AnnPressurePipeBPResults.Clear();
                 }
             }
         }
@@ -81,7 +81,7 @@ namespace DordaVel
         /// </summary>
         private void ChartCalculation()
         {
-            chartData.AnnPressuePipeBPResults.Clear();
+            chartData.AnnPressurePipeBPResults.Clear();
 
             double depthFromUser = units.DepthToImperial[units.DepthUnit];
             double pressureFromUser = units.PressureToImperial[units.PressureUnit];
@@ -101,7 +101,7 @@ namespace DordaVel
                 double pressureMz = ComputeAnnularPressureDrop("DepthCalculation", depthMz, holeID, casingDepth, casingID, pipeOD);
                 if (!annularLossOnly)
                     pressureMz += hydrostaticMz;
-                chartData.AnnPressuePipeBPResults.Add(new DataPoint(pressureMz / pressureFromUser, depthMz / depthFromUser, hydrostaticMz / pressureFromUser));
+                chartData.AnnPressurePipeBPResults.Add(new DataPoint(pressureMz / pressureFromUser, depthMz / depthFromUser, hydrostaticMz / pressureFromUser));
             }
         }
     }

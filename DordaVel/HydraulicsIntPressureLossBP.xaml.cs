@@ -602,7 +602,7 @@ namespace DordaVel
             PressureDropTextBox.Text = "0";
 
             // Clear charts
-            chartData.AnnPressuePipeBPResults.Clear();
+            chartData.AnnPressurePipeBPResults.Clear();
         }
 
         // Event when the page is displayed in the screen

@@ -182,7 +182,7 @@ namespace DordaVel
         void MainCalculation()
         {
             // Clear first so a repeat run replaces the 21 points instead of appending to them.
-            chartData.AnnPressuePipeBPResults.Clear();
+            chartData.AnnPressurePipeBPResults.Clear();
 
             var lengthFactor = units.DepthToImperial[units.DepthUnit];
             var lengthInchFactor = units.LengthToImperialInch[units.LengthUnit];
@@ -231,7 +231,7 @@ namespace DordaVel
 
                 // The chart's x value is the raw list entry, and both EMWs are divided back into
                 // the user's mud weight unit.
-                chartData.AnnPressuePipeBPResults.Add(new DataPoint(timePerStand[i],
+                chartData.AnnPressurePipeBPResults.Add(new DataPoint(timePerStand[i],
                                                                     surgeEMW/mudWeightFactor,
                                                                     swabEMW/mudWeightFactor));
             }
@@ -246,7 +246,7 @@ namespace DordaVel
             PVEntryTextBox.Value = 0;
             YPEntryTextBox.Value = 0;
             
-            chartData.AnnPressuePipeBPResults.Clear();
+            chartData.AnnPressurePipeBPResults.Clear();
         }
 
         protected override void OnAppearing()
@@ -268,7 +268,7 @@ namespace DordaVel
             }
             else
             {
-                chartData.AnnPressuePipeBPResults.Clear();
+                chartData.AnnPressurePipeBPResults.Clear();
             }
         }
 
@@ -541,7 +541,7 @@ namespace DordaVel
                 }
                 else
                 {
-                    chartData.AnnPressuePipeBPResults.Clear();
+                    chartData.AnnPressurePipeBPResults.Clear();
                 }
             }
         }

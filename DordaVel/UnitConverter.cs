@@ -180,7 +180,7 @@ namespace DordaVel
     /// <summary>
     /// Caption for the measured depth column, in the survey length unit.
     /// </summary>
-    public class DepthUnit4Converter : IValueConverter
+    public class MDUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.
@@ -220,7 +220,7 @@ namespace DordaVel
     /// <summary>
     /// Caption for the true vertical depth column, in the survey length unit.
     /// </summary>
-    public class DepthUnit5Converter : IValueConverter
+    public class TVDUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.
@@ -260,7 +260,7 @@ namespace DordaVel
     /// <summary>
     /// Caption for the north offset column, in the survey length unit.
     /// </summary>
-    public class DepthUnit6Converter : IValueConverter
+    public class NorthUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.
@@ -300,7 +300,7 @@ namespace DordaVel
     /// <summary>
     /// Caption for the east offset column, in the survey length unit.
     /// </summary>
-    public class DepthUnit7Converter : IValueConverter
+    public class EastUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.
@@ -343,7 +343,7 @@ namespace DordaVel
     /// 2.95°/30m. The caption changes only the label, so values shown under it must already be
     /// scaled to the matching interval.
     /// </summary>
-    public class DepthUnit8Converter : IValueConverter
+    public class DoglegUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.
@@ -385,7 +385,7 @@ namespace DordaVel
     /// The build rate caption uses the same 30 m and 100 ft intervals as the dogleg caption. Values
     /// shown under it need the same scaling.
     /// </summary>
-    public class DepthUnit9Converter : IValueConverter
+    public class BuildUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.
@@ -426,7 +426,7 @@ namespace DordaVel
     /// The walk rate caption uses the same 30 m and 100 ft intervals as the dogleg and build
     /// captions.
     /// </summary>
-    public class DepthUnit10Converter : IValueConverter
+    public class WalkUnitConverter : IValueConverter
     {
         /// <summary>
         /// Converts a specified value.

@@ -166,11 +166,3 @@ namespace Syncfusion.ListView.XForms.Control
     {
     }
 }
-
-namespace Syncfusion.XForms.ListView
-{
-    // HydraulicsIntPressureLossBP imports this namespace and uses none of its types.
-    internal static class NamespaceHolder
-    {
-    }
-}

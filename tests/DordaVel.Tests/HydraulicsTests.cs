@@ -117,7 +117,7 @@ namespace DordaVel.Tests
         {
             using var phone = Open("Surge/Swab", Well);
             phone.Run("tap Chart");
-            var points = ((HydraulicsSurgeSwabBP)phone.CurrentPage).chartData.AnnPressuePipeBPResults.ToList();
+            var points = ((HydraulicsSurgeSwabBP)phone.CurrentPage).chartData.AnnPressurePipeBPResults.ToList();
 
             Assert.Equal(21, points.Count);
             Assert.All(points, p => Assert.True(p.YAxis > 10 && p.YYAxis < 10));
