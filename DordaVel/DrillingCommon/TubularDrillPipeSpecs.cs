@@ -11,7 +11,7 @@ namespace DrillingCommon
         public string Range { get; set; }
         public string Grade { get; set; }
         public string WallThickness { get; set; }
-        public string NomialWT { get; set; }
+        public string NominalWT { get; set; }
         public string AdjustedWT { get; set; }
         public string TJID { get; set; }
         public string TJOD { get; set; }
