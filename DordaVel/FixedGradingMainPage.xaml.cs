@@ -2,13 +2,9 @@ using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfDataGrid.XForms.Grouping;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DordaVel.CRM.GradingClasses;
 using Syncfusion.ListView.XForms;
 using Syncfusion.ListView.XForms.Control;
 using Xamarin.Essentials;
-using DordaVel.CRM;
-using DordaVel.CRM.WellTableClasses;
-using DordaVel.CRM.ProspectTablesClasses;
 
 namespace DordaVel
 {

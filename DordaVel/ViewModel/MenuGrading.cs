@@ -7,8 +7,3 @@ namespace DordaVel.ViewModel
     {
     }
 }
-
-// Namespaces FixedGradingMainPage imports; they hold no types.
-namespace DordaVel.CRM.GradingClasses { }
-namespace DordaVel.CRM.WellTableClasses { }
-namespace DordaVel.CRM.ProspectTablesClasses { }
