@@ -1,368 +1,274 @@
-using System;
+using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;
-using System.IO;
-using Newtonsoft.Json;
+using Syncfusion.ListView.XForms;
 using Plugin.MtAdmob;
 
 namespace DordaVel
 {
-    public partial class PumpsOutputManage : ContentPage
-    {
-        App app = (App)Application.Current;
+	[XamlCompilation (XamlCompilationOptions.Compile)]
+	public partial class PumpsOutputManage  : ContentPage
+	{
+		/// <summary>
+		/// Kept as a field, unlike most views built below, so the total can still be reached after
+		/// the layout is built.
+		/// </summary>
+		private Label totalPumpLabel;
+		private Frame AddPumpFrame;
+		private Label AddPumpTextBox;
+		private SfListView listViewPumps;
 
-        public DrillingUnits units { get; set; }
+		/// <summary>
+		/// Builds the page in code. Resources come first because the styles below read their font
+		/// families from this same dictionary.
+		/// </summary>
+		private void InitializeComponent ()
+		{
+			var resources = new ResourceDictionary ();
+			// Registered here under this key so bindings in the item template can resolve the
+			// converter by name.
+			resources.Add ("PumpRodEnable", new PumpRodEnableConverter ());
 
-        /// <summary>
-        /// Builds the card template for the pump list; the page shows no other content of its own.
-        /// Per-pump values come from each item's binding context, so the template holds no item
-        /// state.
-        /// </summary>
-        public PumpsOutputManage()
-        {
-            InitializeComponent();
+			// Only Android is given a value, so on other platforms the font family is the default
+			// and the system font is used.
+			var fontPhilosopherBold = new OnPlatform<string> ();
+			fontPhilosopherBold.Android = "Philosopher-Bold.ttf#Philosopher Bold";
+			resources.Add ("fontPhilosopherBold", fontPhilosopherBold);
 
-            // The factory runs once per realized cell, so every view, binding and gesture
-            // recognizer below is created fresh for each card and never shared between cards.
-            listViewPumps.ItemTemplate = new DataTemplate(() =>
-            {
-                // Odd rows and the first and last columns are 1-unit lines that hold the DarkGray
-                // borders; the star rows and columns between them hold content. That is why labels
-                // sit only in rows 1, 3, 5, 7 and 9.
-                Grid grid = new Grid
-                {
-                    Margin = new Thickness(0),
-                    RowSpacing = 0,
-                    RowDefinitions =
-                                    {
-                                        new RowDefinition { Height = new GridLength(1) },
-                                        new RowDefinition { Height = new GridLength(1, GridUnitType.Star) },
-                                        new RowDefinition { Height = new GridLength(1) },
-                                        new RowDefinition { Height = new GridLength(1, GridUnitType.Star) },
-                                        new RowDefinition { Height = new GridLength(1) },
-                                        new RowDefinition { Height = new GridLength(1, GridUnitType.Star) },
-                                        new RowDefinition { Height = new GridLength(1) },
-                                        new RowDefinition { Height = new GridLength(1, GridUnitType.Star) },
-                                        new RowDefinition { Height = new GridLength(1) },
-                                        new RowDefinition { Height = new GridLength(1, GridUnitType.Star) },
-                                        new RowDefinition { Height = new GridLength(1) },
-                            },
-                    ColumnDefinitions =
-                                    {
-                                        new ColumnDefinition { Width = new GridLength(1) },
-                                        new ColumnDefinition { Width = new GridLength(0.35, GridUnitType.Star) },
-                                        new ColumnDefinition { Width = new GridLength(0.25, GridUnitType.Star) },
-                                        new ColumnDefinition { Width = new GridLength(0.25, GridUnitType.Star) },
-                                        new ColumnDefinition { Width = new GridLength(1) },
-                                        new ColumnDefinition { Width = new GridLength(0.25, GridUnitType.Star) },
-                                        new ColumnDefinition { Width = new GridLength(0.25, GridUnitType.Star) },
-                                        new ColumnDefinition { Width = new GridLength(1) },
-                                    }
-                };
+			var fontPhilosopherRegular = new OnPlatform<string> ();
+			fontPhilosopherRegular.Android = "Philosopher-Regular.ttf#Philosopher Regular";
+			resources.Add ("fontPhilosopherRegular", fontPhilosopherRegular);
 
-                // Looked up once per cell build. If "PumpRodEnable" is in neither the page nor the
-                // application resources, this is null and the two rod visibility bindings below
-                // pass the Text through with no converter.
-                var pumpRodEnable = FindConverter("PumpRodEnable");
+			var titleBar = new Style (typeof (Label));
+			titleBar.Setters.Add (new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Center });
+			titleBar.Setters.Add (new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Center });
+			titleBar.Setters.Add (new Setter { Property = Label.TextColorProperty, Value = Color.WhiteSmoke });
+			titleBar.Setters.Add (new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize (NamedSize.Medium, typeof (Label)) });
+			// The indexer needs the font entry to be added first. If it is moved below this line,
+			// the lookup throws KeyNotFoundException.
+			titleBar.Setters.Add (new Setter { Property = Label.FontFamilyProperty, Value = resources["fontPhilosopherBold"] });
+			resources.Add ("TitleBar", titleBar);
 
-                var boxTop = new BoxView { BackgroundColor = Color.DarkGray };
-                grid.Children.Add(boxTop, 0, 0);
-                Grid.SetColumnSpan(boxTop, 8);
+			var philosopherBoldStyle = new Style (typeof (Label));
+			philosopherBoldStyle.Setters.Add (new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand });
+			philosopherBoldStyle.Setters.Add (new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.End });
+			philosopherBoldStyle.Setters.Add (new Setter { Property = Label.TextColorProperty, Value = Color.Black });
+			philosopherBoldStyle.Setters.Add (new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize (NamedSize.Small, typeof (Label)) });
+			philosopherBoldStyle.Setters.Add (new Setter { Property = Label.FontFamilyProperty, Value = resources["fontPhilosopherBold"] });
+			resources.Add ("PhilosopherBoldStyle", philosopherBoldStyle);
 
-                var boxBottom = new BoxView { BackgroundColor = Color.DarkGray };
-                // Row 10 is the last 1-unit row, so this draws the bottom edge.
-                grid.Children.Add(boxBottom, 0, 10);
-                Grid.SetColumnSpan(boxBottom, 8);
+			var menuText = new Style (typeof (Label));
+			menuText.Setters.Add (new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Start });
+			menuText.Setters.Add (new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.Start });
+			menuText.Setters.Add (new Setter { Property = Label.VerticalTextAlignmentProperty, Value = TextAlignment.Center });
+			menuText.Setters.Add (new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Center });
+			menuText.Setters.Add (new Setter { Property = Label.TextColorProperty, Value = Color.Black });
+			menuText.Setters.Add (new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize (NamedSize.Small, typeof (Label)) });
+			menuText.Setters.Add (new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.NoWrap });
+			menuText.Setters.Add (new Setter { Property = Label.FontFamilyProperty, Value = resources["fontPhilosopherRegular"] });
+			resources.Add ("MenuText", menuText);
 
-                var boxLeft = new BoxView { BackgroundColor = Color.DarkGray };
-                // Spans all 11 rows so the left edge runs the full card height, across the 1-unit
-                // horizontal lines.
-                grid.Children.Add(boxLeft, 0, 0);
-                Grid.SetRowSpan(boxLeft, 11);
+			// Hides the navigation bar because row 0 of the grid below draws its own title bar and
+			// back arrow.
+			NavigationPage.SetHasNavigationBar (this, false);
+			// Assigned only after every entry is added, so the page receives the full dictionary
+			// in one step.
+			Resources = resources;
 
-                var boxRight = new BoxView { BackgroundColor = Color.DarkGray };
-                grid.Children.Add(boxRight, 7, 0);
-                Grid.SetRowSpan(boxRight, 11);
+			// Page frame: title bar on top, pump setup below
+			var rootGrid = new Grid {
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				Margin = new Thickness (0),
+				Padding = new Thickness (0),
+				ColumnSpacing = 0,
+				RowSpacing = 0,
+				BackgroundColor = Color.FromRgb (2, 173, 205)
+			};
+			// Column 0 holds the back arrow and column 1 the auto-sized title. The three half-star
+			// columns share the width left over equally; for example, 300 spare units give each
+			// one 100.
+			rootGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = new GridLength (0.5, GridUnitType.Star) });
+			rootGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Auto });
+			rootGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = new GridLength (0.5, GridUnitType.Star) });
+			rootGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = new GridLength (0.5, GridUnitType.Star) });
+			// Row 0 is a fixed 45-unit title bar, and row 1 takes all remaining height.
+			rootGrid.RowDefinitions.Add (new RowDefinition { Height = new GridLength (45) });
+			rootGrid.RowDefinitions.Add (new RowDefinition { Height = GridLength.Star });
 
-                var boxHorizontal1 = new BoxView { BackgroundColor = Color.DarkGray };
-                // These dividers span only columns 0 to 4, so they stop at the vertical line in
-                // column 4. This leaves the right-hand area (columns 5 and 6) open for the delete
-                // icon and the pump caption.
-                grid.Children.Add(boxHorizontal1, 0, 2);
-                Grid.SetColumnSpan(boxHorizontal1, 5);
+			var backArrowImage = new Image {
+				Source = ImageSource.FromFile ("BackArrow24.png"),
+				HorizontalOptions = LayoutOptions.Center,
+				VerticalOptions = LayoutOptions.Center,
+				Margin = new Thickness (0)
+			};
+			Grid.SetColumn (backArrowImage, 0);
+			Grid.SetRow (backArrowImage, 0);
+			rootGrid.Children.Add (backArrowImage);
 
-                var boxHorizontal2 = new BoxView { BackgroundColor = Color.DarkGray };
-                grid.Children.Add(boxHorizontal2, 0, 4);
-                Grid.SetColumnSpan(boxHorizontal2, 5);
+			// A transparent box in the same cell as the arrow, added after it so it sits on top.
+			// It makes the whole cell the tap target rather than only the image.
+			var backArrowBox = new BoxView {
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				BackgroundColor = Color.Transparent
+			};
+			Grid.SetColumn (backArrowBox, 0);
+			Grid.SetRow (backArrowBox, 0);
+			var backArrowTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+			backArrowTap.Tapped += OnTapBackArrow;
+			backArrowBox.GestureRecognizers.Add (backArrowTap);
+			rootGrid.Children.Add (backArrowBox);
 
-                var boxHorizontal3 = new BoxView { BackgroundColor = Color.DarkGray };
-                grid.Children.Add(boxHorizontal3, 0, 6);
-                Grid.SetColumnSpan(boxHorizontal3, 5);
+			var titleLabel = new Label {
+				HorizontalOptions = LayoutOptions.Start,
+				Text = "Pump Setup",
+				Style = titleBar
+			};
+			Grid.SetColumn (titleLabel, 1);
+			Grid.SetRow (titleLabel, 0);
+			// Span 1 keeps the title inside the auto column, so that column sizes to the title
+			// text.
+			Grid.SetColumnSpan (titleLabel, 1);
+			rootGrid.Children.Add (titleLabel);
 
-                var boxHorizontal4 = new BoxView { BackgroundColor = Color.DarkGray };
-                grid.Children.Add(boxHorizontal4, 0, 8);
-                Grid.SetColumnSpan(boxHorizontal4, 5);
+			var contentStack = new StackLayout {
+				BackgroundColor = Color.WhiteSmoke,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			Grid.SetRow (contentStack, 1);
+			Grid.SetColumn (contentStack, 0);
+			// Spans all four columns so the content fills the full width under the title bar.
+			Grid.SetColumnSpan (contentStack, 4);
 
-                var boxVertical = new BoxView { BackgroundColor = Color.DarkGray };
-                // Column 4 is the 1-unit column that separates the value table from the right-hand
-                // area.
-                grid.Children.Add(boxVertical, 4, 0);
-                Grid.SetRowSpan(boxVertical, 11);
+			// Total pump output box
+			var totalGrid = new Grid {
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				Margin = new Thickness (10, 10, 10, 2),
+				BackgroundColor = Color.White
+			};
+			// Columns 0 and 4 and rows 0 and 2 are 1 unit wide and hold the grey border lines. The
+			// three star columns split the inner width equally.
+			totalGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = new GridLength (1) });
+			totalGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Star });
+			totalGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Star });
+			totalGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Star });
+			totalGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = new GridLength (1) });
+			totalGrid.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1) });
+			totalGrid.RowDefinitions.Add (new RowDefinition { Height = new GridLength (30) });
+			totalGrid.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1) });
 
+			var pumpOutputLabel = new Label {
+				Text = "Pump Output: ",
+				FontSize = Device.GetNamedSize (NamedSize.Small, typeof (Label)),
+				TextColor = Color.DarkGray,
+				VerticalOptions = LayoutOptions.End,
+				HorizontalOptions = LayoutOptions.Center
+			};
+			Grid.SetColumn (pumpOutputLabel, 1);
+			Grid.SetRow (pumpOutputLabel, 1);
+			totalGrid.Children.Add (pumpOutputLabel);
 
-                var lblPump = new Label { Text = "Pump: " };
-                grid.Children.Add(lblPump, 1, 1);
-                lblPump.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblPump.TextColor = Color.DarkGray;
-                lblPump.HorizontalOptions = LayoutOptions.Fill;
-                lblPump.VerticalOptions = LayoutOptions.CenterAndExpand;
+			// Starts at "0" until a total is written into it.
+			totalPumpLabel = new Label {
+				Text = "0",
+				FontSize = Device.GetNamedSize (NamedSize.Large, typeof (Label)),
+				TextColor = Color.DarkGreen,
+				VerticalOptions = LayoutOptions.Center,
+				HorizontalOptions = LayoutOptions.Center
+			};
+			Grid.SetRow (totalPumpLabel, 1);
+			Grid.SetColumn (totalPumpLabel, 2);
+			totalGrid.Children.Add (totalPumpLabel);
 
-                var lblPumpValue = new Label();
-                lblPumpValue.SetBinding(Label.TextProperty, "PumpNumber");
-                grid.Children.Add(lblPumpValue, 2, 1);
-                lblPumpValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblPumpValue.TextColor = Color.Blue;
-                lblPumpValue.HorizontalOptions = LayoutOptions.Fill;
-                lblPumpValue.VerticalOptions = LayoutOptions.CenterAndExpand;
+			var volumeUnitLabel = new Label {
+				FontSize = Device.GetNamedSize (NamedSize.Small, typeof (Label)),
+				TextColor = Color.DarkGray,
+				VerticalOptions = LayoutOptions.End,
+				HorizontalOptions = LayoutOptions.Center
+			};
+			// The path is resolved against the page's BindingContext, which the constructor sets.
+			volumeUnitLabel.SetBinding (Label.TextProperty, "units.VolumeUnit");
+			Grid.SetColumn (volumeUnitLabel, 3);
+			Grid.SetRow (volumeUnitLabel, 1);
+			totalGrid.Children.Add (volumeUnitLabel);
 
-                var lblPumpTypeValue = new Label();
-                lblPumpTypeValue.SetBinding(Label.TextProperty, "PumpType");
-                grid.Children.Add(lblPumpTypeValue, 3, 1);
-                lblPumpTypeValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblPumpTypeValue.TextColor = Color.Blue;
-                lblPumpTypeValue.HorizontalOptions = LayoutOptions.Center;
-                lblPumpTypeValue.VerticalOptions = LayoutOptions.Center;
+			var topBorder = new BoxView { BackgroundColor = Color.DarkGray };
+			Grid.SetColumn (topBorder, 0);
+			Grid.SetRow (topBorder, 0);
+			// Spans all 5 columns so the line runs across the whole box, corners included.
+			Grid.SetColumnSpan (topBorder, 5);
+			totalGrid.Children.Add (topBorder);
 
-                var lblLiner = new Label { Text = "Liner: " };
-                grid.Children.Add(lblLiner, 1, 3);
-                lblLiner.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblLiner.TextColor = Color.DarkGray;
-                lblLiner.HorizontalOptions = LayoutOptions.Fill;
-                lblLiner.VerticalOptions = LayoutOptions.CenterAndExpand;
+			var bottomBorder = new BoxView { BackgroundColor = Color.DarkGray };
+			Grid.SetColumn (bottomBorder, 0);
+			Grid.SetRow (bottomBorder, 2);
+			Grid.SetColumnSpan (bottomBorder, 5);
+			totalGrid.Children.Add (bottomBorder);
 
-                var lblLinerValue = new Label();
-                lblLinerValue.SetBinding(Label.TextProperty, "LinerSize");
-                grid.Children.Add(lblLinerValue, 2, 3);
-                lblLinerValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblLinerValue.TextColor = Color.Blue;
-                lblLinerValue.HorizontalOptions = LayoutOptions.Fill;
-                lblLinerValue.VerticalOptions = LayoutOptions.CenterAndExpand;
+			var leftBorder = new BoxView { BackgroundColor = Color.DarkGray };
+			Grid.SetColumn (leftBorder, 0);
+			Grid.SetRow (leftBorder, 0);
+			// Spans all 3 rows so the side lines meet the top and bottom lines.
+			Grid.SetRowSpan (leftBorder, 3);
+			totalGrid.Children.Add (leftBorder);
 
-                var lblLinerUnitValue = new Label();
-                lblLinerUnitValue.SetBinding(Label.TextProperty, "CurrentUnit");
-                grid.Children.Add(lblLinerUnitValue, 3, 3);
-                lblLinerUnitValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblLinerUnitValue.TextColor = Color.DarkGray;
-                lblLinerUnitValue.VerticalOptions = LayoutOptions.Center;
-                lblLinerUnitValue.HorizontalTextAlignment = TextAlignment.Center;
+			var rightBorder = new BoxView { BackgroundColor = Color.DarkGray };
+			Grid.SetColumn (rightBorder, 4);
+			Grid.SetRow (rightBorder, 0);
+			Grid.SetRowSpan (rightBorder, 3);
+			totalGrid.Children.Add (rightBorder);
 
-                var lblRod = new Label { Text = "Rod: " };
-                grid.Children.Add(lblRod, 1, 5);
-                lblRod.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblRod.TextColor = Color.DarkGray;
-                lblRod.HorizontalOptions = LayoutOptions.Fill;
-                lblRod.VerticalOptions = LayoutOptions.CenterAndExpand;
+			contentStack.Children.Add (totalGrid);
 
-                // The rod row's visibility is keyed to this label's own displayed Text, not to a
-                // separate model flag. Both rod views below hide together when the converter
-                // decides the value does not apply.
-                var lblRodValue = new Label { StyleId = "RodValueTextBox" };
-                lblRodValue.SetBinding(Label.TextProperty, "RodSize");
-                grid.Children.Add(lblRodValue, 2, 5);
-                lblRodValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblRodValue.TextColor = Color.Blue;
-                lblRodValue.HorizontalOptions = LayoutOptions.Fill;
-                lblRodValue.VerticalOptions = LayoutOptions.CenterAndExpand;
-                // The binding source is this label itself, so visibility follows Text after the
-                // RodSize binding has produced it. If RodSize changes, both the Text and the
-                // visibility update.
-                lblRodValue.SetBinding(VisualElement.IsVisibleProperty, new Binding { Source = lblRodValue, Path = "Text", Converter = pumpRodEnable });
+			// Add pump button
+			AddPumpFrame = new Frame {
+				VerticalOptions = LayoutOptions.Start,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				Margin = new Thickness (10, 2, 10, 5),
+				Padding = new Thickness (0),
+				BorderColor = Color.DarkGray
+			};
+			// The tap is attached to the Frame rather than the label, so the whole bordered area
+			// responds.
+			var addPumpTap = new TapGestureRecognizer ();
+			addPumpTap.Tapped += OnTappedAddPump;
+			addPumpTap.NumberOfTapsRequired = 1;
+			AddPumpFrame.GestureRecognizers.Add (addPumpTap);
 
-                var lblRodUnitValue = new Label();
-                lblRodUnitValue.SetBinding(Label.TextProperty, "CurrentUnit");
-                grid.Children.Add(lblRodUnitValue, 3, 5);
-                lblRodUnitValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblRodUnitValue.TextColor = Color.DarkGray;
-                lblRodUnitValue.VerticalOptions = LayoutOptions.Center;
-                lblRodUnitValue.HorizontalTextAlignment = TextAlignment.Center;
-                // The unit label binds to lblRodValue's Text rather than to its own Text. Its own
-                // Text is always the unit and would never signal that rod does not apply.
-                lblRodUnitValue.SetBinding(VisualElement.IsVisibleProperty, new Binding { Source = lblRodValue, Path = "Text", Converter = pumpRodEnable });
+			AddPumpTextBox = new Label {
+				Text = " + Add Pump",
+				FontAttributes = FontAttributes.Bold,
+				HorizontalTextAlignment = TextAlignment.Center,
+				VerticalTextAlignment = TextAlignment.Center,
+				FontSize = Device.GetNamedSize (NamedSize.Medium, typeof (Label)),
+				TextColor = Color.FromRgb (4, 81, 118)
+			};
+			AddPumpFrame.Content = AddPumpTextBox;
+			contentStack.Children.Add (AddPumpFrame);
 
-                var lblStroke = new Label { Text = "Stroke: " };
-                grid.Children.Add(lblStroke, 1, 7);
-                lblStroke.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblStroke.TextColor = Color.DarkGray;
-                lblStroke.HorizontalOptions = LayoutOptions.Fill;
-                lblStroke.VerticalOptions = LayoutOptions.CenterAndExpand;
+			// Pump list
+			listViewPumps = new SfListView {
+				AllowSwiping = false,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				Margin = new Thickness (10, 0, 10, 10),
+				VerticalOptions = LayoutOptions.Start,
+				BackgroundColor = Color.White,
+				ItemSize = 150,
+				ItemSpacing = new Thickness (4),
+				SelectionMode = Syncfusion.ListView.XForms.SelectionMode.Multiple,
+				SelectionGesture = TouchGesture.Tap
+			};
+			contentStack.Children.Add (listViewPumps);
 
-                var lblStrokeValue = new Label();
-                lblStrokeValue.SetBinding(Label.TextProperty, "StrokeLength");
-                grid.Children.Add(lblStrokeValue, 2, 7);
-                lblStrokeValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblStrokeValue.TextColor = Color.Blue;
-                lblStrokeValue.HorizontalOptions = LayoutOptions.Fill;
-                lblStrokeValue.VerticalOptions = LayoutOptions.CenterAndExpand;
+			// Added last, after its row and column are set, so it is placed in row 1 across the
+			// full width.
+			rootGrid.Children.Add (contentStack);
 
-                var lblStrokeUnitValue = new Label();
-                lblStrokeUnitValue.SetBinding(Label.TextProperty, "CurrentUnit");
-                grid.Children.Add(lblStrokeUnitValue, 3, 7);
-                lblStrokeUnitValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblStrokeUnitValue.TextColor = Color.DarkGray;
-                lblStrokeUnitValue.VerticalOptions = LayoutOptions.Center;
-                lblStrokeUnitValue.HorizontalTextAlignment = TextAlignment.Center;
-
-                var lblEfficiency = new Label { Text = "Efficiency: " };
-                grid.Children.Add(lblEfficiency, 1, 9);
-                lblEfficiency.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblEfficiency.TextColor = Color.DarkGray;
-                lblEfficiency.HorizontalOptions = LayoutOptions.Fill;
-                lblEfficiency.VerticalOptions = LayoutOptions.CenterAndExpand;
-
-                var lblEfficiencyValue = new Label();
-                lblEfficiencyValue.SetBinding(Label.TextProperty, "Efficiency");
-                grid.Children.Add(lblEfficiencyValue, 2, 9);
-                lblEfficiencyValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblEfficiencyValue.TextColor = Color.Blue;
-                lblEfficiencyValue.HorizontalOptions = LayoutOptions.Fill;
-                lblEfficiencyValue.VerticalOptions = LayoutOptions.CenterAndExpand;
-
-                // Efficiency always shows "%" instead of binding to CurrentUnit, because it is a
-                // ratio and does not depend on the length unit.
-                var lblEfficiencyUnitValue = new Label { Text = "%" };
-                grid.Children.Add(lblEfficiencyUnitValue, 3, 9);
-                lblEfficiencyUnitValue.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                lblEfficiencyUnitValue.TextColor = Color.DarkGray;
-                lblEfficiencyUnitValue.VerticalOptions = LayoutOptions.Center;
-                lblEfficiencyUnitValue.HorizontalTextAlignment = TextAlignment.Center;
-
-                var PumpName = new Label { Text = "Pump"};
-                // Rows 6 to 8 of the right-hand area sit under the delete icon, which takes rows 1
-                // to 5.
-                grid.Children.Add(PumpName, 5, 6);
-                Grid.SetColumnSpan(PumpName, 2);
-                Grid.SetRowSpan(PumpName, 3);
-                PumpName.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                PumpName.TextColor = Color.Blue;
-                PumpName.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                PumpName.VerticalOptions = LayoutOptions.CenterAndExpand;
-
-                var imgDelete = new Image { Source = ImageSource.FromFile("DeleteCircle.png") };
-                grid.Children.Add(imgDelete, 5, 1);
-                Grid.SetColumnSpan(imgDelete, 2);
-                Grid.SetRowSpan(imgDelete, 5);
-                imgDelete.HorizontalOptions = LayoutOptions.Center;
-                imgDelete.VerticalOptions = LayoutOptions.Center;
-                // Scaling happens after layout, so the icon can draw past its cell bounds without
-                // changing the grid's row heights.
-                imgDelete.Scale = 1.4;
-
-                var oneTap = new TapGestureRecognizer()
-                {
-                    NumberOfTapsRequired = 1
-                };
-                // Every card's recognizer calls the same page handler. The handler has to find the
-                // entry to delete from the tapped view (for example through its BindingContext),
-                // because no item is captured here.
-                oneTap.Tapped += OnTappedDeleteEntry;
-
-                // This strip is transparent and is added after imgDelete, so it sits above the
-                // icon and the caption and receives the tap. The icon has no recognizer of its
-                // own. If the strip were moved before imgDelete or shrunk, taps on the icon would
-                // no longer delete.
-                BoxView bkgStrip = new BoxView();
-                grid.Children.Add(bkgStrip, 5, 1);
-                Grid.SetColumnSpan(bkgStrip, 2);
-                // Covers rows 1 to 9, the whole right-hand area inside the borders, so a tap
-                // anywhere on the side strip counts, not only on the icon.
-                Grid.SetRowSpan(bkgStrip, 9);
-                bkgStrip.BackgroundColor = Color.Transparent;
-                bkgStrip.HorizontalOptions = LayoutOptions.FillAndExpand;
-                bkgStrip.VerticalOptions = LayoutOptions.FillAndExpand;
-                bkgStrip.GestureRecognizers.Add(oneTap);
-
-                ViewCell viewCell = new ViewCell
-                {
-                    View = grid
-                };
-
-                return viewCell;
-            });
-
-            units = app.drillingUnits;
-            listViewPumps.ItemsSource = app.mudPumps;
-            BindingContext = this;
-        }
-
-        async void OnTapBackArrow(object sender, EventArgs args)
-        {
-            await Navigation.PopAsync();
-        }
-
-        async void OnTappedAddPump(object sender, EventArgs args)
-        {
-            await Navigation.PushAsync(new PumpsOutputManageAddPump());
-        }
-
-        async void OnTappedDeleteEntry(object sender, EventArgs args)
-        {
-            bool confirm = await DisplayAlert("Confirm Delete", "Do you really want to delete?", "Yes", "No");
-            if (confirm == true)
-            {
-                app.mudPumps.Remove((sender as BoxView).BindingContext as MudPumps);
-                // The pumps are numbered by their place in the list, as the pumping rate table numbers them.
-                for (int i = 0; i < app.mudPumps.Count; i++)
-                    app.mudPumps[i].PumpNumber = i + 1;
-                listViewPumps.ItemsSource = null;
-                listViewPumps.ItemsSource = app.mudPumps;
-                ComputeTotalOutput();
-            }
-        }
-
-        /// <summary>
-        /// The pumps' summed output per stroke, as the pumping rate table counts them at one SPM.
-        /// </summary>
-        void ComputeTotalOutput()
-        {
-            double total = 0;
-            foreach (MudPumps mp in app.mudPumps)
-            {
-                // Each pump's sizes are in the length unit it was entered in.
-                double convertLength = units.LengthToImperialInch[mp.CurrentUnit];
-                double liner = mp.LinerSize * convertLength;
-                double rod = mp.RodSize * convertLength;
-                double stroke = mp.StrokeLength * convertLength;
-                if (mp.PumpType == "Duplex" && liner != 0 && rod != 0 && stroke != 0 && mp.Efficiency != 0)
-                    total += (mp.Efficiency / 100) * 0.000162 * (2 * Math.Pow(liner, 2) - Math.Pow(rod, 2)) * stroke;
-                else if (mp.PumpType == "Triplex" && liner != 0 && stroke != 0 && mp.Efficiency != 0)
-                    total += (mp.Efficiency / 100) * 0.000243 * Math.Pow(liner, 2) * stroke;
-            }
-            totalPumpLabel.Text = Math.Round(total * units.VolumeToImperial[units.VolumeUnit], 3).ToString();
-        }
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            ComputeTotalOutput();
-        }
-
-        /// <summary>
-        /// Page resources are checked first, then application resources, so a page-level entry with
-        /// the same key overrides the global one. Returns null when the key is found in neither, or
-        /// when the value found is not an IValueConverter.
-        /// </summary>
-        private IValueConverter FindConverter(string key)
-        {
-            object value;
-            // Resources can be null on a page that declares no resource dictionary, so it is
-            // checked before the lookup.
-            if (Resources != null && Resources.TryGetValue(key, out value))
-                return value as IValueConverter;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value as IValueConverter;
-            return null;
-        }
-    }
+			Content = rootGrid;
+		}
+	}
 }
